@@ -1,0 +1,312 @@
+namespace Velrilix.Caltalia.Integration.Excel.UserControls
+{
+    partial class ucInternalEquipmentItemUtilisation {
+    
+    /// <summary> 
+    /// Required designer variable.
+    /// </summary>
+    private System.ComponentModel.IContainer components = null;
+
+    /// <summary> 
+    /// Clean up any resources being used.
+    /// </summary>
+    /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && (components != null))
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    #region Component Designer generated code
+
+    /// <summary> 
+    /// Required method for Designer support - do not modify 
+    /// the contents of this method with the code editor.
+    /// </summary>
+    private void InitializeComponent()
+    {
+        this.components = new System.ComponentModel.Container();
+        this.btnSync = new System.Windows.Forms.Button();
+        this.btnSetFilter = new System.Windows.Forms.Button();
+        this.btnHome = new System.Windows.Forms.Button();
+        this.lblHeader = new System.Windows.Forms.Label();
+        this.cboAssetName = new Velrilix.Caltalia.Integration.Excel.Shared.UserControls.CustomComboBox();
+        this.grpEquipment = new System.Windows.Forms.GroupBox();
+        this.cboPartition = new System.Windows.Forms.ComboBox();
+        this.lblPartition = new System.Windows.Forms.Label();
+        this.cboHostName = new System.Windows.Forms.ComboBox();
+        this.lblHost = new System.Windows.Forms.Label();
+        this.cboEquipmentName = new System.Windows.Forms.ComboBox();
+        this.lblEquipmentName = new System.Windows.Forms.Label();
+        this.cboEquipmentNumber = new System.Windows.Forms.ComboBox();
+        this.lblEquipmentNumber = new System.Windows.Forms.Label();
+        this.lblAssetName = new System.Windows.Forms.Label();
+        this.grpErrors = new System.Windows.Forms.GroupBox();
+        this.lstErrors = new System.Windows.Forms.ListBox();
+        this.ucLoadManager = new Velrilix.Caltalia.Integration.Excel.Shared.UserControls.ucLoadManager(true);
+        this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+        this.exportErrorsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.grpEquipment.SuspendLayout();
+        this.grpErrors.SuspendLayout();
+        this.contextMenuStrip1.SuspendLayout();
+        this.SuspendLayout();
+        // 
+        // btnSync
+        // 
+        this.btnSync.Enabled = false;
+        this.btnSync.Location = new System.Drawing.Point(168, 104);
+        this.btnSync.Name = "btnSync";
+        this.btnSync.Size = new System.Drawing.Size(78, 23);
+        this.btnSync.TabIndex = 4;
+        this.btnSync.Text = "Synchronize";
+        this.btnSync.UseVisualStyleBackColor = true;
+        this.btnSync.Click += new System.EventHandler(this.btnSync_Click);
+        // 
+        // btnSetFilter
+        // 
+        this.btnSetFilter.Location = new System.Drawing.Point(168, 30);
+        this.btnSetFilter.Name = "btnSetFilter";
+        this.btnSetFilter.Size = new System.Drawing.Size(78, 23);
+        this.btnSetFilter.TabIndex = 2;
+        this.btnSetFilter.Text = "Set Filter...";
+        this.btnSetFilter.UseVisualStyleBackColor = true;
+        this.btnSetFilter.Click += new System.EventHandler(this.btnSetFilter_Click);
+        // 
+        // btnHome
+        // 
+        this.btnHome.Location = new System.Drawing.Point(168, 5);
+        this.btnHome.Name = "btnHome";
+        this.btnHome.Size = new System.Drawing.Size(78, 23);
+        this.btnHome.TabIndex = 1;
+        this.btnHome.Text = "Home";
+        this.btnHome.UseVisualStyleBackColor = true;
+        this.btnHome.Click += new System.EventHandler(this.btnHome_Click);
+        // 
+        // lblHeader
+        // 
+        this.lblHeader.AutoSize = true;
+        this.lblHeader.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.lblHeader.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(192)))));
+        this.lblHeader.Location = new System.Drawing.Point(5, 8);
+        this.lblHeader.Name = "lblHeader";
+        this.lblHeader.Size = new System.Drawing.Size(160, 16);
+        this.lblHeader.TabIndex = 58;
+        this.lblHeader.Text = "Equip. Item Util";
+        // 
+        // grpEquipment
+        // 
+        this.grpEquipment.Controls.Add(this.cboPartition);
+        this.grpEquipment.Controls.Add(this.lblPartition);
+        this.grpEquipment.Controls.Add(this.cboHostName);
+        this.grpEquipment.Controls.Add(this.lblHost);
+        this.grpEquipment.Controls.Add(this.cboEquipmentName);
+        this.grpEquipment.Controls.Add(this.lblEquipmentName);
+        this.grpEquipment.Controls.Add(this.cboEquipmentNumber);
+        this.grpEquipment.Controls.Add(this.lblEquipmentNumber);
+        this.grpEquipment.Controls.Add(this.cboAssetName);
+        this.grpEquipment.Controls.Add(this.lblAssetName);
+        this.grpEquipment.Location = new System.Drawing.Point(8, 140);
+        this.grpEquipment.Name = "grpEquipment";
+        this.grpEquipment.Size = new System.Drawing.Size(238, 249);
+        this.grpEquipment.TabIndex = 63;
+        this.grpEquipment.TabStop = false;
+        this.grpEquipment.Text = "Equipment /  Partition / Host";
+        // 
+        // cboPartition
+        // 
+        this.cboPartition.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+        this.cboPartition.FormattingEnabled = true;
+        this.cboPartition.Location = new System.Drawing.Point(21, 84);
+        this.cboPartition.Name = "cboPartition";
+        this.cboPartition.Size = new System.Drawing.Size(198, 21);
+        this.cboPartition.TabIndex = 6;
+        this.cboPartition.DropDown += new System.EventHandler(this.cboPartition_DropDown);
+        this.cboPartition.SelectionChangeCommitted += new System.EventHandler(this.cboPartition_SelectionChangeCommitted);
+        // 
+        // lblPartition
+        // 
+        this.lblPartition.AutoSize = true;
+        this.lblPartition.Location = new System.Drawing.Point(21, 69);
+        this.lblPartition.Name = "lblPartition";
+        this.lblPartition.Size = new System.Drawing.Size(45, 13);
+        this.lblPartition.TabIndex = 53;
+        this.lblPartition.Text = "Partition";
+        // 
+        // cboHostName
+        // 
+        this.cboHostName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+        this.cboHostName.FormattingEnabled = true;
+        this.cboHostName.Location = new System.Drawing.Point(21, 216);
+        this.cboHostName.Name = "cboHostName";
+        this.cboHostName.Size = new System.Drawing.Size(198, 21);
+        this.cboHostName.TabIndex = 8;
+        this.cboHostName.DropDown += new System.EventHandler(this.cboHost_DropDown);
+        this.cboHostName.SelectionChangeCommitted += new System.EventHandler(this.cboHostName_SelectionChangeCommitted);
+        // 
+        // lblHost
+        // 
+        this.lblHost.AutoSize = true;
+        this.lblHost.Location = new System.Drawing.Point(21, 201);
+        this.lblHost.Name = "lblHost";
+        this.lblHost.Size = new System.Drawing.Size(60, 13);
+        this.lblHost.TabIndex = 53;
+        this.lblHost.Text = "Host Name";
+        // 
+        // cboEquipmentName
+        // 
+        this.cboEquipmentName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+        this.cboEquipmentName.FormattingEnabled = true;
+        this.cboEquipmentName.Location = new System.Drawing.Point(21, 172);
+        this.cboEquipmentName.Name = "cboEquipmentName";
+        this.cboEquipmentName.Size = new System.Drawing.Size(198, 21);
+        this.cboEquipmentName.TabIndex = 7;
+        this.cboEquipmentName.DropDown += new System.EventHandler(this.cboEquipmentName_DropDown);
+        this.cboEquipmentName.SelectionChangeCommitted += new System.EventHandler(this.cboEquipmentName_SelectionChangeCommitted);
+        // 
+        // lblEquipmentName
+        // 
+        this.lblEquipmentName.AutoSize = true;
+        this.lblEquipmentName.Location = new System.Drawing.Point(21, 157);
+        this.lblEquipmentName.Name = "lblEquipmentName";
+        this.lblEquipmentName.Size = new System.Drawing.Size(88, 13);
+        this.lblEquipmentName.TabIndex = 53;
+        this.lblEquipmentName.Text = "Item Name";
+        // 
+        // cboEquipmentNumber
+        // 
+        this.cboEquipmentNumber.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+        this.cboEquipmentNumber.FormattingEnabled = true;
+        this.cboEquipmentNumber.Location = new System.Drawing.Point(21, 128);
+        this.cboEquipmentNumber.Name = "cboEquipmentNumber";
+        this.cboEquipmentNumber.Size = new System.Drawing.Size(198, 21);
+        this.cboEquipmentNumber.TabIndex = 7;
+        this.cboEquipmentNumber.DropDown += new System.EventHandler(this.cboEquipmentNumber_DropDown);
+        this.cboEquipmentNumber.SelectionChangeCommitted += new System.EventHandler(this.cboEquipmentNumber_SelectionChangeCommitted);
+        // 
+        // lblEquipmentNumber
+        // 
+        this.lblEquipmentNumber.AutoSize = true;
+        this.lblEquipmentNumber.Location = new System.Drawing.Point(21, 113);
+        this.lblEquipmentNumber.Name = "lblEquipmentNumber";
+        this.lblEquipmentNumber.Size = new System.Drawing.Size(88, 13);
+        this.lblEquipmentNumber.TabIndex = 53;
+        this.lblEquipmentNumber.Text = "Item Number";
+        // 
+        // cboAssetName
+        // 
+        this.cboAssetName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+        this.cboAssetName.FormattingEnabled = true;
+        this.cboAssetName.Location = new System.Drawing.Point(21, 40);
+        this.cboAssetName.Name = "cboAssetName";
+        this.cboAssetName.Size = new System.Drawing.Size(198, 21);
+        this.cboAssetName.TabIndex = 5;
+        this.cboAssetName.DropDown += new System.EventHandler(this.cboAssetName_DropDown);
+        this.cboAssetName.TextChanged += new System.EventHandler(this.cboAssetName_SelectionChangeCommitted);
+        // 
+        // lblAssetName
+        // 
+        this.lblAssetName.AutoSize = true;
+        this.lblAssetName.Location = new System.Drawing.Point(21, 25);
+        this.lblAssetName.Name = "lblAssetName";
+        this.lblAssetName.Size = new System.Drawing.Size(64, 13);
+        this.lblAssetName.TabIndex = 53;
+        this.lblAssetName.Text = "Asset Name";
+        // 
+        // grpErrors
+        // 
+        this.grpErrors.Controls.Add(this.lstErrors);
+        this.grpErrors.Location = new System.Drawing.Point(8, 395);
+        this.grpErrors.Name = "grpErrors";
+        this.grpErrors.Size = new System.Drawing.Size(238, 218);
+        this.grpErrors.TabIndex = 64;
+        this.grpErrors.TabStop = false;
+        this.grpErrors.Text = "Errors to be resolved";
+        this.grpErrors.Visible = false;
+        // 
+        // lstErrors
+        // 
+        this.lstErrors.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+        this.lstErrors.FormattingEnabled = true;
+        this.lstErrors.HorizontalScrollbar = true;
+        this.lstErrors.Location = new System.Drawing.Point(6, 19);
+        this.lstErrors.Name = "lstErrors";
+        this.lstErrors.Size = new System.Drawing.Size(226, 173);
+        this.lstErrors.TabIndex = 9;
+        this.lstErrors.Visible = false;
+        this.lstErrors.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lstErrors_MouseDown);
+        // 
+        // ucLoadManager
+        // 
+        this.ucLoadManager.Location = new System.Drawing.Point(16, 56);
+        this.ucLoadManager.Name = "ucLoadManager";
+        this.ucLoadManager.PageSize = 0;
+        this.ucLoadManager.Size = new System.Drawing.Size(231, 66);
+        this.ucLoadManager.TabIndex = 68;
+        this.ucLoadManager.LoadDataClicked += new System.EventHandler<Velrilix.Caltalia.Integration.Excel.Shared.UserControls.LoadDataEventArgs>(this.ucLoadManager_LoadDataClicked);
+        // 
+        // contextMenuStrip1
+        // 
+        this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.exportErrorsToolStripMenuItem});
+        this.contextMenuStrip1.Name = "contextMenuStrip1";
+        this.contextMenuStrip1.Size = new System.Drawing.Size(153, 48);
+        this.contextMenuStrip1.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.contextMenuStrip1_ItemClicked);
+        // 
+        // exportErrorsToolStripMenuItem
+        // 
+        this.exportErrorsToolStripMenuItem.Name = "exportErrorsToolStripMenuItem";
+        this.exportErrorsToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+        this.exportErrorsToolStripMenuItem.Text = "Export Errors";
+        // 
+        // ucInternalEquipmentItemUtilisation
+        // 
+        this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+        this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+        this.Controls.Add(this.grpErrors);
+        this.Controls.Add(this.grpEquipment);
+        this.Controls.Add(this.btnSync);
+        this.Controls.Add(this.btnSetFilter);
+        this.Controls.Add(this.btnHome);
+        this.Controls.Add(this.lblHeader);
+        this.Controls.Add(this.ucLoadManager);
+        this.Name = "ucInternalEquipmentItemUtilisation";
+        this.Size = new System.Drawing.Size(253, 629);
+        this.Load += new System.EventHandler(this.ucInternalEquipmentItemUtilization_Load);
+        this.grpEquipment.ResumeLayout(false);
+        this.grpEquipment.PerformLayout();
+        this.grpErrors.ResumeLayout(false);
+        this.contextMenuStrip1.ResumeLayout(false);
+        this.ResumeLayout(false);
+        this.PerformLayout();
+
+    }
+
+    #endregion
+
+        private System.Windows.Forms.Button btnSync;
+        private System.Windows.Forms.Button btnSetFilter;
+        private System.Windows.Forms.Button btnHome;
+        private System.Windows.Forms.Label lblHeader;
+        private System.Windows.Forms.GroupBox grpEquipment;
+        private System.Windows.Forms.ComboBox cboHostName;
+        private System.Windows.Forms.Label lblHost;
+        private System.Windows.Forms.ComboBox cboEquipmentName;
+        private System.Windows.Forms.Label lblEquipmentName;
+        private System.Windows.Forms.ComboBox cboEquipmentNumber;
+        private System.Windows.Forms.Label lblEquipmentNumber;
+        private Shared.UserControls.CustomComboBox cboAssetName;
+        private System.Windows.Forms.Label lblAssetName;
+        private System.Windows.Forms.ComboBox cboPartition;
+        private System.Windows.Forms.Label lblPartition;
+        private System.Windows.Forms.GroupBox grpErrors;
+        private System.Windows.Forms.ListBox lstErrors;
+        private Shared.UserControls.ucLoadManager ucLoadManager;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem exportErrorsToolStripMenuItem;
+    }
+}

@@ -1,0 +1,6 @@
+namespace Velrilix.Caltalia.Integration.Excel.Networks
+{
+    public sealed partial class ThisWorkbook
+    {
+    }
+}

@@ -1,0 +1,352 @@
+namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
+{
+    partial class ucNetworkCardPortNaming
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.btnSetFilter = new System.Windows.Forms.Button();
+            this.lblHeader = new System.Windows.Forms.Label();
+            this.lblDescPS = new System.Windows.Forms.Label();
+            this.lblTimeValue = new System.Windows.Forms.Label();
+            this.lblDateValue = new System.Windows.Forms.Label();
+            this.lblDescCT = new System.Windows.Forms.Label();
+            this.grpErrors = new System.Windows.Forms.GroupBox();
+            this.lstErrors = new System.Windows.Forms.ListBox();
+            this.btnAddSpeed = new System.Windows.Forms.Button();
+            this.lblDataBaseValue = new System.Windows.Forms.Label();
+            this.btnAddConnectorType = new System.Windows.Forms.Button();
+            this.btnHome = new System.Windows.Forms.Button();
+            this.pnlDefinitions = new System.Windows.Forms.Panel();
+            this.lblDescDT = new System.Windows.Forms.Label();
+            this.btnAddDataType = new System.Windows.Forms.Button();
+            this.lblAddDT = new System.Windows.Forms.Label();
+            this.lblAddPS = new System.Windows.Forms.Label();
+            this.lblAddCT = new System.Windows.Forms.Label();
+            this.btnSync = new System.Windows.Forms.Button();
+            this.lblDate = new System.Windows.Forms.Label();
+            this.lblTime = new System.Windows.Forms.Label();
+            this.lblSyncHead = new System.Windows.Forms.Label();
+            this.lblDB = new System.Windows.Forms.Label();
+            this.ucLoadManager = new Velrilix.Caltalia.Integration.Excel.Shared.UserControls.ucLoadManager(true);
+            this.grpErrors.SuspendLayout();
+            this.pnlDefinitions.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // btnSetFilter
+            // 
+            this.btnSetFilter.Location = new System.Drawing.Point(167, 31);
+            this.btnSetFilter.Name = "btnSetFilter";
+            this.btnSetFilter.Size = new System.Drawing.Size(78, 23);
+            this.btnSetFilter.TabIndex = 53;
+            this.btnSetFilter.Text = "Set Filter...";
+            this.btnSetFilter.UseVisualStyleBackColor = true;
+            this.btnSetFilter.Click += new System.EventHandler(this.btnSetFilter_Click);
+            // 
+            // lblHeader
+            // 
+            this.lblHeader.AutoSize = true;
+            this.lblHeader.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblHeader.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(192)))));
+            this.lblHeader.Location = new System.Drawing.Point(3, 152);
+            this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Size = new System.Drawing.Size(155, 13);
+            this.lblHeader.TabIndex = 45;
+            this.lblHeader.Text = "Network Card Port Naming";
+            // 
+            // lblDescPS
+            // 
+            this.lblDescPS.AutoSize = true;
+            this.lblDescPS.ForeColor = System.Drawing.Color.Black;
+            this.lblDescPS.Location = new System.Drawing.Point(6, 90);
+            this.lblDescPS.Name = "lblDescPS";
+            this.lblDescPS.Size = new System.Drawing.Size(40, 13);
+            this.lblDescPS.TabIndex = 2;
+            this.lblDescPS.Text = "lblDesc";
+            // 
+            // lblTimeValue
+            // 
+            this.lblTimeValue.AutoSize = true;
+            this.lblTimeValue.Location = new System.Drawing.Point(47, 52);
+            this.lblTimeValue.Name = "lblTimeValue";
+            this.lblTimeValue.Size = new System.Drawing.Size(15, 13);
+            this.lblTimeValue.TabIndex = 55;
+            this.lblTimeValue.Text = "--";
+            // 
+            // lblDateValue
+            // 
+            this.lblDateValue.AutoSize = true;
+            this.lblDateValue.Location = new System.Drawing.Point(47, 71);
+            this.lblDateValue.Name = "lblDateValue";
+            this.lblDateValue.Size = new System.Drawing.Size(15, 13);
+            this.lblDateValue.TabIndex = 56;
+            this.lblDateValue.Text = "--";
+            // 
+            // lblDescCT
+            // 
+            this.lblDescCT.AutoSize = true;
+            this.lblDescCT.ForeColor = System.Drawing.Color.Black;
+            this.lblDescCT.Location = new System.Drawing.Point(6, 28);
+            this.lblDescCT.Name = "lblDescCT";
+            this.lblDescCT.Size = new System.Drawing.Size(40, 13);
+            this.lblDescCT.TabIndex = 2;
+            this.lblDescCT.Text = "lblDesc";
+            // 
+            // grpErrors
+            // 
+            this.grpErrors.Controls.Add(this.lstErrors);
+            this.grpErrors.Location = new System.Drawing.Point(3, 598);
+            this.grpErrors.Name = "grpErrors";
+            this.grpErrors.Size = new System.Drawing.Size(242, 134);
+            this.grpErrors.TabIndex = 58;
+            this.grpErrors.TabStop = false;
+            this.grpErrors.Text = "Errors to be resolved";
+            this.grpErrors.Visible = false;
+            // 
+            // lstErrors
+            // 
+            this.lstErrors.FormattingEnabled = true;
+            this.lstErrors.HorizontalScrollbar = true;
+            this.lstErrors.Location = new System.Drawing.Point(6, 17);
+            this.lstErrors.Name = "lstErrors";
+            this.lstErrors.Size = new System.Drawing.Size(229, 108);
+            this.lstErrors.TabIndex = 35;
+            // 
+            // btnAddSpeed
+            // 
+            this.btnAddSpeed.Location = new System.Drawing.Point(179, 72);
+            this.btnAddSpeed.Name = "btnAddSpeed";
+            this.btnAddSpeed.Size = new System.Drawing.Size(56, 23);
+            this.btnAddSpeed.TabIndex = 1;
+            this.btnAddSpeed.Text = "Add";
+            this.btnAddSpeed.UseVisualStyleBackColor = true;
+            this.btnAddSpeed.Click += new System.EventHandler(this.btnAddSpeed_Click);
+            // 
+            // lblDataBaseValue
+            // 
+            this.lblDataBaseValue.AutoSize = true;
+            this.lblDataBaseValue.Location = new System.Drawing.Point(75, 11);
+            this.lblDataBaseValue.Name = "lblDataBaseValue";
+            this.lblDataBaseValue.Size = new System.Drawing.Size(15, 13);
+            this.lblDataBaseValue.TabIndex = 57;
+            this.lblDataBaseValue.Text = "--";
+            // 
+            // btnAddConnectorType
+            // 
+            this.btnAddConnectorType.Location = new System.Drawing.Point(179, 10);
+            this.btnAddConnectorType.Name = "btnAddConnectorType";
+            this.btnAddConnectorType.Size = new System.Drawing.Size(56, 23);
+            this.btnAddConnectorType.TabIndex = 1;
+            this.btnAddConnectorType.Text = "Add";
+            this.btnAddConnectorType.UseVisualStyleBackColor = true;
+            this.btnAddConnectorType.Click += new System.EventHandler(this.btnAddConnectorType_Click);
+            // 
+            // btnHome
+            // 
+            this.btnHome.Location = new System.Drawing.Point(167, 6);
+            this.btnHome.Name = "btnHome";
+            this.btnHome.Size = new System.Drawing.Size(78, 23);
+            this.btnHome.TabIndex = 52;
+            this.btnHome.Text = "Home";
+            this.btnHome.UseVisualStyleBackColor = true;
+            this.btnHome.Click += new System.EventHandler(this.btnHome_Click);
+            // 
+            // pnlDefinitions
+            // 
+            this.pnlDefinitions.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.pnlDefinitions.Controls.Add(this.lblDescDT);
+            this.pnlDefinitions.Controls.Add(this.btnAddDataType);
+            this.pnlDefinitions.Controls.Add(this.lblAddDT);
+            this.pnlDefinitions.Controls.Add(this.lblDescPS);
+            this.pnlDefinitions.Controls.Add(this.lblDescCT);
+            this.pnlDefinitions.Controls.Add(this.btnAddSpeed);
+            this.pnlDefinitions.Controls.Add(this.btnAddConnectorType);
+            this.pnlDefinitions.Controls.Add(this.lblAddPS);
+            this.pnlDefinitions.Controls.Add(this.lblAddCT);
+            this.pnlDefinitions.Location = new System.Drawing.Point(3, 178);
+            this.pnlDefinitions.Name = "pnlDefinitions";
+            this.pnlDefinitions.Size = new System.Drawing.Size(241, 190);
+            this.pnlDefinitions.TabIndex = 51;
+            // 
+            // lblDescDT
+            // 
+            this.lblDescDT.AutoSize = true;
+            this.lblDescDT.ForeColor = System.Drawing.Color.Black;
+            this.lblDescDT.Location = new System.Drawing.Point(6, 152);
+            this.lblDescDT.Name = "lblDescDT";
+            this.lblDescDT.Size = new System.Drawing.Size(40, 13);
+            this.lblDescDT.TabIndex = 5;
+            this.lblDescDT.Text = "lblDesc";
+            // 
+            // btnAddDataType
+            // 
+            this.btnAddDataType.Location = new System.Drawing.Point(179, 134);
+            this.btnAddDataType.Name = "btnAddDataType";
+            this.btnAddDataType.Size = new System.Drawing.Size(56, 23);
+            this.btnAddDataType.TabIndex = 4;
+            this.btnAddDataType.Text = "Add";
+            this.btnAddDataType.UseVisualStyleBackColor = true;
+            this.btnAddDataType.Click += new System.EventHandler(this.btnAddDataType_Click);
+            // 
+            // lblAddDT
+            // 
+            this.lblAddDT.AutoSize = true;
+            this.lblAddDT.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblAddDT.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(192)))));
+            this.lblAddDT.Location = new System.Drawing.Point(3, 139);
+            this.lblAddDT.Name = "lblAddDT";
+            this.lblAddDT.Size = new System.Drawing.Size(116, 13);
+            this.lblAddDT.TabIndex = 3;
+            this.lblAddDT.Text = "Add New Data Type";
+            // 
+            // lblAddPS
+            // 
+            this.lblAddPS.AutoSize = true;
+            this.lblAddPS.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblAddPS.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(192)))));
+            this.lblAddPS.Location = new System.Drawing.Point(3, 77);
+            this.lblAddPS.Name = "lblAddPS";
+            this.lblAddPS.Size = new System.Drawing.Size(120, 13);
+            this.lblAddPS.TabIndex = 0;
+            this.lblAddPS.Text = "Add New Port Speed";
+            // 
+            // lblAddCT
+            // 
+            this.lblAddCT.AutoSize = true;
+            this.lblAddCT.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblAddCT.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(192)))));
+            this.lblAddCT.Location = new System.Drawing.Point(3, 15);
+            this.lblAddCT.Name = "lblAddCT";
+            this.lblAddCT.Size = new System.Drawing.Size(152, 13);
+            this.lblAddCT.TabIndex = 0;
+            this.lblAddCT.Text = "Add New Connection Type";
+            // 
+            // btnSync
+            // 
+            this.btnSync.Enabled = false;
+            this.btnSync.Location = new System.Drawing.Point(167, 135);
+            this.btnSync.Name = "btnSync";
+            this.btnSync.Size = new System.Drawing.Size(78, 23);
+            this.btnSync.TabIndex = 50;
+            this.btnSync.Text = "Synchronize";
+            this.btnSync.UseVisualStyleBackColor = true;
+            this.btnSync.Click += new System.EventHandler(this.btnSync_Click);
+            // 
+            // lblDate
+            // 
+            this.lblDate.AutoSize = true;
+            this.lblDate.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblDate.Location = new System.Drawing.Point(3, 71);
+            this.lblDate.Name = "lblDate";
+            this.lblDate.Size = new System.Drawing.Size(37, 13);
+            this.lblDate.TabIndex = 49;
+            this.lblDate.Text = "Date:";
+            // 
+            // lblTime
+            // 
+            this.lblTime.AutoSize = true;
+            this.lblTime.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblTime.Location = new System.Drawing.Point(3, 52);
+            this.lblTime.Name = "lblTime";
+            this.lblTime.Size = new System.Drawing.Size(38, 13);
+            this.lblTime.TabIndex = 48;
+            this.lblTime.Text = "Time:";
+            // 
+            // lblSyncHead
+            // 
+            this.lblSyncHead.AutoSize = true;
+            this.lblSyncHead.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblSyncHead.Location = new System.Drawing.Point(3, 33);
+            this.lblSyncHead.Name = "lblSyncHead";
+            this.lblSyncHead.Size = new System.Drawing.Size(109, 13);
+            this.lblSyncHead.TabIndex = 47;
+            this.lblSyncHead.Text = "Last synchronized";
+            // 
+            // lblDB
+            // 
+            this.lblDB.AutoSize = true;
+            this.lblDB.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblDB.Location = new System.Drawing.Point(3, 11);
+            this.lblDB.Name = "lblDB";
+            this.lblDB.Size = new System.Drawing.Size(64, 13);
+            this.lblDB.TabIndex = 46;
+            this.lblDB.Text = "Database:";
+            // 
+            // ucLoadManager
+            // 
+            this.ucLoadManager.Location = new System.Drawing.Point(16, 87);
+            this.ucLoadManager.Name = "ucLoadManager";
+            this.ucLoadManager.PageSize = 0;
+            this.ucLoadManager.Size = new System.Drawing.Size(231, 66);
+            this.ucLoadManager.TabIndex = 67;
+            this.ucLoadManager.LoadDataClicked += new System.EventHandler<Velrilix.Caltalia.Integration.Excel.Shared.UserControls.LoadDataEventArgs>(this.ucLoadManager_LoadDataClicked);
+            // 
+            // ucNetworkCardPortNaming
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.btnSetFilter);
+            this.Controls.Add(this.lblHeader);
+            this.Controls.Add(this.lblTimeValue);
+            this.Controls.Add(this.lblDateValue);
+            this.Controls.Add(this.grpErrors);
+            this.Controls.Add(this.lblDataBaseValue);
+            this.Controls.Add(this.btnHome);
+            this.Controls.Add(this.pnlDefinitions);
+            this.Controls.Add(this.btnSync);
+            this.Controls.Add(this.lblDate);
+            this.Controls.Add(this.lblTime);
+            this.Controls.Add(this.lblSyncHead);
+            this.Controls.Add(this.lblDB);
+            this.Controls.Add(this.ucLoadManager);
+            this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.Name = "ucNetworkCardPortNaming";
+            this.Size = new System.Drawing.Size(250, 735);
+            this.Load += new System.EventHandler(this.ucNetworkCardPortNaming_Load);
+            this.grpErrors.ResumeLayout(false);
+            this.pnlDefinitions.ResumeLayout(false);
+            this.pnlDefinitions.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Button btnSetFilter;
+        private System.Windows.Forms.Label lblHeader;
+        private System.Windows.Forms.Label lblDescPS;
+        private System.Windows.Forms.Label lblTimeValue;
+        private System.Windows.Forms.Label lblDateValue;
+        private System.Windows.Forms.Label lblDescCT;
+        private System.Windows.Forms.GroupBox grpErrors;
+        private System.Windows.Forms.ListBox lstErrors;
+        private System.Windows.Forms.Button btnAddSpeed;
+        private System.Windows.Forms.Label lblDataBaseValue;
+        private System.Windows.Forms.Button btnAddConnectorType;
+        private System.Windows.Forms.Button btnHome;
+        private System.Windows.Forms.Panel pnlDefinitions;
+        private System.Windows.Forms.Label lblAddPS;
+        private System.Windows.Forms.Label lblAddCT;
+        private System.Windows.Forms.Button btnSync;
+        private System.Windows.Forms.Label lblDate;
+        private System.Windows.Forms.Label lblTime;
+        private System.Windows.Forms.Label lblSyncHead;
+        private System.Windows.Forms.Label lblDB;
+        private System.Windows.Forms.Label lblDescDT;
+        private System.Windows.Forms.Button btnAddDataType;
+        private System.Windows.Forms.Label lblAddDT;
+        private Velrilix.Caltalia.Integration.Excel.Shared.UserControls.ucLoadManager ucLoadManager;
+    }
+}

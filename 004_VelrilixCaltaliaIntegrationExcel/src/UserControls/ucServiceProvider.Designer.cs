@@ -1,0 +1,218 @@
+namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
+{
+    partial class ucServiceProvider
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.btnHome = new System.Windows.Forms.Button();
+            this.btnSync = new System.Windows.Forms.Button();
+            this.lblDate = new System.Windows.Forms.Label();
+            this.lblTime = new System.Windows.Forms.Label();
+            this.lblSyncHead = new System.Windows.Forms.Label();
+            this.lblDB = new System.Windows.Forms.Label();
+            this.lblHeader = new System.Windows.Forms.Label();
+            this.btnSetFilter = new System.Windows.Forms.Button();
+            this.lblDataBaseValue = new System.Windows.Forms.Label();
+            this.lblDateValue = new System.Windows.Forms.Label();
+            this.lblTimeValue = new System.Windows.Forms.Label();
+            this.grpErrors = new System.Windows.Forms.GroupBox();
+            this.lstErrors = new System.Windows.Forms.ListBox();
+            this.ucLoadManager = new Velrilix.Caltalia.Integration.Excel.Shared.UserControls.ucLoadManager(true);
+            this.grpErrors.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // btnHome
+            // 
+            this.btnHome.Location = new System.Drawing.Point(167, 6);
+            this.btnHome.Name = "btnHome";
+            this.btnHome.Size = new System.Drawing.Size(78, 23);
+            this.btnHome.TabIndex = 15;
+            this.btnHome.Text = "Home";
+            this.btnHome.UseVisualStyleBackColor = true;
+            this.btnHome.Click += new System.EventHandler(this.btnHome_Click);
+            // 
+            // btnSync
+            // 
+            this.btnSync.Enabled = false;
+            this.btnSync.Location = new System.Drawing.Point(169, 130);
+            this.btnSync.Name = "btnSync";
+            this.btnSync.Size = new System.Drawing.Size(78, 23);
+            this.btnSync.TabIndex = 14;
+            this.btnSync.Text = "Synchronize";
+            this.btnSync.UseVisualStyleBackColor = true;
+            this.btnSync.Click += new System.EventHandler(this.btnSync_Click);
+            // 
+            // lblDate
+            // 
+            this.lblDate.AutoSize = true;
+            this.lblDate.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblDate.Location = new System.Drawing.Point(3, 71);
+            this.lblDate.Name = "lblDate";
+            this.lblDate.Size = new System.Drawing.Size(37, 13);
+            this.lblDate.TabIndex = 13;
+            this.lblDate.Text = "Date:";
+            // 
+            // lblTime
+            // 
+            this.lblTime.AutoSize = true;
+            this.lblTime.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblTime.Location = new System.Drawing.Point(3, 52);
+            this.lblTime.Name = "lblTime";
+            this.lblTime.Size = new System.Drawing.Size(38, 13);
+            this.lblTime.TabIndex = 12;
+            this.lblTime.Text = "Time:";
+            // 
+            // lblSyncHead
+            // 
+            this.lblSyncHead.AutoSize = true;
+            this.lblSyncHead.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblSyncHead.Location = new System.Drawing.Point(3, 33);
+            this.lblSyncHead.Name = "lblSyncHead";
+            this.lblSyncHead.Size = new System.Drawing.Size(109, 13);
+            this.lblSyncHead.TabIndex = 11;
+            this.lblSyncHead.Text = "Last synchronized";
+            // 
+            // lblDB
+            // 
+            this.lblDB.AutoSize = true;
+            this.lblDB.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblDB.Location = new System.Drawing.Point(3, 11);
+            this.lblDB.Name = "lblDB";
+            this.lblDB.Size = new System.Drawing.Size(64, 13);
+            this.lblDB.TabIndex = 10;
+            this.lblDB.Text = "Database:";
+            // 
+            // lblHeader
+            // 
+            this.lblHeader.AutoSize = true;
+            this.lblHeader.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblHeader.ForeColor = System.Drawing.Color.FromArgb(0, 0, 192);
+            this.lblHeader.Location = new System.Drawing.Point(6, 177);
+            this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Size = new System.Drawing.Size(202, 13);
+            this.lblHeader.TabIndex = 9;
+            this.lblHeader.Text = "Service Provider for Network Ports";
+            // 
+            // lblDataBaseValue
+            // 
+            this.lblDataBaseValue.AutoSize = true;
+            this.lblDataBaseValue.Location = new System.Drawing.Point(75, 11);
+            this.lblDataBaseValue.Name = "lblDataBaseValue";
+            this.lblDataBaseValue.Size = new System.Drawing.Size(15, 13);
+            this.lblDataBaseValue.TabIndex = 30;
+            this.lblDataBaseValue.Text = "--";
+            // 
+            // lblDateValue
+            // 
+            this.lblDateValue.AutoSize = true;
+            this.lblDateValue.Location = new System.Drawing.Point(47, 71);
+            this.lblDateValue.Name = "lblDateValue";
+            this.lblDateValue.Size = new System.Drawing.Size(15, 13);
+            this.lblDateValue.TabIndex = 29;
+            this.lblDateValue.Text = "--";
+            // 
+            // lblTimeValue
+            // 
+            this.lblTimeValue.AutoSize = true;
+            this.lblTimeValue.Location = new System.Drawing.Point(47, 52);
+            this.lblTimeValue.Name = "lblTimeValue";
+            this.lblTimeValue.Size = new System.Drawing.Size(15, 13);
+            this.lblTimeValue.TabIndex = 28;
+            this.lblTimeValue.Text = "--";
+            // 
+            // grpErrors
+            // 
+            this.grpErrors.Controls.Add(this.lstErrors);
+            this.grpErrors.Location = new System.Drawing.Point(2, 533);
+            this.grpErrors.Name = "grpErrors";
+            this.grpErrors.Size = new System.Drawing.Size(242, 134);
+            this.grpErrors.TabIndex = 45;
+            this.grpErrors.TabStop = false;
+            this.grpErrors.Text = "Errors to be resolved";
+            this.grpErrors.Visible = false;
+            // 
+            // lstErrors
+            // 
+            this.lstErrors.FormattingEnabled = true;
+            this.lstErrors.HorizontalScrollbar = true;
+            this.lstErrors.Location = new System.Drawing.Point(7, 19);
+            this.lstErrors.Name = "lstErrors";
+            this.lstErrors.Size = new System.Drawing.Size(229, 108);
+            this.lstErrors.TabIndex = 35;
+            // 
+            // ucLoadManager
+            // 
+            this.ucLoadManager.Location = new System.Drawing.Point(16, 87);
+            this.ucLoadManager.Name = "ucLoadManager";
+            this.ucLoadManager.PageSize = 0;
+            this.ucLoadManager.Size = new System.Drawing.Size(231, 66);
+            this.ucLoadManager.TabIndex = 70;
+            this.ucLoadManager.LoadDataClicked += new System.EventHandler<Velrilix.Caltalia.Integration.Excel.Shared.UserControls.LoadDataEventArgs>(this.ucLoadManager_LoadDataClicked);
+            // 
+            // btnSetFilter
+            // 
+            this.btnSetFilter.Location = new System.Drawing.Point(167, 28);
+            this.btnSetFilter.Name = "btnSetFilter";
+            this.btnSetFilter.Size = new System.Drawing.Size(78, 23);
+            this.btnSetFilter.TabIndex = 71;
+            this.btnSetFilter.Text = "Set Filter...";
+            this.btnSetFilter.UseVisualStyleBackColor = true;
+            this.btnSetFilter.Click += new System.EventHandler(this.btnSetFilter_Click);
+            // 
+            // ucServiceProvider
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.grpErrors);
+            this.Controls.Add(this.btnSetFilter);
+            this.Controls.Add(this.lblDataBaseValue);
+            this.Controls.Add(this.lblDateValue);
+            this.Controls.Add(this.lblTimeValue);
+            this.Controls.Add(this.btnHome);
+            this.Controls.Add(this.btnSync);
+            this.Controls.Add(this.lblDate);
+            this.Controls.Add(this.lblTime);
+            this.Controls.Add(this.lblSyncHead);
+            this.Controls.Add(this.lblDB);
+            this.Controls.Add(this.lblHeader);
+            this.Controls.Add(this.ucLoadManager);
+            this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.Name = "ucServiceProvider";
+            this.Size = new System.Drawing.Size(250, 688);
+            this.Load += new System.EventHandler(this.ucServiceProvider_Load);
+            this.grpErrors.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Button btnHome;
+        private System.Windows.Forms.Button btnSync;
+        private System.Windows.Forms.Label lblDate;
+        private System.Windows.Forms.Label lblTime;
+        private System.Windows.Forms.Label lblSyncHead;
+        private System.Windows.Forms.Label lblDB;
+        private System.Windows.Forms.Label lblHeader;
+        private System.Windows.Forms.Label lblDataBaseValue;
+        private System.Windows.Forms.Label lblDateValue;
+        private System.Windows.Forms.Label lblTimeValue;
+        private System.Windows.Forms.GroupBox grpErrors;
+        private System.Windows.Forms.ListBox lstErrors;
+        private Velrilix.Caltalia.Integration.Excel.Shared.UserControls.ucLoadManager ucLoadManager;
+        private System.Windows.Forms.Button btnSetFilter;
+    }
+}

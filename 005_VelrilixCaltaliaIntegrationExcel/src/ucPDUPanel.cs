@@ -1,0 +1,388 @@
+#region
+
+using System;
+using System.Windows.Forms;
+using Velrilix.Caltalia.Integration.Excel.Shared;
+using Velrilix.Caltalia.Integration.Excel.Shared.Forms;
+using Velrilix.Caltalia.Integration.Excel.Shared.UserControls;
+using Excel = Microsoft.Office.Interop.Excel;
+
+#endregion
+
+namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
+{
+    public class ucPDUPanel : UserControl, IActionPaneControl, IPaginatedControl
+    {
+        private SheetTrackerItem sti;
+        private const string _sheetName = "PDU Panel";
+
+        public ucPDUPanel()
+        {
+            InitializeComponent();
+            this.ucLoadManager.PageSize = UserSettings.DefaultPageSize;
+            this.sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(_sheetName);
+            var ucLookup = new ucLookUp(_sheetName);
+            ucLookup.Name = "ucLookup";
+            ucLookup.PlaceControl(lblHeader.Left, 178, this.Width);
+            this.Controls.Add(ucLookup);
+            if (this.sti != null)
+            {
+                this.UpdateLastSyncDisplay();
+                this.sti.SourceDataChanged -= new System.EventHandler(this.sti_SourceDataChanged);
+                this.sti.SourceDataChanged += new System.EventHandler(this.sti_SourceDataChanged);
+                this.sti_SourceDataChanged(null, null);
+            }
+        }
+        private void ucPanelBreaker_Load(object sender, EventArgs e)
+        {
+            var ucLookup = this.Controls.Find("ucLookup", true)[0];
+            this.grpErrors.Top = ucLookup.Top + ucLookup.Height + 5;
+        }
+
+        #region event handler
+
+        private void btnHome_Click(object sender, System.EventArgs e)
+        {
+            Globals.ThisWorkbook.ActionsPane.Controls.Clear();
+            Globals.ThisWorkbook.ActionsPane.Controls.Add(new Shared.UserControls.ucHome());
+        }
+
+        private void btnSync_Click(object sender, System.EventArgs e)
+        {
+            try
+            {
+                this.sti.SourceDataChanged -= new System.EventHandler(this.sti_SourceDataChanged);
+                this.btnSync.Enabled = false;
+                Globals.ThisWorkbook.DataManagerController.Synchronise(_sheetName);
+                if (this.sti == null)
+                {
+                    this.sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(_sheetName);
+                }
+                this.sti.LastSyncDateTime = System.DateTime.Now;
+                this.UpdateLastSyncDisplay();
+                this.sti_SourceDataChanged(null, null);
+            }
+            catch (System.Exception)
+            {
+            }
+            finally
+            {
+                if (this.sti != null)
+                {
+                    this.sti.SourceDataChanged += new System.EventHandler(this.sti_SourceDataChanged);
+                }
+            }
+
+        }
+
+        private void btnSetFilter_Click(object sender, System.EventArgs e)
+        {
+            if (this.sti == null)
+            {
+                this.sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(_sheetName);
+            }
+            if (this.sti == null)
+            {
+                this.sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName, null);
+                Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(this.sti);
+            }
+            var frmFilter = new frmFilter(Globals.ThisWorkbook.Credentials, this.sti, ApplicationId.Power);
+            frmFilter.ShowDialog();
+        }
+
+        private void ucLoadManager_LoadDataClicked(object sender, LoadDataEventArgs e)
+        {
+            var proceed = true;
+            if (this.btnSync.Enabled)
+            {
+                proceed = System.Windows.Forms.MessageBox.Show(Velrilix.Caltalia.Integration.Excel.Power.Properties.Resources.ConfirmLoadWithNotSynchronizedData, "Load", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation,System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes;
+            }
+            if (!proceed)
+            {
+                return;
+            }
+            this.ucLoadManager.Enabled = false;
+            e.PageLoaded = Globals.ThisWorkbook.DataManagerController.LoadData(_sheetName, e.PageSize, e.Page, e.RefreshLookups);
+            Globals.PDUPanel.Range["B3:B3"].Activate();
+
+            if (e.RefreshLookups)
+            {
+                var ucLookup = (ucLookUp)this.Controls.Find("ucLookup", true)[0];
+                ucLookup.BindData();
+            }
+            //..initialize source data changed event
+            if (this.sti == null)
+            {
+                this.sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(_sheetName);
+            }
+            if (this.sti != null)
+            {
+                this.sti.SourceDataChanged -= new System.EventHandler(this.sti_SourceDataChanged);
+                this.sti.SourceDataChanged += new System.EventHandler(this.sti_SourceDataChanged);
+                this.sti_SourceDataChanged(null, null);
+            }
+            this.ucLoadManager.Enabled = true;
+        }
+
+
+        private void sti_SourceDataChanged(object sender, System.EventArgs e)
+        {
+            if (this.sti == null)
+            {
+                this.sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(_sheetName);
+            }
+            if (this.sti.Source != null)
+            {
+                if (this.sti.Source.Tables[0].GetChanges() != null)
+                {
+                    //there are changes to sync
+                    this.btnSync.Enabled = true;
+                    this.btnSync.BackColor = System.Drawing.Color.LightGreen;
+                    this.btnSync.ForeColor = System.Drawing.Color.Blue;
+                }
+                else
+                {
+                    this.btnSync.Enabled = false;
+                    this.btnSync.BackColor = System.Drawing.SystemColors.Control;
+                    this.btnSync.ForeColor = System.Drawing.SystemColors.ControlText;
+                }
+            }
+            this.btnSync.Refresh();
+        }
+
+        private void UpdateLastSyncDisplay()
+        {
+            if (this.sti.LastSyncDateTime == System.DateTime.MinValue)
+            {
+                return;
+            }
+            this.lblTimeValue.Text = this.sti.LastSyncDateTime.ToShortTimeString();
+            this.lblDateValue.Text = this.sti.LastSyncDateTime.ToShortDateString();
+        }
+
+        #endregion
+
+        public void ClearErrors()
+        {
+            this.lstErrors.Items.Clear();
+            this.lstErrors.Parent.Visible = false;
+        }
+
+        public void PerformLoad()
+        {
+            this.ucLoadManager.LoadClick();
+        }
+
+        #region designer
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Button btnHome;
+        private System.Windows.Forms.Button btnSync;
+        private System.Windows.Forms.Label lblDate;
+        private System.Windows.Forms.Label lblTime;
+        private System.Windows.Forms.Label lblSyncHead;
+        private System.Windows.Forms.Label lblDB;
+        private System.Windows.Forms.Label lblHeader;
+        private System.Windows.Forms.Button btnSetFilter;
+        private System.Windows.Forms.Label lblDataBaseValue;
+        private System.Windows.Forms.Label lblDateValue;
+        private System.Windows.Forms.Label lblTimeValue;
+        private System.Windows.Forms.GroupBox grpErrors;
+        private System.Windows.Forms.ListBox lstErrors;
+        private Velrilix.Caltalia.Integration.Excel.Shared.UserControls.ucLoadManager ucLoadManager;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.btnHome = new System.Windows.Forms.Button();
+            this.btnSync = new System.Windows.Forms.Button();
+            this.lblDate = new System.Windows.Forms.Label();
+            this.lblTime = new System.Windows.Forms.Label();
+            this.lblSyncHead = new System.Windows.Forms.Label();
+            this.lblDB = new System.Windows.Forms.Label();
+            this.lblHeader = new System.Windows.Forms.Label();
+            this.btnSetFilter = new System.Windows.Forms.Button();
+            this.lblDataBaseValue = new System.Windows.Forms.Label();
+            this.lblDateValue = new System.Windows.Forms.Label();
+            this.lblTimeValue = new System.Windows.Forms.Label();
+            this.grpErrors = new System.Windows.Forms.GroupBox();
+            this.lstErrors = new System.Windows.Forms.ListBox();
+            this.ucLoadManager = new Velrilix.Caltalia.Integration.Excel.Shared.UserControls.ucLoadManager(true);
+            this.grpErrors.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // btnHome
+            // 
+            this.btnHome.Location = new System.Drawing.Point(167, 6);
+            this.btnHome.Name = "btnHome";
+            this.btnHome.Size = new System.Drawing.Size(78, 23);
+            this.btnHome.TabIndex = 15;
+            this.btnHome.Text = "Home";
+            this.btnHome.UseVisualStyleBackColor = true;
+            this.btnHome.Click += new System.EventHandler(this.btnHome_Click);
+            // 
+            // btnSync
+            // 
+            this.btnSync.Enabled = false;
+            this.btnSync.Location = new System.Drawing.Point(167, 135);
+            this.btnSync.Name = "btnSync";
+            this.btnSync.Size = new System.Drawing.Size(78, 23);
+            this.btnSync.TabIndex = 14;
+            this.btnSync.Text = "Synchronize";
+            this.btnSync.UseVisualStyleBackColor = true;
+            this.btnSync.Click += new System.EventHandler(this.btnSync_Click);
+            // 
+            // lblDate
+            // 
+            this.lblDate.AutoSize = true;
+            this.lblDate.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
+            this.lblDate.Location = new System.Drawing.Point(3, 71);
+            this.lblDate.Name = "lblDate";
+            this.lblDate.Size = new System.Drawing.Size(37, 13);
+            this.lblDate.TabIndex = 13;
+            this.lblDate.Text = "Date:";
+            // 
+            // lblTime
+            // 
+            this.lblTime.AutoSize = true;
+            this.lblTime.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
+            this.lblTime.Location = new System.Drawing.Point(3, 52);
+            this.lblTime.Name = "lblTime";
+            this.lblTime.Size = new System.Drawing.Size(38, 13);
+            this.lblTime.TabIndex = 12;
+            this.lblTime.Text = "Time:";
+            // 
+            // lblSyncHead
+            // 
+            this.lblSyncHead.AutoSize = true;
+            this.lblSyncHead.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
+            this.lblSyncHead.Location = new System.Drawing.Point(3, 33);
+            this.lblSyncHead.Name = "lblSyncHead";
+            this.lblSyncHead.Size = new System.Drawing.Size(109, 13);
+            this.lblSyncHead.TabIndex = 11;
+            this.lblSyncHead.Text = "Last synchronized";
+            // 
+            // lblDB
+            // 
+            this.lblDB.AutoSize = true;
+            this.lblDB.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
+            this.lblDB.Location = new System.Drawing.Point(3, 11);
+            this.lblDB.Name = "lblDB";
+            this.lblDB.Size = new System.Drawing.Size(64, 13);
+            this.lblDB.TabIndex = 10;
+            this.lblDB.Text = "Database:";
+            // 
+            // lblHeader
+            // 
+            this.lblHeader.AutoSize = true;
+            this.lblHeader.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
+            this.lblHeader.ForeColor = System.Drawing.Color.FromArgb(0, 0, 192);
+            this.lblHeader.Location = new System.Drawing.Point(3, 158);
+            this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Size = new System.Drawing.Size(79, 16);
+            this.lblHeader.TabIndex = 9;
+            this.lblHeader.Text = "PDU Panels";
+            // 
+            // btnSetFilter
+            // 
+            this.btnSetFilter.Location = new System.Drawing.Point(167, 31);
+            this.btnSetFilter.Name = "btnSetFilter";
+            this.btnSetFilter.Size = new System.Drawing.Size(78, 23);
+            this.btnSetFilter.TabIndex = 22;
+            this.btnSetFilter.Text = "Set Filter...";
+            this.btnSetFilter.UseVisualStyleBackColor = true;
+            this.btnSetFilter.Click += new System.EventHandler(this.btnSetFilter_Click);
+            // 
+            // lblDataBaseValue
+            // 
+            this.lblDataBaseValue.AutoSize = true;
+            this.lblDataBaseValue.Location = new System.Drawing.Point(74, 11);
+            this.lblDataBaseValue.Name = "lblDataBaseValue";
+            this.lblDataBaseValue.Size = new System.Drawing.Size(15, 13);
+            this.lblDataBaseValue.TabIndex = 36;
+            this.lblDataBaseValue.Text = "--";
+            // 
+            // lblDateValue
+            // 
+            this.lblDateValue.AutoSize = true;
+            this.lblDateValue.Location = new System.Drawing.Point(46, 71);
+            this.lblDateValue.Name = "lblDateValue";
+            this.lblDateValue.Size = new System.Drawing.Size(15, 13);
+            this.lblDateValue.TabIndex = 35;
+            this.lblDateValue.Text = "--";
+            // 
+            // lblTimeValue
+            // 
+            this.lblTimeValue.AutoSize = true;
+            this.lblTimeValue.Location = new System.Drawing.Point(46, 52);
+            this.lblTimeValue.Name = "lblTimeValue";
+            this.lblTimeValue.Size = new System.Drawing.Size(15, 13);
+            this.lblTimeValue.TabIndex = 34;
+            this.lblTimeValue.Text = "--";
+            // 
+            // grpErrors
+            // 
+            this.grpErrors.Controls.Add(this.lstErrors);
+            this.grpErrors.Location = new System.Drawing.Point(3, 500);
+            this.grpErrors.Name = "grpErrors";
+            this.grpErrors.Size = new System.Drawing.Size(242, 134);
+            this.grpErrors.TabIndex = 44;
+            this.grpErrors.TabStop = false;
+            this.grpErrors.Text = "Errors to be resolved";
+            this.grpErrors.Visible = false;
+            // 
+            // lstErrors
+            // 
+            this.lstErrors.FormattingEnabled = true;
+            this.lstErrors.HorizontalScrollbar = true;
+            this.lstErrors.Location = new System.Drawing.Point(7, 19);
+            this.lstErrors.Name = "lstErrors";
+            this.lstErrors.Size = new System.Drawing.Size(229, 108);
+            this.lstErrors.TabIndex = 35;
+            // 
+            // ucLoadManager
+            // 
+            this.ucLoadManager.Location = new System.Drawing.Point(16, 87);
+            this.ucLoadManager.Name = "ucLoadManager";
+            this.ucLoadManager.PageSize = 0;
+            this.ucLoadManager.Size = new System.Drawing.Size(231, 66);
+            this.ucLoadManager.TabIndex = 68;
+            this.ucLoadManager.LoadDataClicked += new System.EventHandler<LoadDataEventArgs>(this.ucLoadManager_LoadDataClicked);
+            // 
+            // ucPDUPanel
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.grpErrors);
+            this.Controls.Add(this.lblDataBaseValue);
+            this.Controls.Add(this.btnSetFilter);
+            this.Controls.Add(this.lblDateValue);
+            this.Controls.Add(this.lblTimeValue);
+            this.Controls.Add(this.btnHome);
+            this.Controls.Add(this.btnSync);
+            this.Controls.Add(this.lblDate);
+            this.Controls.Add(this.lblTime);
+            this.Controls.Add(this.lblSyncHead);
+            this.Controls.Add(this.lblDB);
+            this.Controls.Add(this.lblHeader);
+            this.Controls.Add(this.ucLoadManager);
+            this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            this.Name = "ucPDUPanel";
+            this.Size = new System.Drawing.Size(260, 741);
+            this.Load += new System.EventHandler(this.ucPanelBreaker_Load);
+            this.grpErrors.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+    }
+}
