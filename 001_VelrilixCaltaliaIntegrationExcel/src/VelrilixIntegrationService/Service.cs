@@ -200,10 +200,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.VelrilixIntegrationService 
         private readonly string _applicationId;
         private bool useDefaultCredentialsSetExplicitly;
 
-        public Service(ApplicationId applicationId) 
+        public Service(global::Velrilix.Caltalia.Integration.Excel.Shared.ApplicationId applicationId) 
             : this()
         {
-            _applicationId = Enum.GetName(typeof(ApplicationId), applicationId);
+            _applicationId = Enum.GetName(typeof(global::Velrilix.Caltalia.Integration.Excel.Shared.ApplicationId), applicationId);
 
             if (UserSettings.SuppressCertificateErrors)
             {
