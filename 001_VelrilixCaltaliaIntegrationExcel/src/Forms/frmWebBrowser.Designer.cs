@@ -1,4 +1,4 @@
-namespace Velrilix.Caltalia.Integration.Excel.Networks.Forms
+namespace Velrilix.Caltalia.Integration.Excel.Shared.Forms
 {
     partial class frmWebBrowser
     {

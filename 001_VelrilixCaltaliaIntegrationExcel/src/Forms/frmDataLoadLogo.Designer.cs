@@ -1,6 +1,6 @@
 namespace Velrilix.Caltalia.Integration.Excel.Shared.Forms
 {
-    partial class frmLoading
+    partial class frmDataLoadLogo
     {
         /// <summary>
         /// Required designer variable.
@@ -24,7 +24,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.Forms
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmLoading));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmDataLoadLogo));
             this.label1 = new System.Windows.Forms.Label();
             this.pbDataLoad = new System.Windows.Forms.PictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.pbDataLoad)).BeginInit();
@@ -51,7 +51,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.Forms
             this.pbDataLoad.TabIndex = 1;
             this.pbDataLoad.TabStop = false;
             // 
-            // frmLoading
+            // frmDataLoadLogo
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -61,9 +61,9 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.Forms
             this.Controls.Add(this.label1);
             this.Controls.Add(this.pbDataLoad);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.Name = "frmLoading";
+            this.Name = "frmDataLoadLogo";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "frmLoading";
+            this.Text = "frmDataLoadLogo";
             ((System.ComponentModel.ISupportInitialize)(this.pbDataLoad)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

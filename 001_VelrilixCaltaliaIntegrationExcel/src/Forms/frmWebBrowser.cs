@@ -6,7 +6,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 
-namespace Velrilix.Caltalia.Integration.Excel.Networks.Forms
+namespace Velrilix.Caltalia.Integration.Excel.Shared.Forms
 {
     public partial class frmWebBrowser : Form
     {
