@@ -44,12 +44,14 @@ builder.Services.AddSoapCore();
 builder.Services.AddSingleton<IService>(new Service(store, options));
 var app = builder.Build();
 
-string SignedInUser(HttpContext context)
-{
-    if (context.Request.Cookies.TryGetValue(cookieName, out var token) && tokens.TryGetValue(token, out var entry) && entry.Expires > DateTime.UtcNow)
-        return entry.User;
-    return null;
-}
+// The client may send the cookie twice (the copy taken from the browser and the renewed one): any valid one signs in.
+string SignedInToken(HttpContext context) =>
+    context.Request.Headers.Cookie.SelectMany(header => header.Split(';'))
+        .Select(pair => pair.Trim().Split('=', 2))
+        .Where(pair => pair.Length == 2 && pair[0] == cookieName && tokens.TryGetValue(pair[1], out var entry) && entry.Expires > DateTime.UtcNow)
+        .Select(pair => pair[1]).FirstOrDefault();
+
+string SignedInUser(HttpContext context) => SignedInToken(context) is string token ? tokens[token].User : null;
 
 bool BasicUser(HttpContext context)
 {
@@ -90,7 +92,7 @@ app.MapGet("/caltalia/Integration/api/odata/auth/IsReady", (HttpContext context)
         return Results.Json(new { ConfiguredAuthenticationMode = options.Auth == "basic" ? "Basic" : "Anonymous" }, json);
     var root = $"{context.Request.Scheme}://{context.Request.Host}/caltalia/";
     var user = SignedInUser(context);
-    var remaining = user == null ? 0 : (int)(tokens[context.Request.Cookies[cookieName]].Expires - DateTime.UtcNow).TotalSeconds;
+    var remaining = user == null ? 0 : (int)(tokens[SignedInToken(context)].Expires - DateTime.UtcNow).TotalSeconds;
     return Results.Json(new
     {
         ConfiguredAuthenticationMode = "saml2",
@@ -103,7 +105,7 @@ app.MapGet("/caltalia/Integration/api/odata/auth/RequestTokenExtension", (HttpCo
 {
     var user = SignedInUser(context);
     if (user == null) return Results.Unauthorized();
-    tokens.TryRemove(context.Request.Cookies[cookieName], out _);
+    tokens.TryRemove(SignedInToken(context), out _);
     return Token(context, user);
 });
 

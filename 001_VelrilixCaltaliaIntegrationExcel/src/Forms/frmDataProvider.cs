@@ -109,6 +109,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.Forms
                         var code = ((HttpWebResponse)ex.Response).StatusCode;
                         if (code == HttpStatusCode.Unauthorized)
                         {
+                            _dataProviderInfo.SetError(ex.Message);
                             //If we failed to login, try ask for user credentials
                             Helper.GetUserCredentials(_credentials, this);
 

@@ -86,6 +86,12 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.UserControls
             _popup.Close();
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) _popup.Dispose();
+            base.Dispose(disposing);
+        }
+
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             e.Handled = true;

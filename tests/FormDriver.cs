@@ -1,0 +1,34 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Velrilix.Caltalia.Integration.Excel.Tests
+{
+    /// <summary>Finds controls by name and answers dialogs once they are open (a WinForms timer runs in their modal loop).</summary>
+    public static class FormDriver
+    {
+        public static T Find<T>(this Control parent, string name) where T : Control =>
+            (T)parent.Controls.Find(name, true).Single();
+
+        /// <summary>Answers each dialog of type T that opens until disposed.</summary>
+        public static IDisposable OnOpen<T>(Action<T> answer) where T : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            T answered = null;
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null || form == answered) return;
+                answered = form;
+                answer(form);
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>Raises a protected On... event method of a control, as the user's key or mouse would.</summary>
+        public static void Raise(Control control, string method, EventArgs e) =>
+            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+    }
+}
