@@ -191,8 +191,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Shared
                 Assert.Equal(new object[] { "SRV-LDN-01", "SRV-LDN-02" }, items.Items.Cast<object>());
                 Assert.False(next.Enabled);
 
+                Assert.True(drop.Visible);
                 items.SelectedIndex = 1;
                 Assert.Equal("SRV-LDN-02", combo.Text);
+                Assert.False(drop.Visible);
                 Assert.Equal("102", drop.SelectedValue);
             }
         }
