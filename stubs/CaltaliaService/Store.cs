@@ -105,8 +105,7 @@ namespace CaltaliaService
         /// <summary>Text to a typed cell value; empty is null. Throws FormatException on a bad value.</summary>
         public static object Parse(string text, Type type)
         {
-            if (text == null || (text.Length == 0 && type != typeof(string))) return DBNull.Value;
-            if (text.Length == 0) return DBNull.Value;
+            if (string.IsNullOrEmpty(text)) return DBNull.Value;
             if (type == typeof(string)) return text;
             if (type == typeof(bool)) return XmlConvert.ToBoolean(text.ToLowerInvariant());
             if (type == typeof(DateTime)) return DateTime.Parse(text, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
@@ -334,10 +333,11 @@ namespace CaltaliaService
         private static bool Unchanged(DataTable table, DataRow row, XElement original, DataTable errors, int index)
         {
             if (original == null) return true;
-            var scratch = new DataTable();
-            foreach (var pair in Values(table, original, scratch, index))
+            foreach (var pair in Values(table, original, errors, index))
             {
                 if (pair.Key.Ordinal == 0 || row[pair.Key].Equals(pair.Value)) continue;
+                // date-only fields travel as the date at 12:00
+                if (pair.Key.ExtendedProperties.ContainsKey("Date") && row[pair.Key] is DateTime stored && pair.Value is DateTime sent && stored.Date == sent.Date) continue;
                 errors.Rows.Add(index, pair.Key.ColumnName, "The row was changed by another user since it was read; reload it.");
                 return false;
             }
