@@ -254,6 +254,42 @@ namespace Velrilix.Caltalia.Integration.Excel
             ((DataRowView)e.Item).Row[0] = 0;
         }
 
+        /// <summary>
+        /// Shows the sheet's data: binds its "ListDynamic" table to Source.Tables[0] on the sheet named after it,
+        /// or on a spare sheet that takes its name, and activates that sheet.
+        /// </summary>
+        private void LoadSheet(SheetTrackerItem sti, bool disableNewRow, bool disableDeleteRow)
+        {
+            var worksheets = Globals.ThisWorkbook.Worksheets.Cast<Worksheet>().ToList();
+            var aliases = AvailableSheets.Tables["Sheet"].Rows.Cast<DataRow>().Select(sheet => sheet["Alias"].ToString()).ToList();
+            var nativeSheet = worksheets.FirstOrDefault(ws => ws.Name == sti.SheetName)
+                ?? worksheets.First(ws => ws.ListObjects.Count == 0 && ws.Name != "Validation" && !aliases.Contains(ws.Name));
+            var worksheet = Globals.ThisWorkbook.GetExtendedWorksheet(ref nativeSheet);
+            worksheet.Name = sti.SheetName;
+
+            ListObject listDynamic;
+            if (worksheet.Controls.Contains("ListDynamic"))
+            {
+                listDynamic = (ListObject)worksheet.Controls["ListDynamic"];
+            }
+            else
+            {
+                listDynamic = worksheet.Controls.AddListObject(worksheet.Range["A1", "A1"], "ListDynamic");
+                worksheet.SelectionChange += Sheet_SelectionChanged;
+                listDynamic.BeforeAddDataBoundRow += ListDynamic_BeforeAddDataBoundRow;
+                listDynamic.OriginalDataRestored += ListDynamic_OriginalDataRestored;
+            }
+
+            var source = sti.Source.Tables[0];
+            source.DefaultView.AllowNew = !disableNewRow;
+            source.DefaultView.AllowDelete = !disableDeleteRow;
+            listDynamic.AutoSetDataBoundColumnHeaders = true;
+            listDynamic.SetDataBinding(source);
+            sti.BindingWorksheet = worksheet;
+            sti.BoundListObject = listDynamic;
+            worksheet.Activate();
+        }
+
 
         private void LoadFieldStatus()
         {

@@ -1,4 +1,3 @@
-using Excel = Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Tools.Excel.Extensions;
 using Microsoft.Office.Core;
 
@@ -14,6 +13,7 @@ using Globals = Velrilix.Caltalia.Integration.Excel.Globals;
 
 namespace Velrilix.Caltalia.Integration.Excel
 {
+    using Excel = Microsoft.Office.Interop.Excel;
 
     [global::Microsoft.VisualStudio.Tools.Applications.Runtime.StartupObjectAttribute(0)]
     [global::System.Security.Permissions.PermissionSet(global::System.Security.Permissions.SecurityAction.Demand, Name = "FullTrust")]

@@ -25,7 +25,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
         private const string ColumnNetworkPort = "Port Name";
 
         private SheetTrackerItem _sti;
-        private VelrilixIntegrationService.Service _service;
+        private Shared.VelrilixIntegrationService.Service _service;
         private readonly List<string> _cbAssetTypeSource = new List<string> { "", "Auxiliary", "Chassis", "KVMSwitch", "Network", "PDU", "Peripheral", "Powerstrip", "StaticSwitch", "UPS" };
 
         public ucAssetPortAssoc()

@@ -8,10 +8,10 @@ using System.Xml.Serialization;
 using Velrilix.Caltalia.Integration.Excel.Shared;
 using Velrilix.Caltalia.Integration.Excel.Shared.VelrilixIntegrationService;
 using Velrilix.Caltalia.Integration.Excel.Properties;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace Velrilix.Caltalia.Integration.Excel.UserControls
 {
+    using Excel = Microsoft.Office.Interop.Excel;
     public partial class ucChassisMounting : UserControl ,IPaginatedControl,Velrilix.Caltalia.Integration.Excel.Shared.UserControls.IRefreshable
     {
         private SheetTrackerItem sti;
@@ -371,7 +371,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             }
             string value = sti.Source.Tables[0].Rows[rowIndex - 1]["Mounted Asset Name"].ToString();
             Service service = Helper.GetWebService(Globals.ThisWorkbook.Credentials, ApplicationId.IntegrationManager);
-            string result = service.GetAssetHeirarchy(value);
+            var result = service.GetAssetHeirarchy(value);
             if (result == null) { return; }
             var cboAssetControl = (ComboBox)Globals.ThisWorkbook.ActionsPane.Controls["ucChassisMounting"].Controls["grpMountedAsset"].Controls["cboAsset"];
             UpdateComboBoxText(cboAssetControl, "Mounted Asset Name");

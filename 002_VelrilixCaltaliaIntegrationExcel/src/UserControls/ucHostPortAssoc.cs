@@ -11,10 +11,10 @@ using Velrilix.Caltalia.Integration.Excel.Shared.VelrilixIntegrationService;
 using Velrilix.Caltalia.Integration.Excel.Shared.UserControls;
 using Velrilix.Caltalia.Integration.Excel.Properties;
 
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace Velrilix.Caltalia.Integration.Excel.UserControls
 {
+    using Excel = Microsoft.Office.Interop.Excel;
     /// <summary>
     /// User control to support Host-Port Association mapping.
     /// </summary>

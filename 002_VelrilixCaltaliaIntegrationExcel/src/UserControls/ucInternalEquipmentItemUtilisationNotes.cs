@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Velrilix.Caltalia.Integration.Excel.Properties;
 using Velrilix.Caltalia.Integration.Excel.Shared;
-using Velrilix.Caltalia.Integration.Excel.Shared.DataActions;
 using Velrilix.Caltalia.Integration.Excel.Shared.Forms;
 using Velrilix.Caltalia.Integration.Excel.Shared.UserControls;
 using Microsoft.Office.Interop.Excel;

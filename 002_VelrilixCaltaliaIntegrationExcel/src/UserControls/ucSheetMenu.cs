@@ -1,8 +1,6 @@
 using Velrilix.Caltalia.Integration.Excel.Forms;
-using Velrilix.Caltalia.Integration.Excel.Interfaces;
 using Velrilix.Caltalia.Integration.Excel.Properties;
 using Velrilix.Caltalia.Integration.Excel.Shared;
-using Velrilix.Caltalia.Integration.Excel.Shared.cms2nlyteWS;
 using Velrilix.Caltalia.Integration.Excel.Shared.Forms;
 using Velrilix.Caltalia.Integration.Excel.Shared.UserControls;
 
@@ -10,10 +8,10 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace Velrilix.Caltalia.Integration.Excel.UserControls
 {
+    using Excel = Microsoft.Office.Interop.Excel;
     public partial class ucSheetMenu : UserControl, IPaginatedControl
     {
         private SheetTrackerItem _sti;
