@@ -17,7 +17,7 @@ namespace CaltaliaService
         public string Folder { get; set; } = AppContext.BaseDirectory;
     }
 
-    public class Service : IService
+    public partial class Service : IService
     {
         private readonly Store _store;
         private readonly Options _options;
