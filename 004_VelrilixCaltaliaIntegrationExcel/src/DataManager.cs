@@ -1574,6 +1574,54 @@ There was an error connecting to the Web Service. Please check your Web Service 
             var newRow = (DataRowView)e.Item;
             newRow.Row[0] = (0);
         }
+
+        /// <summary>
+        /// Shows the sheet's data: binds the "ListDynamic" table of the sheet named after it (header on row 2) to
+        /// Source.Tables[0], hooks the sheet and table events the first time, formats the sheet and activates it.
+        /// </summary>
+        private void LoadSheet(SheetTrackerItem sti, bool DisableNewRow, bool DisableDeleteRow, bool deleteAddedSynchRows)
+        {
+            var nativeSheet = Globals.ThisWorkbook.Worksheets.Cast<Excel.Worksheet>().First(ws => ws.Name == sti.SheetName);
+            var worksheet = Globals.ThisWorkbook.GetExtendedWorksheet(ref nativeSheet);
+
+            Microsoft.Office.Tools.Excel.ListObject listDynamic;
+            if (worksheet.Controls.Contains("ListDynamic"))
+            {
+                listDynamic = (Microsoft.Office.Tools.Excel.ListObject)worksheet.Controls["ListDynamic"];
+            }
+            else
+            {
+                listDynamic = worksheet.Controls.AddListObject(worksheet.Range["A2", "A2"], "ListDynamic");
+                worksheet.SelectionChange += Sheet_SelectionForwarded;
+                worksheet.SelectionChange += Sheet_SelectionChanged;
+                listDynamic.BeforeAddDataBoundRow += ListDynamic_BeforeAddDataBoundRow;
+                listDynamic.OriginalDataRestored += ListDynamic_OriginalDataRestored;
+            }
+
+            var source = sti.Source.Tables[0];
+            source.DefaultView.AllowNew = !DisableNewRow;
+            source.DefaultView.AllowDelete = !DisableDeleteRow;
+            listDynamic.AutoSetDataBoundColumnHeaders = true;
+            listDynamic.SetDataBinding(source);
+            sti.BindingWorksheet = worksheet;
+            sti.BoundListObject = listDynamic;
+            sti.DeleteAddedSynchRows = deleteAddedSynchRows;
+            FormatSheet(sti);
+            worksheet.Activate();
+        }
+
+        /// <summary>
+        /// Tells the DataManager which cell is active and shows that row in the sheet's lookup panel.
+        /// </summary>
+        private static void Sheet_SelectionForwarded(Excel.Range target)
+        {
+            var dataManager = Globals.ThisWorkbook.DataManagerController;
+            dataManager.UpdateActiveSheetCell(target.Row, target.Column);
+
+            var lookUp = Globals.ThisWorkbook.ActionsPane.Controls.Find(@"ucLookup", true).FirstOrDefault() as ucLookUp;
+            if (lookUp != null)
+                lookUp.SetLookUpText(dataManager.sheetTracker.FindSheetTrackerItem(target.Worksheet.Name));
+        }
         #endregion
     }
 }

@@ -7,6 +7,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls {
     using System.Diagnostics;
     using System.Reflection;
     using System.Windows.Forms;
+    using ApplicationId = Velrilix.Caltalia.Integration.Excel.Shared.ApplicationId;
 
     public class ucHome : UserControl {
         private IContainer components;

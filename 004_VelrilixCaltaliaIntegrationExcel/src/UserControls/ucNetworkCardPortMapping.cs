@@ -47,7 +47,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
             this.grpErrors.Top = lookUp.Top + lookUp.Height + 5;
             Height = this.grpErrors.Top + this.grpErrors.Height + 10;
 
-            string Url = Helper.GetWebService(Globals.ThisWorkbook.Credentials, ApplicationId.NetworkCardPortMapping);
+            var Url = Helper.GetWebService(Globals.ThisWorkbook.Credentials, ApplicationId.NetworkCardPortMapping);
             if (Helper.IsImperial(Url))
             {
                 lblMetric.Text = Helper.ImperialText;

@@ -88,7 +88,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
 
             if (_sti == null)
             {
-                _sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName);
+                _sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName, null);
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
             }
 

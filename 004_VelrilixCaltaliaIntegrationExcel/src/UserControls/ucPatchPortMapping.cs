@@ -93,7 +93,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
 
             if (sti == null)
             {
-                sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName);
+                sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName, null);
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
             }
                 

@@ -1,6 +1,4 @@
 using Velrilix.Caltalia.Integration.Excel.Shared;
-using Velrilix.Caltalia.Integration.Excel.Shared.Exceptions;
-using Velrilix.Caltalia.Integration.Excel.Shared.Loader;
 using Velrilix.Caltalia.Integration.Excel.Networks.Properties;
 using System;
 using System.Windows.Forms;
