@@ -280,6 +280,13 @@ namespace Microsoft.Office.Interop.Excel
             OnContentChanged();
         }
 
+        internal void MoveActiveCell(int row, int column)
+        {
+            _activeRow = row;
+            _activeColumn = column;
+            OnContentChanged();
+        }
+
         internal void OnChange(Range target)
         {
             Change?.Invoke(target);
@@ -470,13 +477,16 @@ namespace Microsoft.Office.Interop.Excel
             return true;
         }
 
-        // A cell inside the selection becomes the active cell; otherwise the range is selected.
+        // A cell inside the selection becomes the active cell (the selection stays); otherwise the range is selected.
         public object Activate()
         {
             var selection = Sheet.Selection;
             bool inside = Row1 == Row2 && Column1 == Column2 && Row1 >= selection.Row1 && Row1 <= selection.Row2
                           && Column1 >= selection.Column1 && Column1 <= selection.Column2 && selection.Count > 1;
-            Sheet.Select(inside ? selection : this, Row1, Column1);
+            if (inside)
+                Sheet.MoveActiveCell(Row1, Column1);
+            else
+                Sheet.Select(this, Row1, Column1);
             return true;
         }
 
