@@ -265,7 +265,26 @@ namespace Microsoft.Office.Interop.Excel
             if (list != null)
                 list.Binding.Write(row, column, value);
             else
-                Store(row, column, value);
+                Store(row, column, CellValue(value));
+        }
+
+        // What a cell holds for a value: numbers as double, text, bool and dates as they are, nothing as null.
+        internal static object CellValue(object value)
+        {
+            switch (value)
+            {
+                case null:
+                case DBNull _:
+                    return null;
+                case string _:
+                case bool _:
+                case DateTime _:
+                    return value;
+                case IConvertible number when number.GetTypeCode() >= TypeCode.SByte && number.GetTypeCode() <= TypeCode.Decimal:
+                    return Convert.ToDouble(value, CultureInfo.InvariantCulture);
+                default:
+                    return Convert.ToString(value, CultureInfo.CurrentCulture);
+            }
         }
 
         internal void Select(Range range, int activeRow, int activeColumn)

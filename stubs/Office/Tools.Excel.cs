@@ -391,27 +391,9 @@ namespace Microsoft.Office.Tools.Excel
                 sheet.Store(Inner.Top, Inner.Left + k, names[k]);
             for (int i = 0; i < RowCount; i++)
                 for (int k = 0; k < names.Count; k++)
-                    sheet.Store(Inner.Top + 1 + i, Inner.Left + k, ToCell(_view[i][k]));
+                    sheet.Store(Inner.Top + 1 + i, Inner.Left + k, XL.Worksheet.CellValue(_view[i][k]));
             _shownRows = RowCount;
             _shownColumns = names.Count;
-        }
-
-        private static object ToCell(object value)
-        {
-            switch (value)
-            {
-                case null:
-                case DBNull _:
-                    return null;
-                case string _:
-                case bool _:
-                case DateTime _:
-                    return value;
-                case IConvertible number when number.GetTypeCode() >= TypeCode.SByte && number.GetTypeCode() <= TypeCode.Decimal:
-                    return Convert.ToDouble(value);
-                default:
-                    return value.ToString();
-            }
         }
 
         private static object FromCell(object value, DataColumn column)
