@@ -3,7 +3,7 @@
 //   # comment
 //   Assembly: bin/Debug/net48/<assembly>.dll      (relative to the document)
 //   Workbook: <full name of the ThisWorkbook class>
-//   Sheet: <tab name> | <full name of the host item class>
+//   Sheet: <tab name> | <full name of the host item class>   (without "| class": a sheet with no host item)
 using System;
 using System.Collections.Generic;
 using System.IO;
