@@ -265,7 +265,26 @@ namespace Microsoft.Office.Interop.Excel
             if (list != null)
                 list.Binding.Write(row, column, value);
             else
-                Store(row, column, value);
+                Store(row, column, CellValue(value));
+        }
+
+        // What a cell holds for a value: numbers as double, text, bool and dates as they are, nothing as null.
+        internal static object CellValue(object value)
+        {
+            switch (value)
+            {
+                case null:
+                case DBNull _:
+                    return null;
+                case string _:
+                case bool _:
+                case DateTime _:
+                    return value;
+                case IConvertible number when number.GetTypeCode() >= TypeCode.SByte && number.GetTypeCode() <= TypeCode.Decimal:
+                    return Convert.ToDouble(value, CultureInfo.InvariantCulture);
+                default:
+                    return Convert.ToString(value, CultureInfo.CurrentCulture);
+            }
         }
 
         internal void Select(Range range, int activeRow, int activeColumn)
@@ -277,6 +296,13 @@ namespace Microsoft.Office.Interop.Excel
             SelectionChange?.Invoke(range);
             foreach (ListObject list in ListObjects.Items.ToList())
                 list.Binding?.SelectionMoved(previous, range);
+            OnContentChanged();
+        }
+
+        internal void MoveActiveCell(int row, int column)
+        {
+            _activeRow = row;
+            _activeColumn = column;
             OnContentChanged();
         }
 
@@ -470,13 +496,16 @@ namespace Microsoft.Office.Interop.Excel
             return true;
         }
 
-        // A cell inside the selection becomes the active cell; otherwise the range is selected.
+        // A cell inside the selection becomes the active cell (the selection stays); otherwise the range is selected.
         public object Activate()
         {
             var selection = Sheet.Selection;
             bool inside = Row1 == Row2 && Column1 == Column2 && Row1 >= selection.Row1 && Row1 <= selection.Row2
                           && Column1 >= selection.Column1 && Column1 <= selection.Column2 && selection.Count > 1;
-            Sheet.Select(inside ? selection : this, Row1, Column1);
+            if (inside)
+                Sheet.MoveActiveCell(Row1, Column1);
+            else
+                Sheet.Select(this, Row1, Column1);
             return true;
         }
 
