@@ -271,13 +271,6 @@ namespace CaltaliaService
         public byte[] GetImageByType(string SheetName, int ID, int Type) => Array.Empty<byte>();
         public bool SetImageForType(string SheetName, int ID, int Type, byte[] Image) => false;
         public string GetDeviceList(int LocationGroupID, string NetworkType) => Empty();
-        public string GetNetworkDeviceDetails(string DeviceName) => Empty();
-        public string GetPortList(int NetworkID, bool ExternalOrInternalPort, int assetNumber, string operationalStatus, string assetName, string pgType, string pgName, bool includeConnectedPlanned, int hostAssetID) => Empty();
-        public string GetPortGroupList(int NetworkID, bool isInternalPort, int assetNumber, string operationalStatus, string assetName, string pgType, bool includeConnectedPlanned, int hostAssetID) => Empty();
-        public string GetPortTypeList(int networkID, string assetName, int assetNumber, string operationalStatus, int assetMaterialSubtypeID, int portLocationID, int portTypeID, string assetCardName) => Empty();
-        public string GetPortDetails(string NetworkAssetName, string PortName, string PortGroupType, bool extOrintPort, int CardNumber) => Empty();
-        public string GetCardList(int AssetID, int NetworkAssetNumber, string NetworkAssetName) => Empty();
-        public string GetNetworkPortList(int NetworkID) => Empty();
         public XmlElement GetRoomLayout(int locationId) => EmptyNode();
         public string GetPowerOutletListByAssetAndType(int assetId, string materialType) => Empty();
         public string GetPanelListByPDU(int PDUID) => Empty();
@@ -300,7 +293,6 @@ namespace CaltaliaService
         public XmlElement GetIPAddressesByAsset(int assetID, int assetNumber, string operationalStatus, string assetName) => EmptyNode();
         public XmlElement GetNetworkCardsByAsset(int assetID, int assetNumber, string operationalStatus, string assetName) => EmptyNode();
         public void RecalculatePowerChain() { }
-        public bool NetworkCardPortNameLookupEnabled() => false;
         public AuditAsset[] GetLastModifiedAuditAssets(DateTime? lastUpdateDate) => Array.Empty<AuditAsset>();
         public AuditAsset[] GetLastModifiedAuditEntities(DateTime? lastUpdateDate, int? assetNumber, int? materialNumber, int? hostID, string locationGroupName, string assetType) => Array.Empty<AuditAsset>();
         public AuditAsset[] GetDeletedAssets(DateTime? lastUpdateDate) => Array.Empty<AuditAsset>();
