@@ -27,6 +27,25 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests
             return timer;
         }
 
+        /// <summary>
+        /// Answers every message box that opens until disposed, and records "caption: text" of each in the list.
+        /// </summary>
+        public static IDisposable AnswerMessageBoxes(DialogResult answer, System.Collections.Generic.List<string> shown = null)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var form in Application.OpenForms.OfType<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    if (form.DialogResult == answer) continue;
+                    shown?.Add(form.Text + ": " + form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form));
+                    form.DialogResult = answer;
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
         /// <summary>Raises a protected On... event method of a control, as the user's key or mouse would.</summary>
         public static void Raise(Control control, string method, EventArgs e) =>
             control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
