@@ -10,7 +10,6 @@ using Velrilix.Caltalia.Integration.Excel.Shared;
 using Velrilix.Caltalia.Integration.Excel.Shared.Forms;
 using Velrilix.Caltalia.Integration.Excel.Shared.UserControls;
 using Xunit;
-using ApplicationId = Velrilix.Caltalia.Integration.Excel.Shared.ApplicationId;
 
 namespace Velrilix.Caltalia.Integration.Excel.Tests.Shared
 {

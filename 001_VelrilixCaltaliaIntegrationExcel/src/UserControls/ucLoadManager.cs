@@ -40,7 +40,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.UserControls
             set { txtPageSize.Value = value; }
         }
 
-        /// <summary>The page last loaded, from 1; the Designers set 0, which counts as 1.</summary>
+        /// <summary>The page last loaded, from 1; the Designers set 0: no page is loaded yet.</summary>
         public int CurrentPage
         {
             get { return _currentPage; }
@@ -49,6 +49,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.UserControls
                 _currentPage = Math.Max(1, value);
                 lblPage.Text = _currentPage.ToString();
                 btnPrevious.Enabled = _currentPage > 1;
+                btnNext.Enabled = value >= 1;
             }
         }
 
@@ -74,10 +75,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.UserControls
             var e = new LoadDataEventArgs(PageSize, Math.Max(1, page), !chkRefreshLookups.Visible || chkRefreshLookups.Checked);
             LoadDataClicked?.Invoke(this, e);
             if (e.PageLoaded)
-            {
                 CurrentPage = e.Page;
-                btnNext.Enabled = true;
-            }
         }
     }
 }
