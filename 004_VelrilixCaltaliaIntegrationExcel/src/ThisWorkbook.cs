@@ -165,6 +165,14 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks
 
         private void ThisWorkbook_Shutdown(object sender, System.EventArgs e)
         {
+            // The sheets' controls not shown in the actions pane go with the workbook too.
+
+            foreach (var userControl in loadedUserControls.Values)
+            {
+                userControl.Dispose();
+            }
+            btnAddNetworkCard.Dispose();
+
             // Clear all custom ribbons from excel.
 
             foreach ( CommandBar excelCommandBar in Application.CommandBars )
