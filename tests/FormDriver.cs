@@ -30,16 +30,21 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests
         /// <summary>
         /// Answers every message box that opens until disposed, and records "caption: text" of each in the list.
         /// </summary>
-        public static IDisposable AnswerMessageBoxes(DialogResult answer, System.Collections.Generic.List<string> shown = null)
+        public static IDisposable AnswerMessageBoxes(DialogResult answer, System.Collections.Generic.List<string> shown = null) =>
+            AnswerMessageBoxes(() => answer, shown);
+
+        /// <summary>As above, with the answer read when each message box opens.</summary>
+        public static IDisposable AnswerMessageBoxes(Func<DialogResult> answer, System.Collections.Generic.List<string> shown)
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 foreach (var form in Application.OpenForms.OfType<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
                 {
-                    if (form.DialogResult == answer) continue;
-                    shown?.Add(form.Text + ": " + form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form));
-                    form.DialogResult = answer;
+                    if (form.Tag is string) continue;
+                    form.Tag = form.Text + ": " + form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form);
+                    shown?.Add((string)form.Tag);
+                    form.DialogResult = answer();
                 }
             };
             timer.Start();

@@ -19,15 +19,16 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
     {
         private readonly IDisposable _answerer;
 
-        public DataIntegrationWorkbook(DialogResult messageBoxAnswer = DialogResult.Yes)
+        public DataIntegrationWorkbook()
         {
-            _answerer = FormDriver.AnswerMessageBoxes(messageBoxAnswer, Messages);
+            _answerer = FormDriver.AnswerMessageBoxes(() => Answer, Messages);
             Host = WorkbookHost.Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "002_VelrilixCaltaliaIntegrationExcel", "Workbook.txt"));
             Host.Window.Show();
         }
 
         public WorkbookHost Host { get; }
         public List<string> Messages { get; } = new List<string>();
+        public DialogResult Answer { get; set; } = DialogResult.Yes;
         public Control Pane => Host.ActionsPane.Controls[0];
         public Excel.Worksheet ActiveSheet => (Excel.Worksheet)Host.ThisWorkbook.ActiveSheet;
 
@@ -59,6 +60,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
 
         public void Dispose()
         {
+            Answer = DialogResult.Yes;
             Host.Close();
             _answerer.Dispose();
         }

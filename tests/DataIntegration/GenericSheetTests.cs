@@ -123,5 +123,159 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
                 Assert.Equal(errors.Items[0], workbook.ActiveSheet.Cells[2, 1].Text);
             }
         }
+
+        [Fact]
+        public void LookUpsWriteThePickedValueIntoTheActiveRow()
+        {
+            _service.Use();
+            using (var workbook = new DataIntegrationWorkbook())
+            {
+                workbook.LoadFromHome("Assets", "Assets~Network");
+                workbook.ActiveSheet.Cells[3, 2].Select();
+                var status = workbook.Pane.Find<CascadeComboBox>("AssetOperationalStatus");
+                Assert.Equal("Active Operational", status.Text);
+                status.SelectedIndex = status.FindStringExact("Planned Pre-Procurement");
+                Assert.Equal("Planned Pre-Procurement", workbook.ActiveSheet.Cells[3, 4].Text);
+
+                workbook.ActiveSheet.Cells[6, 2].Select();
+                status.SelectedIndex = status.FindStringExact("Planned Procurement");
+                Assert.Equal(new[] { "0", "", "", "Planned Procurement" }, workbook.Row(6, 4));
+                Assert.True(workbook.Pane.Find<Button>("btnSync").Enabled);
+            }
+        }
+
+        [Fact]
+        public void AssetNamesArePickedFromTheLocationFilteredDropDown()
+        {
+            _service.Use();
+            UserSettings.DefaultLookUpSize = 1000;
+            using (var workbook = new DataIntegrationWorkbook())
+            {
+                workbook.LoadFromHome("Maps", "Maps~Asset Support Group");
+                workbook.ActiveSheet.Cells[2, 2].Select();
+                var assetName = workbook.Pane.Find<CustomComboBox>("AssetName");
+                assetName.DroppedDown = true;
+                for (int i = 0; i < 10; i++) Application.DoEvents();
+                var drop = (ucLocationFilterDropDown)assetName.DropDownControl;
+                var tree = drop.Find<TreeView>("tvLocationTree");
+                var frankfurt = tree.Nodes[0].Nodes[0].Nodes[1];
+                tree.SelectedNode = frankfurt;
+                FormDriver.Raise(tree, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(frankfurt, MouseButtons.Left, 2, 0, 0));
+                drop.Find<Button>("bSearch").PerformClick();
+                var items = drop.Find<ListBox>("lbItems");
+                Assert.Equal(new object[] { "SRV-FRA-01", "CH-FRA-01", "NET-FRA-01", "UPS-FRA-01" }, items.Items.Cast<object>());
+                items.SelectedIndex = 1;
+
+                Assert.Equal("CH-FRA-01", workbook.ActiveSheet.Cells[2, 2].Text);
+                Assert.Equal("World/Europe/Frankfurt DC", workbook.Pane.Find<CustomComboBox>("AssetName").LocationFilter);
+            }
+        }
+
+        [Fact]
+        public void MarkerColoursAreShownAsSwatchesAndWritten()
+        {
+            _service.Use();
+            using (var workbook = new DataIntegrationWorkbook())
+            {
+                workbook.LoadFromHome("Assets", "Assets~Marker");
+                workbook.ActiveSheet.Cells[2, 2].Select();
+                var color = workbook.Pane.Find<CascadeComboBox>("Color");
+                Assert.Equal(DrawMode.OwnerDrawFixed, color.DrawMode);
+                color.SelectedIndex = color.FindStringExact("0x00FF00");
+                Assert.Equal("0x00FF00", workbook.ActiveSheet.Cells[2, 3].Text);
+            }
+        }
+
+        [Fact]
+        public void ImperialServicesShowMeasurementsInInchesAndPounds()
+        {
+            _service.Use("--imperial", "true", "--concurrency", "false");
+            using (var workbook = new DataIntegrationWorkbook())
+            {
+                workbook.LoadFromHome("Assets", "Assets~Cabinet");
+                Assert.Equal(new[] { "78.74", "23.622", "39.37", "264.555" }, workbook.Row(2, 8).Skip(4));
+                Assert.Equal(Helper.ImperialText, workbook.Pane.Find<Label>("lbMetric").Text);
+
+                workbook.Type(2, 5, "80");
+                workbook.Pane.Find<Button>("btnSync").PerformClick();
+                Assert.Equal(2032m, DataIntegrationWorkbook.Stored("CabinetAsset").Select("CabinetAssetID = 301")[0]["Height"]);
+            }
+        }
+
+        [Fact]
+        public void AnUpdateOfARowChangedSinceItWasReadIsRefused()
+        {
+            _service.Use("--version", "concurrency");
+            using (var workbook = new DataIntegrationWorkbook())
+            {
+                workbook.LoadFromHome("Assets", "Assets~Marker");
+                var other = DataIntegrationWorkbook.Stored("Marker");
+                other.Rows[0]["Marker Name"] = "Changed elsewhere";
+                Helper.GetWebService(new Credentials(), ApplicationId.DataIntegration).UpdateData(Helper.WriteDataRowXML(other.Rows[0]));
+
+                workbook.Type(2, 2, "Hot aisle A");
+                workbook.Pane.Find<Button>("btnSync").PerformClick();
+
+                Assert.Contains("changed by another user", workbook.Pane.Find<ListBox>("lstErrors").Items.Cast<string>().Single());
+                Assert.Equal("Changed elsewhere", DataIntegrationWorkbook.Stored("Marker").Rows[0]["Marker Name"]);
+            }
+        }
+
+        [Fact]
+        public void AnEditedIdIsPutBackWhenTheRowIsLeft()
+        {
+            _service.Use();
+            using (var workbook = new DataIntegrationWorkbook())
+            {
+                workbook.LoadFromHome("Assets", "Assets~Marker");
+                workbook.Type(2, 1, "99");
+                workbook.ActiveSheet.Cells[3, 2].Select();
+                Assert.Equal("1", workbook.ActiveSheet.Cells[2, 1].Text);
+                Assert.False(workbook.Pane.Find<Button>("btnSync").Enabled);
+
+                workbook.Type(3, 2, "Cold aisle B");
+                workbook.Type(3, 1, "98");
+                workbook.ActiveSheet.Cells[2, 2].Select();
+                Assert.Equal(new[] { "2", "Cold aisle B" }, workbook.Row(3, 2));
+            }
+        }
+
+        [Fact]
+        public void GettingStartedHelpAndSettingsOpenFromHome()
+        {
+            _service.Use();
+            using (var workbook = new DataIntegrationWorkbook())
+            {
+                workbook.Pane.Find<Button>("btnGettingStarted").PerformClick();
+                Assert.Single(Application.OpenForms.OfType<frmOverview>()).Close();
+                workbook.Pane.Find<Button>("btnHelp").PerformClick();
+                Assert.Single(Application.OpenForms.OfType<frmWebBrowser>()).Close();
+
+                string status = null;
+                using (FormDriver.OnOpen<frmDataProvider>(form =>
+                {
+                    status = form.Find<Label>("lblStatus").Text;
+                    form.Find<Button>("btnReconnect").PerformClick();
+                    form.Close();
+                }))
+                    workbook.Pane.Find<Button>("txtSettings").PerformClick();
+                Assert.Equal("Connected", status);
+                Assert.Equal(3, workbook.Pane.Find<ComboBox>("cboAvailableGroups").Items.Count);
+            }
+        }
+
+        [Fact]
+        public void SavingIsRefusedAndClosingAsks()
+        {
+            _service.Use();
+            using (var workbook = new DataIntegrationWorkbook { Answer = DialogResult.No })
+            {
+                Assert.False(workbook.Host.Save());
+                Assert.StartsWith("Operation not allowed: This document cannot be saved", workbook.Messages.Last());
+                Assert.False(workbook.Host.Close());
+                Assert.StartsWith("Close Workbook: Are you sure", workbook.Messages.Last());
+                Assert.False(workbook.Host.IsClosed);
+            }
+        }
     }
 }

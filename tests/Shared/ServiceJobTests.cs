@@ -158,6 +158,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Shared
         public void DropDownFiltersByLocationCabinetAndTextPagesAndPicks()
         {
             _service.Use();
+            var lookUpSize = UserSettings.DefaultLookUpSize;
             UserSettings.DefaultLookUpSize = 2;
             using (var host = new Form())
             {
@@ -196,6 +197,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Shared
                 Assert.False(drop.Visible);
                 Assert.Equal("102", drop.SelectedValue);
             }
+            UserSettings.DefaultLookUpSize = lookUpSize;
         }
 
         [Fact]
