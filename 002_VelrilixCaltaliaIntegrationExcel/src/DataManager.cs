@@ -91,7 +91,7 @@ namespace Velrilix.Caltalia.Integration.Excel
                             bool anyChange = false;
                             while (i < sti.Source.Tables[0].Columns.Count && !anyChange)
                             {
-                                if (dataRow[i] != dataRow[i, DataRowVersion.Original])
+                                if (!Equals(dataRow[i], dataRow[i, DataRowVersion.Original]))
                                     anyChange = true;
                                 else
                                     i++;

@@ -227,16 +227,17 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
             _service.Use();
             using (var workbook = new DataIntegrationWorkbook())
             {
-                workbook.LoadFromHome("Assets", "Assets~Marker");
+                workbook.LoadFromHome("Assets", "Assets~Network");
                 workbook.Type(2, 1, "99");
                 workbook.ActiveSheet.Cells[3, 2].Select();
-                Assert.Equal("1", workbook.ActiveSheet.Cells[2, 1].Text);
+                Assert.Equal("201", workbook.ActiveSheet.Cells[2, 1].Text);
                 Assert.False(workbook.Pane.Find<Button>("btnSync").Enabled);
 
-                workbook.Type(3, 2, "Cold aisle B");
+                workbook.Type(3, 2, "SW-LDN-02B");
                 workbook.Type(3, 1, "98");
                 workbook.ActiveSheet.Cells[2, 2].Select();
-                Assert.Equal(new[] { "2", "Cold aisle B" }, workbook.Row(3, 2));
+                Assert.Equal(new[] { "202", "SW-LDN-02B" }, workbook.Row(3, 2));
+                Assert.True(workbook.Pane.Find<Button>("btnSync").Enabled);
             }
         }
 
