@@ -872,6 +872,42 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery
 			((DataRowView)e.Item).Row[0] = 0;
 		}
 
+		/// <summary>
+		/// Shows the sheet's data on its host item (the tab named after the sheet): binds its "ListDynamic" table at A2
+		/// to Source.Tables[0], formats it and activates the sheet.
+		/// </summary>
+		private void LoadSheet(SheetTrackerItem sti, bool disableNewRow, bool disableDeleteRow)
+		{
+			var sheets = new Microsoft.Office.Tools.Excel.Worksheet[] { Globals.AssetResolution, Globals.AssociatedAssets, Globals.Exclusions, Globals.Aliases,
+				Globals.QueueSummary, Globals.HostResolution, Globals.AssociatedHosts, Globals.CollectorStatus };
+			var worksheet = sheets.First(ws => ws != null && ws.Name == sti.SheetName);
+
+			Microsoft.Office.Tools.Excel.ListObject listDynamic;
+			if (worksheet.Controls.Contains("ListDynamic"))
+			{
+				listDynamic = (Microsoft.Office.Tools.Excel.ListObject)worksheet.Controls["ListDynamic"];
+			}
+			else
+			{
+				listDynamic = worksheet.Controls.AddListObject(worksheet.Range["A2", "A2"], "ListDynamic");
+				worksheet.SelectionChange += Sheet_SelectionChanged;
+				listDynamic.Selected += ListDynamic_Selected;
+				listDynamic.Deselected += ListDynamic_Deselected;
+				listDynamic.BeforeAddDataBoundRow += ListDynamic_BeforeAddDataBoundRow;
+				listDynamic.OriginalDataRestored += ListDynamic_OriginalDataRestored;
+			}
+
+			var source = sti.Source.Tables[0];
+			source.DefaultView.AllowNew = !disableNewRow;
+			source.DefaultView.AllowDelete = !disableDeleteRow;
+			listDynamic.AutoSetDataBoundColumnHeaders = true;
+			listDynamic.SetDataBinding(source);
+			sti.BindingWorksheet = worksheet;
+			sti.BoundListObject = listDynamic;
+			FormatSheet(sti);
+			worksheet.Activate();
+		}
+
 		public void LoadStartUpData(bool withRetries = true)
 		{
 			var retryCount = 0;

@@ -93,7 +93,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
 
         private void btnLoadAssocAssets_Click(object sender, EventArgs e)
         {
-            Globals.ThisWorkbook.DataManagerController.LoadData("Associated Assets", true);
+            Globals.ThisWorkbook.DataManagerController.LoadData("Associated Assets", true, false);
             Globals.ThisWorkbook.ActionsPane.Controls.Clear();
             Globals.ThisWorkbook.ActionsPane.Controls.Add(new ucAssociatedAsset());
         }
@@ -136,7 +136,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
 
         private void btnLoadAssocHosts_Click(object sender, EventArgs e)
         {
-            Globals.ThisWorkbook.DataManagerController.LoadData("Associated Hosts", true);
+            Globals.ThisWorkbook.DataManagerController.LoadData("Associated Hosts", true, false);
             Globals.ThisWorkbook.ActionsPane.Controls.Clear();
             Globals.ThisWorkbook.ActionsPane.Controls.Add(new ucAssociatedHost());
         }

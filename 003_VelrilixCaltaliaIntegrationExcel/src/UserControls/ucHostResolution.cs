@@ -23,6 +23,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
         /// in the list.
         /// </summary>
         SheetTrackerItem sti;
+        HostResolution _sheet;
         /// <summary>
         /// Last range accepted by the SelectedSheetTarget setter; the bind handlers turn its Row
         /// into a table index.

@@ -20,7 +20,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
         #region fields
         private readonly string _sheetName;
         private SheetTrackerItem _sti;
-        internal const string _xmlResourceName = "Velrilix.Caltalia.Integration.Excel.Power.Config.FieldStatus.xml";
+        internal const string _xmlResourceName = "Velrilix.Caltalia.Integration.Excel.Discovery.Config.FieldStatus.xml";
         #endregion
 
         #region ctor

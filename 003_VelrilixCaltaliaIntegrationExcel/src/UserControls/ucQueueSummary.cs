@@ -3,13 +3,14 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
 using Velrilix.Caltalia.Integration.Excel.Shared.VelrilixIntegrationService;
 using Velrilix.Caltalia.Integration.Excel.Shared;
 using Velrilix.Caltalia.Integration.Excel.Shared.Forms;
 
 namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
 {
+    using Excel = Microsoft.Office.Interop.Excel;
+
     public partial class ucQueueSummary : UserControl
     {
         private delegate void UpdateProcessingStatusCallBack();
