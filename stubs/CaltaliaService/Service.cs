@@ -282,13 +282,7 @@ namespace CaltaliaService
         public string GetPowerOutletListByAssetAndType(int assetId, string materialType) => Empty();
         public string GetPanelListByPDU(int PDUID) => Empty();
         public string GetPDUBreakerListByPanel(int PanelID) => Empty();
-        public string SetDiscoveryAssetAssociation(int AssetNumber, string Status, int QueueAssetSuggestionID) => Empty();
-        public string SetDiscoveryAssetAssociationBySuggestion(int QueueAssetSuggestionID) => Empty();
-        public bool ProcessDiscoveryQueueItems() => false;
-        public XmlElement GetManufacturerList() => EmptyNode();
         public XmlElement GetAssetManufacturerList() => EmptyNode();
-        public XmlElement GetMaterialTypesByManufacturer(int ManufacturerID) => EmptyNode();
-        public XmlElement GetMaterialModels(string type, int manufacturerID) => EmptyNode();
         public string GetSupportedMaterialTypes() => Empty();
         public XmlElement GetAssetHeirarchy(string AssetName) => EmptyNode();
         public XmlElement GetAssetMaterialTypesByManufacturer(int ManufacturerID) => EmptyNode();
