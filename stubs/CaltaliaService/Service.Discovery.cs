@@ -84,14 +84,14 @@ namespace CaltaliaService
                         if (!Rows("Material").Any(m => Same(m["Manufacturer"], manufacturer) && Same(m["Model"], model))) continue;
                         var suggestions = Rows("Asset").Where(a => Same(a["Serial Number"], item["Serial Number"]) || Same(a["Asset Name"], item["Discovered Name"])).ToList();
                         foreach (var suggestion in suggestions.DefaultIfEmpty())
-                            toResolve.Rows.Add(NextId(toResolve), externalId, item["Collector"], item["Discovered Name"], manufacturer, model, item["Serial Number"],
+                            toResolve.Rows.Add(NextSuggestionId(), externalId, item["Collector"], item["Discovered Name"], manufacturer, model, item["Serial Number"],
                                 suggestion?["AssetID"] ?? DBNull.Value, suggestion?["Asset Name"] ?? "None");
                     }
                     else
                     {
                         var suggestions = Rows("Host").Where(h => Same(h["HostName"], item["Discovered Name"])).ToList();
                         foreach (var suggestion in suggestions.DefaultIfEmpty())
-                            toResolve.Rows.Add(NextId(toResolve), externalId, item["Collector"], item["Discovered Name"], item["IP Address"],
+                            toResolve.Rows.Add(NextSuggestionId(), externalId, item["Collector"], item["Discovered Name"], item["IP Address"],
                                 suggestion?["ID"] ?? DBNull.Value, suggestion?["HostName"] ?? "None");
                     }
                     queue.Rows.Remove(item);
@@ -166,6 +166,9 @@ namespace CaltaliaService
             Rows("Discovery.Aliases").FirstOrDefault(a => Same(a["Field Name"], field) && Same(a["Alias"], value))?["caltalia Value"] as string ?? value as string;
 
         private static bool Same(object a, object b) => a is string x && b is string y && x.Length > 0 && x.Equals(y, StringComparison.OrdinalIgnoreCase);
+
+        /// <summary>Assets and hosts to resolve share one id space: the QueueAssetSuggestionID names either.</summary>
+        private int NextSuggestionId() => Math.Max(NextId(_store.Table("Discovery.AssetsToResolve")), NextId(_store.Table("Discovery.HostsToResolve")));
 
         private static int NextId(DataTable table) => table.Rows.Count == 0 ? 1 : table.Rows.Cast<DataRow>().Max(r => (int)r[0]) + 1;
 

@@ -14,7 +14,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.Forms
     public class frmAssociateAsset : Form
     {
         private readonly Label lblAssetNumber = new Label { Name = "lblAssetNumber", Text = "Asset Number", Location = new Point(12, 18), AutoSize = true };
-        private readonly Int32TextBox txtAssetNumber = new Int32TextBox { Name = "txtAssetNumber", Location = new Point(110, 15), Size = new Size(180, 20) };
+        private readonly TextBox txtAssetNumber = new TextBox { Name = "txtAssetNumber", Location = new Point(110, 15), Size = new Size(180, 20) };
         private readonly ComboBox cboStatus = new ComboBox { Name = "cboStatus", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(110, 45), Size = new Size(180, 21) };
         private readonly Button btnAssociate = new Button { Name = "btnAssociate", Text = "Associate", Location = new Point(134, 80) };
         private readonly Button btnCancel = new Button { Name = "btnCancel", Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(215, 80) };
