@@ -84,7 +84,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.Forms
             else
             {
                 this.sti.FilterLocation = null;
-                this.sti.UniqueFilterLocation = null;
+                this.sti.UniqueFilterLocation = string.Empty;
             }
 
             this.sti.FilterCriteria = xmlFilter;

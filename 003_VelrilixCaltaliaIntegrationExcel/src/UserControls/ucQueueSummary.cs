@@ -48,6 +48,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
                     return;
 
                 var rowNum = ((Excel.Range)_selectedSheetTarget.Cells[1, 1]).Row;
+                if (rowNum < HeaderOffset || rowNum - HeaderOffset >= sti.Source.Tables[0].Rows.Count) { DisableSelection(); return; }
 
                 //Now that we have a valid record set the edit fields on the form
                 txtManufacturer.Text = sti.Source.Tables[0].Rows[(rowNum - HeaderOffset)]["Manufacturer"].ToString();

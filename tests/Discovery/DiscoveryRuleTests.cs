@@ -1,0 +1,121 @@
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Velrilix.Caltalia.Integration.Excel.Shared;
+using Xunit;
+using static Velrilix.Caltalia.Integration.Excel.Tests.Discovery.DiscoveryWorkbook;
+using ApplicationId = Velrilix.Caltalia.Integration.Excel.Shared.ApplicationId;
+
+namespace Velrilix.Caltalia.Integration.Excel.Tests.Discovery
+{
+    /// <summary>The rules and error paths the Discovery jobs rest on.</summary>
+    [Collection(CaltaliaServiceCollection.Name)]
+    public class DiscoveryRuleTests
+    {
+        private readonly CaltaliaServiceFixture _service;
+
+        public DiscoveryRuleTests(CaltaliaServiceFixture service)
+        {
+            _service = service;
+            Open(service);
+        }
+
+        [Fact]
+        public void ResolutionButtonsFollowTheSelectedRow()
+        {
+            Load("btnLoadHostResolution");
+            var bind = Pane.Find<Button>("btnBindAsset");
+            var other = Pane.Find<Button>("btnBindOtherAsset");
+            int suggested = ColumnB("Hosts to Resolve").Select((id, i) => i + 3).First(r => (string)Cell("Hosts to Resolve", "G" + r).Value2 != "None");
+
+            Select("Hosts to Resolve", "B" + suggested);
+            Assert.True(bind.Enabled && other.Enabled);
+            Select("Hosts to Resolve", "B" + RowOf("Hosts to Resolve", "vm-314"));
+            Assert.False(bind.Enabled);
+            Assert.True(other.Enabled);
+            Select("Hosts to Resolve", "B2");
+            Assert.False(bind.Enabled || other.Enabled);
+            Select("Hosts to Resolve", "B3:B4");
+            Assert.False(bind.Enabled || other.Enabled);
+        }
+
+        [Fact]
+        public void RefusedAssociationsShowTheServiceReasonsAndKeepTheRows()
+        {
+            Load("btnLoadHostResolution");
+            Assert.Equal("103", Helper.GetWebService(new Credentials(), ApplicationId.MobilePatrolDiscovery).SetDiscoveryAssetAssociationBySuggestion(103));
+            Select("Hosts to Resolve", "B" + RowOf("Hosts to Resolve", "vm-313"));
+            var shown = new List<string>();
+            using (Answer(DialogResult.Yes, shown)) Press("btnBindAsset");
+            Assert.Equal("The row 103 to resolve does not exist (any more).", shown.Last());
+            Assert.Contains("vm-313", ColumnB("Hosts to Resolve"));
+
+            Load("btnLoadAssetResolution");
+            Select("Assets to Resolve", "B" + RowOf("Assets to Resolve", "vc-303"));
+            shown.Clear();
+            bool stayedOpen = false;
+            using (Answer(DialogResult.OK, shown))
+            using (OnOpen("frmAssociateAsset", f =>
+            {
+                f.Find<TextBox>("txtAssetNumber").Text = "999";
+                f.Find<Button>("btnAssociate").PerformClick();
+                stayedOpen = f.Visible;
+                f.Find<Button>("btnCancel").PerformClick();
+            }))
+                Press("btnBindOtherAsset");
+            Assert.True(stayedOpen);
+            Assert.Equal(new[] { "Asset number 999 does not exist." }, shown);
+            Assert.Equal(2, ColumnB("Assets to Resolve").Count(id => id == "vc-303"));
+            Assert.Equal(2, Stored("Discovery.AssetsToResolve", "External ID").Count(id => id == "vc-303"));
+        }
+
+        [Fact]
+        public void ASheetLoadedWithoutNewRowsRefusesAnAddedRow()
+        {
+            Load("btnLoadAssocAssets");
+            var before = ColumnB("Associated Assets");
+            var shown = new List<string>();
+            using (Answer(DialogResult.OK, shown))
+            {
+                Type("Associated Assets", "B" + (before.Count + 3), "vc-777");
+                WaitFor(() => shown.Count > 0);
+            }
+            Assert.StartsWith("This sheet does not allow rows to be added.", Assert.Single(shown));
+            Assert.Equal(before, ColumnB("Associated Assets"));
+            Assert.DoesNotContain("vc-777", Stored("Discovery.AssociatedAssets", "External ID"));
+        }
+
+        [Fact]
+        public void ProcessingDropsExcludedAndAssociatedItemsAndKeepsUnknownMaterialsQueued()
+        {
+            var folder = CopyOfServiceData("discovery-queue");
+            File.WriteAllLines(Path.Combine(folder, "Data", "Discovery.Queue.csv"), new[]
+            {
+                "ID:int,Kind,External ID,Collector,Discovered Name,Manufacturer,Model,Serial Number,IP Address",
+                "1,Asset,vc-999,vCenter LDN,test-rig,Dell,PowerEdge R640,SN-9999,",
+                "2,Asset,vc-100,vCenter LDN,srv-ldn-01,Dell,PowerEdge R640,SN-1001,",
+                "3,Asset,vc-500,vCenter LDN,lab-box,Acme,Rig 2,SN-5000,",
+                "4,Asset,vc-501,vCenter LDN,lab-box-2,Acme,Rig 2,SN-5001,",
+                "5,Host,vm-500,vCenter LDN,host-fra-01,,,,10.2.0.50",
+            });
+            try
+            {
+                _service.Use("--data", folder);
+                Assert.True(Helper.GetWebService(new Credentials(), ApplicationId.Discovery).ProcessDiscoveryQueueItems());
+                Assert.Equal(new[] { "vc-500", "vc-501" }, Stored("Discovery.Queue", "External ID"));
+                var summary = Stored("Discovery.QueueSummary").Rows.Cast<DataRow>().Single();
+                Assert.Equal(new object[] { "Acme", "Rig 2", 2 }, new[] { summary["Manufacturer"], summary["Model"], summary["Items"] });
+                var host = Stored("Discovery.HostsToResolve").Rows.Cast<DataRow>().Single(r => (string)r["External ID"] == "vm-500");
+                Assert.Equal("host-fra-01", host["caltalia Host Name"]);
+                Assert.DoesNotContain("vc-999", Stored("Discovery.AssetsToResolve", "External ID"));
+                Assert.DoesNotContain("vc-100", Stored("Discovery.AssetsToResolve", "External ID"));
+            }
+            finally
+            {
+                Open(_service);
+            }
+        }
+    }
+}
