@@ -90,7 +90,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Discovery
             {
                 _service.Use("--data", folder);
                 var shown = new List<string>();
-                using (Answer(DialogResult.Yes, shown))
+                using (FormDriver.AnswerMessageBoxes(DialogResult.Yes, shown))
                 using (OnOpen("frmFilter", f => { f.Find<TextBox>("Collector").Text = "Collector 1999"; f.Find<Button>("btnApplyFilter").PerformClick(); }))
                     Load("btnLoadCollectorStatus");
                 Assert.Contains("There are 2001 rows", Assert.Single(shown));
@@ -174,7 +174,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Discovery
         {
             Load("btnLoadAssetResolution");
             Select("Assets to Resolve", "B" + RowOf("Assets to Resolve", "vc-301"));
-            using (Answer(DialogResult.Yes)) Press("btnBindAsset");
+            using (FormDriver.AnswerMessageBoxes(DialogResult.Yes)) Press("btnBindAsset");
             Assert.DoesNotContain("vc-301", ColumnB("Assets to Resolve"));
             Assert.Contains(Stored("Discovery.AssociatedAssets").Rows.Cast<DataRow>(), r => (string)r["External ID"] == "vc-301" && (int)r["caltalia Asset Number"] == 102);
 
@@ -197,7 +197,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Discovery
         {
             Load("btnLoadHostResolution");
             Select("Hosts to Resolve", "B" + RowOf("Hosts to Resolve", "vm-311"));
-            using (Answer(DialogResult.Yes)) Press("btnBindAsset");
+            using (FormDriver.AnswerMessageBoxes(DialogResult.Yes)) Press("btnBindAsset");
             Assert.DoesNotContain("vm-311", ColumnB("Hosts to Resolve"));
             Assert.Contains(Stored("Discovery.AssociatedHosts").Rows.Cast<DataRow>(), r => (string)r["External ID"] == "vm-311" && (string)r["caltalia Host Name"] == "host-ldn-02");
 
@@ -227,19 +227,19 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Discovery
             type.SelectedIndex = type.FindStringExact("Server (2)");
             var model = Pane.Find<ComboBox>("cboModel");
             model.SelectedIndex = model.FindStringExact("ProLiant DL380 Gen10");
-            using (Answer(DialogResult.Yes)) Press("btnCreateAlias");
+            using (FormDriver.AnswerMessageBoxes(DialogResult.Yes)) Press("btnCreateAlias");
             var aliases = Stored("Discovery.Aliases").Rows.Cast<DataRow>().ToList();
             Assert.Contains(aliases, r => (string)r["Field Name"] == "Manufacturer" && (string)r["caltalia Value"] == "HPE" && (string)r["Alias"] == "Hewlett Packard Enterprise");
             Assert.Contains(aliases, r => (string)r["Field Name"] == "Model" && (string)r["caltalia Value"] == "ProLiant DL380 Gen10");
 
             var process = Pane.Find<Button>("btnProcessQueue");
             var shown = new List<string>();
-            using (Answer(DialogResult.Yes, shown))
+            using (FormDriver.AnswerMessageBoxes(DialogResult.Yes, shown))
             {
                 process.PerformClick();
                 Assert.True(WaitFor(() => process.Enabled));
             }
-            Assert.Contains("The processing of the queue items has completed.", shown);
+            Assert.Contains("Processing complete: The processing of the queue items has completed.", shown);
             Assert.Empty(Stored("Discovery.Queue").Rows);
             Assert.Empty(Stored("Discovery.QueueSummary").Rows);
             Assert.Contains(Stored("Discovery.AssetsToResolve").Rows.Cast<DataRow>(), r => (string)r["External ID"] == "vc-402" && (string)r["Manufacturer"] == "HPE");

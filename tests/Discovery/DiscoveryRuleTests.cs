@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Velrilix.Caltalia.Integration.Excel.Shared;
 using Xunit;
 using static Velrilix.Caltalia.Integration.Excel.Tests.Discovery.DiscoveryWorkbook;
-using ApplicationId = Velrilix.Caltalia.Integration.Excel.Shared.ApplicationId;
 
 namespace Velrilix.Caltalia.Integration.Excel.Tests.Discovery
 {
@@ -48,15 +47,15 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Discovery
             Assert.Equal("103", Helper.GetWebService(new Credentials(), ApplicationId.MobilePatrolDiscovery).SetDiscoveryAssetAssociationBySuggestion(103));
             Select("Hosts to Resolve", "B" + RowOf("Hosts to Resolve", "vm-313"));
             var shown = new List<string>();
-            using (Answer(DialogResult.Yes, shown)) Press("btnBindAsset");
-            Assert.Equal("The row 103 to resolve does not exist (any more).", shown.Last());
+            using (FormDriver.AnswerMessageBoxes(DialogResult.Yes, shown)) Press("btnBindAsset");
+            Assert.EndsWith(": The row 103 to resolve does not exist (any more).", shown.Last());
             Assert.Contains("vm-313", ColumnB("Hosts to Resolve"));
 
             Load("btnLoadAssetResolution");
             Select("Assets to Resolve", "B" + RowOf("Assets to Resolve", "vc-303"));
             shown.Clear();
             bool stayedOpen = false;
-            using (Answer(DialogResult.OK, shown))
+            using (FormDriver.AnswerMessageBoxes(DialogResult.OK, shown))
             using (OnOpen("frmAssociateAsset", f =>
             {
                 f.Find<TextBox>("txtAssetNumber").Text = "999";
@@ -66,7 +65,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Discovery
             }))
                 Press("btnBindOtherAsset");
             Assert.True(stayedOpen);
-            Assert.Equal(new[] { "Asset number 999 does not exist." }, shown);
+            Assert.EndsWith(": Asset number 999 does not exist.", Assert.Single(shown));
             Assert.Equal(2, ColumnB("Assets to Resolve").Count(id => id == "vc-303"));
             Assert.Equal(2, Stored("Discovery.AssetsToResolve", "External ID").Count(id => id == "vc-303"));
         }
@@ -77,12 +76,12 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Discovery
             Load("btnLoadAssocAssets");
             var before = ColumnB("Associated Assets");
             var shown = new List<string>();
-            using (Answer(DialogResult.OK, shown))
+            using (FormDriver.AnswerMessageBoxes(DialogResult.OK, shown))
             {
                 Type("Associated Assets", "B" + (before.Count + 3), "vc-777");
                 WaitFor(() => shown.Count > 0);
             }
-            Assert.StartsWith("This sheet does not allow rows to be added.", Assert.Single(shown));
+            Assert.Contains(": This sheet does not allow rows to be added.", Assert.Single(shown));
             Assert.Equal(before, ColumnB("Associated Assets"));
             Assert.DoesNotContain("vc-777", Stored("Discovery.AssociatedAssets", "External ID"));
         }

@@ -4,11 +4,9 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ExcelHost;
 using Velrilix.Caltalia.Integration.Excel.Shared;
-using ApplicationId = Velrilix.Caltalia.Integration.Excel.Shared.ApplicationId;
 
 namespace Velrilix.Caltalia.Integration.Excel.Tests.Discovery
 {
@@ -104,22 +102,6 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Discovery
                 if (form == null || form == answered) return;
                 answered = form;
                 answer(form);
-            };
-            timer.Start();
-            return timer;
-        }
-
-        /// <summary>Answers the message boxes that open until disposed; their texts go into shown.</summary>
-        public static IDisposable Answer(DialogResult result, List<string> shown = null)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    shown?.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) ?? box.Text);
-                    box.DialogResult = result;
-                }
             };
             timer.Start();
             return timer;

@@ -10,7 +10,6 @@ using Velrilix.Caltalia.Integration.Excel.Shared;
 using Velrilix.Caltalia.Integration.Excel.Shared.Forms;
 using Velrilix.Caltalia.Integration.Excel.Shared.UserControls;
 using Xunit;
-using ApplicationId = Velrilix.Caltalia.Integration.Excel.Shared.ApplicationId;
 
 namespace Velrilix.Caltalia.Integration.Excel.Tests.Shared
 {
@@ -159,6 +158,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Shared
         public void DropDownFiltersByLocationCabinetAndTextPagesAndPicks()
         {
             _service.Use();
+            var lookUpSize = UserSettings.DefaultLookUpSize;
             UserSettings.DefaultLookUpSize = 2;
             using (var host = new Form())
             {
@@ -197,6 +197,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Shared
                 Assert.False(drop.Visible);
                 Assert.Equal("102", drop.SelectedValue);
             }
+            UserSettings.DefaultLookUpSize = lookUpSize;
         }
 
         [Fact]
