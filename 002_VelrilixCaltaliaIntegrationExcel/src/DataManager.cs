@@ -783,7 +783,7 @@ namespace Velrilix.Caltalia.Integration.Excel
             var responseString = webService.UpdateData(dataRowXml);
             Trace.WriteLine(responseString);
             DataSet dsResponse = Helper.ReturnDsFromString(responseString);
-            needToRecalculatePowerChain = reCalculatePowerChainList.Any(reCalculatePowerChain => reCalculatePowerChain.Key != null && reCalculatePowerChain.Value
+            needToRecalculatePowerChain |= reCalculatePowerChainList.Any(reCalculatePowerChain => reCalculatePowerChain.Key != null && reCalculatePowerChain.Value
                                 && (!dsResponse.Tables.Contains("ErrorItem")
                                     && dr.Table.Columns.Contains(reCalculatePowerChain.Key)
                                     && string.Compare(dr[reCalculatePowerChain.Key, DataRowVersion.Original].ToString(),

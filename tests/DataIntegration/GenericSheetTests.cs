@@ -278,5 +278,34 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
                 Assert.False(workbook.Host.IsClosed);
             }
         }
+
+        [Fact]
+        public void AChangeOfAFlaggedFieldRecalculatesThePowerChain()
+        {
+            _service.Use("--version", "power");
+            var output = new System.IO.StringWriter();
+            var listener = new System.Diagnostics.TextWriterTraceListener(output);
+            System.Diagnostics.Trace.Listeners.Add(listener);
+            try
+            {
+                using (var workbook = new DataIntegrationWorkbook())
+                {
+                    workbook.LoadFromHome("Assets", "Assets~PDU");
+                    workbook.Type(2, 2, "PDU-LDN-01A");
+                    workbook.Pane.Find<Button>("btnSync").PerformClick();
+                    Assert.DoesNotContain("Recalculate full power chain.", output.ToString());
+
+                    workbook.Type(2, 4, "Off");
+                    workbook.Type(3, 2, "PDU-LDN-02A");
+                    workbook.Pane.Find<Button>("btnSync").PerformClick();
+                    Assert.Contains("Recalculate full power chain.", output.ToString());
+                    Assert.Equal("Off", DataIntegrationWorkbook.Stored("PduAsset").Select("PduAssetID = 401")[0]["Power State"]);
+                }
+            }
+            finally
+            {
+                System.Diagnostics.Trace.Listeners.Remove(listener);
+            }
+        }
     }
 }
