@@ -113,9 +113,12 @@ namespace CaltaliaService
                     var lookup = _store.LookupOf(column);
                     var table = new DataTable(ds.Tables.Contains(lookup.Table.TableName) ? column.ColumnName : lookup.Table.TableName);
                     table.Columns.Add(column.ColumnName, column.DataType);
-                    var values = lookup.Table.Rows.Cast<DataRow>().Select(r => r[lookup.Display]).Distinct();
+                    // the asset pickers' rows also carry the asset number (= the asset's id)
+                    bool numbered = lookup.Table.TableName == "Asset";
+                    if (numbered) table.Columns.Add("AssetNumber", typeof(int));
+                    var values = lookup.Table.Rows.Cast<DataRow>().GroupBy(r => r[lookup.Display]).Select(g => g.First());
                     if (LookUpRowCount.GetValueOrDefault() > 0) values = values.Take(LookUpRowCount.Value);
-                    foreach (var value in values) table.Rows.Add(value);
+                    foreach (var value in values) table.Rows.Add(numbered ? new[] { value[lookup.Display], value["AssetID"] } : new[] { value[lookup.Display] });
                     ds.Tables.Add(table);
                 }
                 return Xml(ds);
@@ -268,8 +271,6 @@ namespace CaltaliaService
 
         // ---------------------------------------------------------------- not called by 001 (see the top)
 
-        public byte[] GetImageByType(string SheetName, int ID, int Type) => Array.Empty<byte>();
-        public bool SetImageForType(string SheetName, int ID, int Type, byte[] Image) => false;
         public string GetDeviceList(int LocationGroupID, string NetworkType) => Empty();
         public string GetNetworkDeviceDetails(string DeviceName) => Empty();
         public string GetPortList(int NetworkID, bool ExternalOrInternalPort, int assetNumber, string operationalStatus, string assetName, string pgType, string pgName, bool includeConnectedPlanned, int hostAssetID) => Empty();
@@ -290,15 +291,8 @@ namespace CaltaliaService
         public XmlElement GetMaterialTypesByManufacturer(int ManufacturerID) => EmptyNode();
         public XmlElement GetMaterialModels(string type, int manufacturerID) => EmptyNode();
         public string GetSupportedMaterialTypes() => Empty();
-        public XmlElement GetAssetHeirarchy(string AssetName) => EmptyNode();
         public XmlElement GetAssetMaterialTypesByManufacturer(int ManufacturerID) => EmptyNode();
         public XmlElement GetIPUsages() => EmptyNode();
-        public XmlElement GetNetworkCardsByHost(int hostID, string hostName) => EmptyNode();
-        public XmlElement GetNetworkPortsByAsset(int assetID) => EmptyNode();
-        public XmlElement GetIPAddressesByHost(int hostID) => EmptyNode();
-        public XmlElement GetIPAddressesByHostName(string hostName) => EmptyNode();
-        public XmlElement GetIPAddressesByAsset(int assetID, int assetNumber, string operationalStatus, string assetName) => EmptyNode();
-        public XmlElement GetNetworkCardsByAsset(int assetID, int assetNumber, string operationalStatus, string assetName) => EmptyNode();
         public void RecalculatePowerChain() { }
         public bool NetworkCardPortNameLookupEnabled() => false;
         public AuditAsset[] GetLastModifiedAuditAssets(DateTime? lastUpdateDate) => Array.Empty<AuditAsset>();
@@ -309,10 +303,6 @@ namespace CaltaliaService
         public string CompleteOrCancelAssetMove(int assetNumber, string operation) => Empty();
         public bool ClearMountedAssetsOnCabinetU(string materialName, string cabinetName, int uPosition, string mountingPlacement) => false;
         public bool ClearMountedAssetsOnChassisSlots(int chassisAssetNumber, int toBeMountedAssetNumber, string slotName, int? row, int? col, string orientation) => false;
-        public XmlElement GetAssetHosts(int assetID, string assetName) => EmptyNode();
-        public XmlElement GetAssetPartitions(int assetID, string assetName) => EmptyNode();
-        public XmlElement GetAssetEquipments(int assetID) => EmptyNode();
-        public XmlElement GetAssetEquipmentsWithRef(int assetID, string assetName) => EmptyNode();
         public int[] GetAssetNumbersForModifiedAssets(DateTime dateTime) => Array.Empty<int>();
         public int[] GetHostNumbersForModifiedHosts(DateTime dateTime) => Array.Empty<int>();
         public bool SetAdminParameter(string Name, string Value) => false;

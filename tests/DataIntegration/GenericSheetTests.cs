@@ -26,7 +26,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
             using (var workbook = new DataIntegrationWorkbook())
             {
                 var groups = workbook.Pane.Find<ComboBox>("cboAvailableGroups");
-                Assert.Equal(new[] { "Assets", "Equipment", "Maps" }, groups.Items.Cast<string>());
+                Assert.Equal(new[] { "Assets", "Custom Fields", "Equipment", "Maps" }, groups.Items.Cast<string>());
                 groups.SelectedItem = "Maps";
                 var sheets = workbook.Pane.Find<ComboBox>("cboAvailableSheets").Items.Cast<ComboBoxItem>().Select(i => i.Alias);
                 Assert.Contains("Maps~Asset Support Group", sheets);

@@ -60,6 +60,9 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.UserControls
 
         public Control DropDownControl => _dropDown;
 
+        /// <summary>The value of the item the text names, as the drop-down holds it (it takes the items out of the bound table).</summary>
+        public new object SelectedValue => _dropDown.SelectedValue ?? base.SelectedValue;
+
         public string LocationFilter
         {
             get { return _locationFilter; }
