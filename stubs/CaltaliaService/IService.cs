@@ -56,10 +56,10 @@ namespace CaltaliaService
         string DeleteData(string XmlDoc);
 
         [OperationContract]
-        [return: XmlElement(DataType = "base64Binary")] byte[] GetImageByType(string SheetName, int ID, int Type);
+        byte[] GetImageByType(string SheetName, int ID, int Type);
 
         [OperationContract]
-        bool SetImageForType(string SheetName, int ID, int Type, [XmlElement(DataType = "base64Binary")] byte[] Image);
+        bool SetImageForType(string SheetName, int ID, int Type, byte[] Image);
 
         [OperationContract]
         string GetVersionInfo();

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Velrilix.Caltalia.Integration.Excel.Shared.UserControls;
 
@@ -9,8 +10,11 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
     internal static class SpecialSheetDriver
     {
         /// <summary>Points the URL setting at a service of these tests' own (the rows they add stay out of the others' way).</summary>
-        public static void UseOwnService(CaltaliaServiceFixture service) =>
+        public static void UseOwnService(CaltaliaServiceFixture service)
+        {
+            Excel.Shared.UserSettings.DefaultLookUpSize = 1000;
             service.Use("--data", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs", "CaltaliaService", "bin", "Debug", "net10.0"));
+        }
 
         /// <summary>Opens a combo's list and picks the item shown so, as the user would (a location-filter combo: in its drop-down).</summary>
         public static void Pick(ComboBox combo, string text)
@@ -20,7 +24,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
             if (combo is CustomComboBox custom)
             {
                 var items = custom.DropDownControl.Find<ListBox>("lbItems");
-                if (!items.Items.Contains(text)) throw new InvalidOperationException(text + " is not listed by " + combo.Name);
+                if (!items.Items.Contains(text)) throw new InvalidOperationException(text + " is not listed by " + combo.Name + ": " + string.Join(", ", items.Items.Cast<object>()));
                 items.SelectedItem = text;
             }
             else

@@ -481,7 +481,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.UserControls
                     this.lookUpName = displayValue;
                 }
                 //Load the data into the itemValues
-                this.itemValues = dsSource.Rows.Cast<DataRow>().Where(row => !string.IsNullOrEmpty(row[valueMember].ToString())).Select(row => row[valueMember].ToString()).ToArray();
+                this.itemValues = dsSource.Rows.Cast<DataRow>().Where(row => !string.IsNullOrEmpty(row[displayValue].ToString())).Select(row => row[valueMember].ToString()).ToArray();
             }
             else
             {

@@ -80,11 +80,11 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
 
         private void cboAsset_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            var cb = sender as System.Windows.Forms.ComboBox;
+            var cb = sender as Shared.UserControls.CustomComboBox;
             if (cb == null) return;
-            if (cb.SelectedItem == null) return;
+            if (cb.SelectedValue == null) return;
             UpdateWorksheetColumn("Asset Name", cb.Text);
-            var ascNumber = ((DataRowView)cb.SelectedItem)["AssetNumber"];
+            var ascNumber = cb.SelectedValue;
             if (ascNumber != null) UpdateWorksheetColumn("Asset Number", ascNumber);
         }
 
@@ -97,8 +97,8 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             var cntrAssetName = cntrGroup.Controls["AssetName"] as System.Windows.Forms.ComboBox;
             if (cntrAssetName == null) return;
 
-            cntrAssetName.SelectionChangeCommitted -= cboAsset_SelectionChangeCommitted;
-            cntrAssetName.SelectionChangeCommitted += cboAsset_SelectionChangeCommitted;
+            cntrAssetName.TextChanged -= cboAsset_SelectionChangeCommitted;
+            cntrAssetName.TextChanged += cboAsset_SelectionChangeCommitted;
             _assetType = _sti.EntityName.Replace("CustomField", string.Empty);
             _cboCustomFieldName = (CascadeComboBox)cntrGroup.Controls["CustomFieldName"];
             _cboCustomFieldValueLookup = (CascadeComboBox)cntrGroup.Controls["CustomFieldValueLookup"];
