@@ -82,7 +82,8 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
         {
             var cb = sender as Shared.UserControls.CustomComboBox;
             if (cb == null) return;
-            if (cb.SelectedValue == null) return;
+            var sheet = (Excel.Worksheet)Globals.ThisWorkbook.ActiveSheet;
+            if (cb.SelectedValue == null || cb.SelectedValue.ToString() == GetDataRow(sheet.Application.ActiveCell.Row, sheet)["Asset Number"].ToString()) return;
             UpdateWorksheetColumn("Asset Name", cb.Text);
             var ascNumber = cb.SelectedValue;
             if (ascNumber != null) UpdateWorksheetColumn("Asset Number", ascNumber);

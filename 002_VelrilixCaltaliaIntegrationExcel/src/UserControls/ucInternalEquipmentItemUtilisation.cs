@@ -561,6 +561,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             if (cbo is CustomComboBox)
             {
                 cbo.TextChanged += cboAssetName_SelectionChangeCommitted;
+                changeCommingFromSheet = false; // the text came while the handler was detached
             }
         }
 

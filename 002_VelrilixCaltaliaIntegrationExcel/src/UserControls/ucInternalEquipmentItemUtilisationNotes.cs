@@ -599,6 +599,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             if (cbo is CustomComboBox)
             {
                 cbo.TextChanged += this.cboAssetName_SelectionChangeCommitted;
+                changeCommingFromSheet = false; // the text came while the handler was detached
             }
         }
 
