@@ -260,7 +260,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
                 }))
                     workbook.Pane.Find<Button>("txtSettings").PerformClick();
                 Assert.Equal("Connected", status);
-                Assert.Equal(3, workbook.Pane.Find<ComboBox>("cboAvailableGroups").Items.Count);
+                Assert.Equal(4, workbook.Pane.Find<ComboBox>("cboAvailableGroups").Items.Count);
             }
         }
 

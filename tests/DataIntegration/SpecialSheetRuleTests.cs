@@ -75,7 +75,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
         [InlineData("Maps", "Maps~ChassisMountedAsset", "cboAsset", "FRA", new[] { "SRV-FRA-01", "CH-FRA-01", "NET-FRA-01", "UPS-FRA-01" })]
         [InlineData("Maps", "Maps~Host-Port", "cboHostName", "ldn", new[] { "host-ldn-01", "host-ldn-02" })]
         [InlineData("Equipment", "Equipment~Utilization", "cboAssetName", "FRA", new[] { "SRV-FRA-01", "CH-FRA-01" })]
-        [InlineData("Equipment", "Equipment~Item Notes", "cboAssetName", "LDN", new[] { "SRV-LDN-01", "CH-LDN-01" })]
+        [InlineData("Equipment", "Equipment~Item Notes", "cboAssetName", "-0", new[] { "CH-LDN-01", "SRV-FRA-01" })]
         public void ASearchInAPickersDropDownAsksItsTypedQuery(string group, string sheet, string combo, string search, string[] listed)
         {
             _workbook.LoadFromHome(group, sheet);

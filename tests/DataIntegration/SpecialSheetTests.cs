@@ -100,14 +100,14 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
             Assert.Equal("ucInternalEquipmentItemUtilisation", pane.Name);
             _workbook.SelectNewRowLine();
 
-            Pick(pane.Find<ComboBox>("cboAssetName"), "SRV-LDN-01");
+            Pick(pane.Find<ComboBox>("cboAssetName"), "SRV-FRA-01");
             Pick(pane.Find<ComboBox>("cboPartition"), "LPAR-2");
             Pick(pane.Find<ComboBox>("cboEquipmentName"), "HBA Card");
-            Pick(pane.Find<ComboBox>("cboHostName"), "host-ldn-01");
+            Pick(pane.Find<ComboBox>("cboHostName"), "host-fra-01");
             pane.Find<Button>("btnSync").PerformClick();
 
-            var row = DataIntegrationWorkbook.Stored("InternalEquipmentItemUtilisation").Select("[Asset Name] = 'SRV-LDN-01'").Single();
-            Assert.Equal(new object[] { "LPAR-2", "HBA Card", 4, "host-ldn-01" },
+            var row = DataIntegrationWorkbook.Stored("InternalEquipmentItemUtilisation").Select("[Asset Name] = 'SRV-FRA-01'").Single();
+            Assert.Equal(new object[] { "LPAR-2", "HBA Card", 4, "host-fra-01" },
                 new[] { row["Partition Name"], row["Item Name"], row["Item Number"], row["Host Name"] });
             Assert.Empty(_workbook.Messages);
         }
@@ -120,13 +120,13 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
             Assert.Equal("ucInternalEquipmentItemNotes", pane.Name);
             int line = _workbook.SelectNewRowLine();
 
-            Pick(pane.Find<ComboBox>("cboAssetName"), "SRV-LDN-01");
+            Pick(pane.Find<ComboBox>("cboAssetName"), "SRV-FRA-01");
             Pick(pane.Find<ComboBox>("cboOperationalStatus"), "Planned Procurement");
             Pick(pane.Find<ComboBox>("cboItemName"), "HBA Card");
             _workbook.Type(line, 5, "Firmware due");
             pane.Find<Button>("btnSync").PerformClick();
 
-            var row = DataIntegrationWorkbook.Stored("NoteInternalEquipmentItem").Select("[Asset Name] = 'SRV-LDN-01'").Single();
+            var row = DataIntegrationWorkbook.Stored("NoteInternalEquipmentItem").Select("[Asset Name] = 'SRV-FRA-01'").Single();
             Assert.Equal(new object[] { "Planned Procurement", "HBA Card", "Firmware due" }, new[] { row["Operational Status"], row["Item Name"], row["Note"] });
             Assert.Empty(_workbook.Messages);
         }
