@@ -55,6 +55,18 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
         }
 
         [Fact]
+        public void SelectingAMountedAssetsRowShowsItOnceItsHierarchyIsKnown()
+        {
+            _workbook.LoadFromHome("Maps", "Maps~ChassisMountedAsset");
+            _workbook.ActiveSheet.Cells[2, 3].Select();
+            Application.DoEvents();
+
+            Assert.Equal(new[] { "CH-LDN-01", "Front", "SRV-LDN-01", "Active Operational" },
+                new[] { "cboChassis", "cboOrientation", "cboAsset", "cboMaAO" }.Select(c => _workbook.Pane.Find<ComboBox>(c).Text));
+            Assert.False(_workbook.Pane.Find<Button>("btnSync").Enabled);
+        }
+
+        [Fact]
         public void SelectingRowsOnlyShowsTheirValues()
         {
             _workbook.LoadFromHome("Custom Fields", "Server Custom Fields");

@@ -33,9 +33,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
             _workbook.LoadFromHome("Maps", "Maps~ChassisMountedAsset");
             var pane = _workbook.Pane;
             Assert.Equal("ucChassisMounting", pane.Name);
-            _workbook.SelectNewRowLine();
+            int line = _workbook.SelectNewRowLine();
 
             Pick(pane.Find<ComboBox>("cboChassis"), "CH-FRA-01");
+            Assert.Equal(new[] { "0", "CH-FRA-01", "108" }, _workbook.Row(line, 3));
             Pick(pane.Find<ComboBox>("cboOrientation"), "Back");
             Pick(pane.Find<ComboBox>("cboChassisAO"), "Planned Pre-Procurement");
             Pick(pane.Find<ComboBox>("cboAsset"), "SRV-FRA-01");
@@ -45,6 +46,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
             var row = DataIntegrationWorkbook.Stored("ChassisMountedAssetMap").Select("[Mounted Asset Name] = 'SRV-FRA-01'").Single();
             Assert.Equal(new object[] { "CH-FRA-01", 108, "Planned Pre-Procurement", "Back", 107, "Active Operational" },
                 new[] { row["Chassis Asset Name"], row["Chassis Asset Number"], row["Chassis Asset Operational Status"], row["Mounting Side"], row["Mounted Asset Number"], row["Mounted Asset Operational Status"] });
+            Assert.Equal(row["ID"].ToString(), _workbook.Row(line, 1)[0]);
             Assert.False(pane.Find<Button>("btnSync").Enabled);
             Assert.Empty(_workbook.Messages);
         }
