@@ -26,7 +26,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
             using (var workbook = new DataIntegrationWorkbook())
             {
                 var groups = workbook.Pane.Find<ComboBox>("cboAvailableGroups");
-                Assert.Equal(new[] { "Assets", "Equipment", "Maps" }, groups.Items.Cast<string>());
+                Assert.Equal(new[] { "Assets", "Custom Fields", "Equipment", "Maps" }, groups.Items.Cast<string>());
                 groups.SelectedItem = "Maps";
                 var sheets = workbook.Pane.Find<ComboBox>("cboAvailableSheets").Items.Cast<ComboBoxItem>().Select(i => i.Alias);
                 Assert.Contains("Maps~Asset Support Group", sheets);
@@ -261,7 +261,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
                 }))
                     workbook.Pane.Find<Button>("txtSettings").PerformClick();
                 Assert.Equal("Connected", status);
-                Assert.Equal(3, workbook.Pane.Find<ComboBox>("cboAvailableGroups").Items.Count);
+                Assert.Equal(4, workbook.Pane.Find<ComboBox>("cboAvailableGroups").Items.Count);
             }
         }
 
