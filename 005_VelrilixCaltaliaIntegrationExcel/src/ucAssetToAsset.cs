@@ -7,6 +7,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
     using Microsoft.Office.Interop.Excel;
     using Velrilix.Caltalia.Integration.Excel.Shared.Forms;
     using Velrilix.Caltalia.Integration.Excel.Shared.UserControls;
+    using ApplicationId = Velrilix.Caltalia.Integration.Excel.Shared.ApplicationId;
 
     public partial class ucAssetToAsset : UserControl, IActionPaneControl, IPaginatedControl
     {

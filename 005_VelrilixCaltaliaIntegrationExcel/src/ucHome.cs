@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Forms;
-using Velrilix.Caltalia.Integration.Excel.Power.Forms;
 using Velrilix.Caltalia.Integration.Excel.Shared;
 using Velrilix.Caltalia.Integration.Excel.Shared.Forms;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Velrilix.Caltalia.Integration.Excel.Power.BusinessObjects;
 using Velrilix.Caltalia.Integration.Excel.Shared;
 using Velrilix.Caltalia.Integration.Excel.Shared.Forms;
 using Velrilix.Caltalia.Integration.Excel.Shared.UserControls;
@@ -93,7 +92,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName, null);
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
             }
-            frmFilter ff = new frmFilter(Globals.ThisWorkbook.Credentials, sti, (SheetTrackerItem.PowerSheetIds)Power.Properties.Settings.Default.PDUTableId);
+            frmFilter ff = new frmFilter(Globals.ThisWorkbook.Credentials, sti, ApplicationId.Power);
             ff.ShowDialog();
         }
         private void ucLoadManager_LoadDataClicked(object sender, LoadDataEventArgs e)
@@ -108,7 +107,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
             ucLoadManager.Enabled = false;
             e.PageLoaded = Globals.ThisWorkbook.DataManagerController.LoadData(_sheetName, e.PageSize, e.Page,
                 e.RefreshLookups);
-            Globals.PDU.get_Range("B3", "B3").Activate();
+            Globals.PDU.Range["B3", "B3"].Activate();
             if (e.RefreshLookups)
                 ((ucLookUp)Controls.Find("ucLookup", true)[0]).BindData();
 

@@ -6,7 +6,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Tools.Ribbon;
 using Velrilix.Caltalia.Integration.Excel.Shared;
 using Velrilix.Caltalia.Integration.Excel.Shared.Forms;
@@ -15,6 +14,8 @@ using Velrilix.Caltalia.Integration.Excel.Power.Properties;
 
 namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
 {
+    using Excel = Microsoft.Office.Interop.Excel;
+
     public partial class ucPDUBreaker : UserControl, IActionPaneControl,IPaginatedControl
     {
         private SheetTrackerItem sti;

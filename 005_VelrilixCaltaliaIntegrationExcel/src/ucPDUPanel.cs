@@ -44,7 +44,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
         private void btnHome_Click(object sender, System.EventArgs e)
         {
             Globals.ThisWorkbook.ActionsPane.Controls.Clear();
-            Globals.ThisWorkbook.ActionsPane.Controls.Add(new Shared.UserControls.ucHome());
+            Globals.ThisWorkbook.ActionsPane.Controls.Add(new ucHome());
         }
 
         private void btnSync_Click(object sender, System.EventArgs e)

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Velrilix.Caltalia.Integration.Excel.Power.Properties;
 using Velrilix.Caltalia.Integration.Excel.Shared;
-using Velrilix.Caltalia.Integration.Excel.Shared.DataStreams;
 using Velrilix.Caltalia.Integration.Excel.Shared.Forms;
 using Velrilix.Caltalia.Integration.Excel.Shared.UserControls;
 
@@ -102,7 +101,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
 
             if (sti == null)
             {
-                sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName);
+                sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName, null);
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
             }
             frmFilter frm = new frmFilter(Globals.ThisWorkbook.Credentials,sti , ApplicationId.Power);

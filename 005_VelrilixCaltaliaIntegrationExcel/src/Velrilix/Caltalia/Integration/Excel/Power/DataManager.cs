@@ -22,6 +22,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
     using Core = Microsoft.Office.Core;
     using DataTable = System.Data.DataTable;
     using ListBox = System.Windows.Forms.ListBox;
+    using ApplicationId = Velrilix.Caltalia.Integration.Excel.Shared.ApplicationId;
 
     internal partial class DataManager {
 
@@ -673,6 +674,35 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
 
 			return returnValue;
 		}
+
+        private void LoadSheet(SheetTrackerItem sti, bool disableNewRow, bool disableDeleteRow)
+        {
+            var nativeSheet = Globals.ThisWorkbook.Worksheets.Cast<Excel.Worksheet>().First(ws => ws.Name == sti.SheetName);
+            var worksheet = Globals.ThisWorkbook.GetExtendedWorksheet(ref nativeSheet);
+
+            Microsoft.Office.Tools.Excel.ListObject listDynamic;
+            if (worksheet.Controls.Contains("ListDynamic"))
+            {
+                listDynamic = (Microsoft.Office.Tools.Excel.ListObject)worksheet.Controls["ListDynamic"];
+            }
+            else
+            {
+                // Row 1 holds the group headers, row 2 the table's header row, the data starts at row 3.
+                listDynamic = worksheet.Controls.AddListObject(worksheet.Range["A2", "A2"], "ListDynamic");
+                worksheet.SelectionChange += Sheet_SelectionChanged;
+                listDynamic.BeforeAddDataBoundRow += ListDynamic_BeforeAddDataBoundRow;
+                listDynamic.OriginalDataRestored += ListDynamic_OriginalDataRestored;
+            }
+
+            var source = sti.Source.Tables[0];
+            source.DefaultView.AllowNew = !disableNewRow;
+            source.DefaultView.AllowDelete = !disableDeleteRow;
+            listDynamic.AutoSetDataBoundColumnHeaders = true;
+            listDynamic.SetDataBinding(source.DefaultView);
+            sti.BindingWorksheet = worksheet;
+            sti.BoundListObject = listDynamic;
+            FormatSheet(sti);
+        }
 
         internal static void FormatSheet(SheetTrackerItem sti)
         {

@@ -1,0 +1,1 @@
+global using ApplicationId = Velrilix.Caltalia.Integration.Excel.Shared.ApplicationId;
