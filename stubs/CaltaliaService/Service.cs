@@ -203,12 +203,6 @@ namespace CaltaliaService
         public XmlElement GetAvailableHosts() => Node(GetAvailableHostsWithFilter(null, null, null, 0));
 
         public string GetAssetListByType(int TypeID, string LocationName) => ByType(TypeID, LocationName, null, null, 0);
-        public string GetPowerProviderAssetListByType(int TypeID, string LocationName, string ConsumerAssetName) => ByType(TypeID, LocationName, null, null, 0);
-        public string GetPowerProviderAssetListByTypeWithFilter(int TypeID, string LocationName, string XmlFilter, int? RowCount, int SkipCount) => ByType(TypeID, LocationName, XmlFilter, RowCount, SkipCount);
-        public string GetPowerConsumerAssetListByType(int TypeID, string LocationName, string ProviderAssetName) => ByType(TypeID, LocationName, null, null, 0);
-        public string GetPowerConsumerAssetListByTypeWithFilter(int TypeID, string LocationName, string XmlFilter, int? RowCount, int SkipCount) => ByType(TypeID, LocationName, XmlFilter, RowCount, SkipCount);
-        public string GetPduAssetListByType(int TypeID, string LocationName) => ByType(TypeID, LocationName, null, null, 0);
-        public string GetPduAssetListByTypeWithFilter(int TypeID, string LocationName, string XmlFilter, int? RowCount, int SkipCount) => ByType(TypeID, LocationName, XmlFilter, RowCount, SkipCount);
 
         /// <summary>Assets whose type has the AssetTypeID given.</summary>
         private string ByType(int typeId, string location, string xmlFilter, int? rowCount, int skipCount)
@@ -279,9 +273,6 @@ namespace CaltaliaService
         public string GetCardList(int AssetID, int NetworkAssetNumber, string NetworkAssetName) => Empty();
         public string GetNetworkPortList(int NetworkID) => Empty();
         public XmlElement GetRoomLayout(int locationId) => EmptyNode();
-        public string GetPowerOutletListByAssetAndType(int assetId, string materialType) => Empty();
-        public string GetPanelListByPDU(int PDUID) => Empty();
-        public string GetPDUBreakerListByPanel(int PanelID) => Empty();
         public string SetDiscoveryAssetAssociation(int AssetNumber, string Status, int QueueAssetSuggestionID) => Empty();
         public string SetDiscoveryAssetAssociationBySuggestion(int QueueAssetSuggestionID) => Empty();
         public bool ProcessDiscoveryQueueItems() => false;
@@ -299,7 +290,6 @@ namespace CaltaliaService
         public XmlElement GetIPAddressesByHostName(string hostName) => EmptyNode();
         public XmlElement GetIPAddressesByAsset(int assetID, int assetNumber, string operationalStatus, string assetName) => EmptyNode();
         public XmlElement GetNetworkCardsByAsset(int assetID, int assetNumber, string operationalStatus, string assetName) => EmptyNode();
-        public void RecalculatePowerChain() { }
         public bool NetworkCardPortNameLookupEnabled() => false;
         public AuditAsset[] GetLastModifiedAuditAssets(DateTime? lastUpdateDate) => Array.Empty<AuditAsset>();
         public AuditAsset[] GetLastModifiedAuditEntities(DateTime? lastUpdateDate, int? assetNumber, int? materialNumber, int? hostID, string locationGroupName, string assetType) => Array.Empty<AuditAsset>();
