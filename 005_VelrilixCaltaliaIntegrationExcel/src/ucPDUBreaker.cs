@@ -432,7 +432,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                     groupedBreakers.Add(thirdBreakerNumber < secondBreakerNumber ? string.Format("{0}/{2}/{1}", firstBreakerNumber, secondBreakerNumber, thirdBreakerNumber) 
                                                                                 : string.Format("{0}/{1}/{2}", firstBreakerNumber, secondBreakerNumber, thirdBreakerNumber));
                 }
-                else if (countRows % 2 == 0)
+                else if (countRows % 3 == 2)
                 {
                     secondBreakerNumber = int.Parse(sheetTable.Rows[r - _headerOffset]["Breaker Position"].ToString());
                 }

@@ -569,7 +569,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
 
 
 
-            _needToRecalculatePowerChain = reCalculatePowerChainList.Any(x => x.Key != null &&
+            _needToRecalculatePowerChain |= reCalculatePowerChainList.Any(x => x.Key != null &&
                                                                               x.Value &&
                                                                               !dsResponse.Tables.Contains("ErrorItem") &&
                                                                               dr.Table.Columns.Contains(x.Key) &&
