@@ -65,13 +65,15 @@ namespace CaltaliaService
             }
         }
 
+        // The cascading lists below answer text columns: the workbook puts the combo's current text into both.
+
         /// <summary>The outlets of a provider of the given type (only power strips have them), as [ID, Outlet Name].</summary>
         public string GetPowerOutletListByAssetAndType(int assetId, string materialType)
         {
             lock (_store.Sync)
             {
                 var result = new DataTable("Outlets");
-                result.Columns.Add("ID", typeof(int));
+                result.Columns.Add("ID", typeof(string));
                 result.Columns.Add("Outlet Name", typeof(string));
                 var name = materialType == "Power Strip" ? NameOf("Power.PowerStrip", assetId) : null;
                 foreach (var outlet in _store.Table("Power.PowerStripOutlet").Rows.Cast<DataRow>().Where(r => name != null && name.Equals(r["Power Strip Name"])))
@@ -86,7 +88,7 @@ namespace CaltaliaService
             lock (_store.Sync)
             {
                 var result = new DataTable("Panels");
-                result.Columns.Add("ID", typeof(int));
+                result.Columns.Add("ID", typeof(string));
                 result.Columns.Add("Panel Name", typeof(string));
                 var pdu = NameOf("Power.PDU", PDUID);
                 foreach (var panel in _store.Table("Power.PDUPanel").Rows.Cast<DataRow>().Where(r => pdu != null && pdu.Equals(r["PDU Asset Name"])))
@@ -101,8 +103,8 @@ namespace CaltaliaService
             lock (_store.Sync)
             {
                 var result = new DataTable("Breakers");
-                result.Columns.Add("ID", typeof(int));
-                result.Columns.Add("Breaker Position", typeof(int));
+                result.Columns.Add("ID", typeof(string));
+                result.Columns.Add("Breaker Position", typeof(string));
                 var panel = _store.Table("Power.PDUPanel").Rows.Cast<DataRow>().FirstOrDefault(r => r[0].Equals(PanelID));
                 foreach (var breaker in _store.Table("Power.PDUBreaker").Rows.Cast<DataRow>().Where(r => panel != null && OnPanel(r, panel)
                              && !r.Field<bool>("Is Empty") && r["Breaker Position"].Equals(r["Phase Master Position"])))
@@ -119,7 +121,7 @@ namespace CaltaliaService
         {
             lock (_store.Sync)
             {
-                var states = ProviderTypes.SelectMany(t => _store.Table(PowerEntity(t)).Rows.Cast<DataRow>())
+                var states = ProviderTypes.SelectMany(t => _store.Table(PowerEntity(t)).Rows.Cast<DataRow>()).Where(r => r["Asset Name"] is string)
                     .GroupBy(r => (string)r["Asset Name"]).ToDictionary(g => g.Key, g => "On".Equals(g.First()["Power State"] as string));
                 var feeds = _store.Table("Power.AssetToAsset").Rows.Cast<DataRow>().ToList();
                 bool Fed(string asset)
