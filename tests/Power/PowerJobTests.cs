@@ -6,7 +6,6 @@ using Velrilix.Caltalia.Integration.Excel.Shared;
 using Velrilix.Caltalia.Integration.Excel.Shared.Forms;
 using Velrilix.Caltalia.Integration.Excel.Shared.UserControls;
 using Xunit;
-using ApplicationId = Velrilix.Caltalia.Integration.Excel.Shared.ApplicationId;
 using static Velrilix.Caltalia.Integration.Excel.Tests.Power.PowerWorkbook;
 
 namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
@@ -22,7 +21,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
         public PowerWorkbookTests(CaltaliaServiceFixture service, PowerWorkbook workbook)
         {
             _host = workbook.Open(service);
-            _answering = Answer(DialogResult.Yes, _messages);
+            _answering = FormDriver.AnswerMessageBoxes(DialogResult.Yes, _messages);
         }
 
         public void Dispose() => _answering.Dispose();

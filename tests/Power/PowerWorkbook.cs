@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using ExcelHost;
 using Velrilix.Caltalia.Integration.Excel.Shared;
 using Velrilix.Caltalia.Integration.Excel.Shared.UserControls;
-using ApplicationId = Velrilix.Caltalia.Integration.Excel.Shared.ApplicationId;
 
 namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
 {
@@ -40,7 +39,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
         public void Dispose()
         {
             if (_host == null) return;
-            using (Answer(DialogResult.Yes)) _host.Close();
+            using (FormDriver.AnswerMessageBoxes(DialogResult.Yes)) _host.Close();
             var panes = (IDictionary<string, UserControl>)_host.ThisWorkbook.GetType().GetField("loadedUserControls", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_host.ThisWorkbook);
             foreach (var pane in panes.Values) pane.Dispose();
             _host.Window.Dispose();
@@ -53,7 +52,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
         public static Control Load(string button)
         {
             if (Pane.Name != "ucHome") Pane.Find<Button>("btnHome").PerformClick();
-            using (Answer(DialogResult.Yes)) Pane.Find<Button>(button).PerformClick();
+            using (FormDriver.AnswerMessageBoxes(DialogResult.Yes)) Pane.Find<Button>(button).PerformClick();
             return Pane;
         }
 
@@ -91,22 +90,6 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
 
         private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes) =>
             nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
-
-        /// <summary>Answers the message boxes that open until disposed; their texts go into shown.</summary>
-        public static IDisposable Answer(DialogResult result, List<string> shown = null)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    shown?.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box) ?? box.Text);
-                    box.DialogResult = result;
-                }
-            };
-            timer.Start();
-            return timer;
-        }
 
         /// <summary>The rows of a power entity as the service holds them.</summary>
         public static DataTable Stored(string entity) =>
