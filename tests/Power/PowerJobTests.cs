@@ -216,7 +216,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
         }
 
         [Fact]
-        public void BreakerToAssetShowsImperialLengthsAndRecalculatesTheChainAfterASync()
+        public void TheMapSheetsShowImperialLengthsAndBreakerToAssetRecalculatesTheChainAfterASync()
         {
             var pane = Load("btnLoadBreakerAssetMap");
             Assert.Equal(Helper.ImperialText, pane.Find<Label>("lblMetric").Text);
@@ -227,6 +227,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
             pane.Find<Button>("btnSync").PerformClick();
             Assert.Equal(2540m, Stored("Power.BreakerToAsset", 1)["Cord Length"]);
             Assert.True((bool)Stored("Power.PDUBreaker", 7)["Is Powered"]);
+            Assert.Equal(Helper.ImperialText, Load("btnLoadAssetToAssetMap").Find<Label>("lblMetric").Text);
         }
     }
 }
