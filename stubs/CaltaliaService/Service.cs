@@ -206,12 +206,6 @@ namespace CaltaliaService
         public XmlElement GetAvailableHosts() => Node(GetAvailableHostsWithFilter(null, null, null, 0));
 
         public string GetAssetListByType(int TypeID, string LocationName) => ByType(TypeID, LocationName, null, null, 0);
-        public string GetPowerProviderAssetListByType(int TypeID, string LocationName, string ConsumerAssetName) => ByType(TypeID, LocationName, null, null, 0);
-        public string GetPowerProviderAssetListByTypeWithFilter(int TypeID, string LocationName, string XmlFilter, int? RowCount, int SkipCount) => ByType(TypeID, LocationName, XmlFilter, RowCount, SkipCount);
-        public string GetPowerConsumerAssetListByType(int TypeID, string LocationName, string ProviderAssetName) => ByType(TypeID, LocationName, null, null, 0);
-        public string GetPowerConsumerAssetListByTypeWithFilter(int TypeID, string LocationName, string XmlFilter, int? RowCount, int SkipCount) => ByType(TypeID, LocationName, XmlFilter, RowCount, SkipCount);
-        public string GetPduAssetListByType(int TypeID, string LocationName) => ByType(TypeID, LocationName, null, null, 0);
-        public string GetPduAssetListByTypeWithFilter(int TypeID, string LocationName, string XmlFilter, int? RowCount, int SkipCount) => ByType(TypeID, LocationName, XmlFilter, RowCount, SkipCount);
 
         /// <summary>Assets whose type has the AssetTypeID given.</summary>
         private string ByType(int typeId, string location, string xmlFilter, int? rowCount, int skipCount)
@@ -280,14 +274,10 @@ namespace CaltaliaService
         public string GetCardList(int AssetID, int NetworkAssetNumber, string NetworkAssetName) => Empty();
         public string GetNetworkPortList(int NetworkID) => Empty();
         public XmlElement GetRoomLayout(int locationId) => EmptyNode();
-        public string GetPowerOutletListByAssetAndType(int assetId, string materialType) => Empty();
-        public string GetPanelListByPDU(int PDUID) => Empty();
-        public string GetPDUBreakerListByPanel(int PanelID) => Empty();
         public XmlElement GetAssetManufacturerList() => EmptyNode();
         public string GetSupportedMaterialTypes() => Empty();
         public XmlElement GetAssetMaterialTypesByManufacturer(int ManufacturerID) => EmptyNode();
         public XmlElement GetIPUsages() => EmptyNode();
-        public void RecalculatePowerChain() { }
         public bool NetworkCardPortNameLookupEnabled() => false;
         public AuditAsset[] GetLastModifiedAuditAssets(DateTime? lastUpdateDate) => Array.Empty<AuditAsset>();
         public AuditAsset[] GetLastModifiedAuditEntities(DateTime? lastUpdateDate, int? assetNumber, int? materialNumber, int? hostID, string locationGroupName, string assetType) => Array.Empty<AuditAsset>();
