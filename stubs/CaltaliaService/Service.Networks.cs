@@ -131,7 +131,7 @@ namespace CaltaliaService
         {
             if (!string.IsNullOrEmpty(name) || id == 0) return name;
             var device = _store.Table("AllNetworkDevices").Rows.Cast<DataRow>().FirstOrDefault(d => d["AssetID"].Equals(id));
-            var card = _store.Table("NetworkCard").Rows.Cast<DataRow>().FirstOrDefault(c => c["NetworkID"].Equals(id));
+            var card = _store.Table("NetworkCard").Rows.Cast<DataRow>().FirstOrDefault(c => c[0].Equals(id));
             return (device ?? card)?[1] as string;
         }
 

@@ -113,9 +113,12 @@ namespace CaltaliaService
                     var lookup = _store.LookupOf(column);
                     var table = new DataTable(ds.Tables.Contains(lookup.Table.TableName) ? column.ColumnName : lookup.Table.TableName);
                     table.Columns.Add(column.ColumnName, column.DataType);
-                    var values = lookup.Table.Rows.Cast<DataRow>().Select(r => r[lookup.Display]).Distinct();
+                    // the asset pickers' rows also carry the asset number (= the asset's id)
+                    bool numbered = lookup.Table.TableName == "Asset";
+                    if (numbered) table.Columns.Add("AssetNumber", typeof(int));
+                    var values = lookup.Table.Rows.Cast<DataRow>().GroupBy(r => r[lookup.Display]).Select(g => g.First());
                     if (LookUpRowCount.GetValueOrDefault() > 0) values = values.Take(LookUpRowCount.Value);
-                    foreach (var value in values) table.Rows.Add(value);
+                    foreach (var value in values) table.Rows.Add(numbered ? new[] { value[lookup.Display], value["AssetID"] } : new[] { value[lookup.Display] });
                     ds.Tables.Add(table);
                 }
                 return Xml(ds);
@@ -203,12 +206,6 @@ namespace CaltaliaService
         public XmlElement GetAvailableHosts() => Node(GetAvailableHostsWithFilter(null, null, null, 0));
 
         public string GetAssetListByType(int TypeID, string LocationName) => ByType(TypeID, LocationName, null, null, 0);
-        public string GetPowerProviderAssetListByType(int TypeID, string LocationName, string ConsumerAssetName) => ByType(TypeID, LocationName, null, null, 0);
-        public string GetPowerProviderAssetListByTypeWithFilter(int TypeID, string LocationName, string XmlFilter, int? RowCount, int SkipCount) => ByType(TypeID, LocationName, XmlFilter, RowCount, SkipCount);
-        public string GetPowerConsumerAssetListByType(int TypeID, string LocationName, string ProviderAssetName) => ByType(TypeID, LocationName, null, null, 0);
-        public string GetPowerConsumerAssetListByTypeWithFilter(int TypeID, string LocationName, string XmlFilter, int? RowCount, int SkipCount) => ByType(TypeID, LocationName, XmlFilter, RowCount, SkipCount);
-        public string GetPduAssetListByType(int TypeID, string LocationName) => ByType(TypeID, LocationName, null, null, 0);
-        public string GetPduAssetListByTypeWithFilter(int TypeID, string LocationName, string XmlFilter, int? RowCount, int SkipCount) => ByType(TypeID, LocationName, XmlFilter, RowCount, SkipCount);
 
         /// <summary>Assets whose type has the AssetTypeID given.</summary>
         private string ByType(int typeId, string location, string xmlFilter, int? rowCount, int skipCount)
@@ -268,31 +265,12 @@ namespace CaltaliaService
 
         // ---------------------------------------------------------------- not called by 001 (see the top)
 
-        public byte[] GetImageByType(string SheetName, int ID, int Type) => Array.Empty<byte>();
-        public bool SetImageForType(string SheetName, int ID, int Type, byte[] Image) => false;
         public string GetDeviceList(int LocationGroupID, string NetworkType) => Empty();
         public XmlElement GetRoomLayout(int locationId) => EmptyNode();
-        public string GetPowerOutletListByAssetAndType(int assetId, string materialType) => Empty();
-        public string GetPanelListByPDU(int PDUID) => Empty();
-        public string GetPDUBreakerListByPanel(int PanelID) => Empty();
-        public string SetDiscoveryAssetAssociation(int AssetNumber, string Status, int QueueAssetSuggestionID) => Empty();
-        public string SetDiscoveryAssetAssociationBySuggestion(int QueueAssetSuggestionID) => Empty();
-        public bool ProcessDiscoveryQueueItems() => false;
-        public XmlElement GetManufacturerList() => EmptyNode();
         public XmlElement GetAssetManufacturerList() => EmptyNode();
-        public XmlElement GetMaterialTypesByManufacturer(int ManufacturerID) => EmptyNode();
-        public XmlElement GetMaterialModels(string type, int manufacturerID) => EmptyNode();
         public string GetSupportedMaterialTypes() => Empty();
-        public XmlElement GetAssetHeirarchy(string AssetName) => EmptyNode();
         public XmlElement GetAssetMaterialTypesByManufacturer(int ManufacturerID) => EmptyNode();
         public XmlElement GetIPUsages() => EmptyNode();
-        public XmlElement GetNetworkCardsByHost(int hostID, string hostName) => EmptyNode();
-        public XmlElement GetNetworkPortsByAsset(int assetID) => EmptyNode();
-        public XmlElement GetIPAddressesByHost(int hostID) => EmptyNode();
-        public XmlElement GetIPAddressesByHostName(string hostName) => EmptyNode();
-        public XmlElement GetIPAddressesByAsset(int assetID, int assetNumber, string operationalStatus, string assetName) => EmptyNode();
-        public XmlElement GetNetworkCardsByAsset(int assetID, int assetNumber, string operationalStatus, string assetName) => EmptyNode();
-        public void RecalculatePowerChain() { }
         public AuditAsset[] GetLastModifiedAuditAssets(DateTime? lastUpdateDate) => Array.Empty<AuditAsset>();
         public AuditAsset[] GetLastModifiedAuditEntities(DateTime? lastUpdateDate, int? assetNumber, int? materialNumber, int? hostID, string locationGroupName, string assetType) => Array.Empty<AuditAsset>();
         public AuditAsset[] GetDeletedAssets(DateTime? lastUpdateDate) => Array.Empty<AuditAsset>();
@@ -301,10 +279,6 @@ namespace CaltaliaService
         public string CompleteOrCancelAssetMove(int assetNumber, string operation) => Empty();
         public bool ClearMountedAssetsOnCabinetU(string materialName, string cabinetName, int uPosition, string mountingPlacement) => false;
         public bool ClearMountedAssetsOnChassisSlots(int chassisAssetNumber, int toBeMountedAssetNumber, string slotName, int? row, int? col, string orientation) => false;
-        public XmlElement GetAssetHosts(int assetID, string assetName) => EmptyNode();
-        public XmlElement GetAssetPartitions(int assetID, string assetName) => EmptyNode();
-        public XmlElement GetAssetEquipments(int assetID) => EmptyNode();
-        public XmlElement GetAssetEquipmentsWithRef(int assetID, string assetName) => EmptyNode();
         public int[] GetAssetNumbersForModifiedAssets(DateTime dateTime) => Array.Empty<int>();
         public int[] GetHostNumbersForModifiedHosts(DateTime dateTime) => Array.Empty<int>();
         public bool SetAdminParameter(string Name, string Value) => false;

@@ -26,14 +26,18 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Networks
         public static WorkbookHost Open(CaltaliaServiceFixture service)
         {
             service.Use();
-            _answerer = _answerer ?? FormDriver.AnswerMessageBoxes(DialogResult.Yes, Messages);
+            _answerer = FormDriver.AnswerMessageBoxes(DialogResult.Yes, Messages);
             _host = WorkbookHost.Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "004_VelrilixCaltaliaIntegrationExcel", "Workbook.txt"));
             _host.Window.Show();
             Application.DoEvents();
             return _host;
         }
 
-        public static void Close() => _host.Close();
+        public static void Close()
+        {
+            _host.Close();
+            _answerer.Dispose();
+        }
 
         /// <summary>The sheet's control in the Actions pane (the first control there).</summary>
         public static Control Pane => _host.ActionsPane.Controls[0];

@@ -3,13 +3,14 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
 using Velrilix.Caltalia.Integration.Excel.Shared.VelrilixIntegrationService;
 using Velrilix.Caltalia.Integration.Excel.Shared;
 using Velrilix.Caltalia.Integration.Excel.Shared.Forms;
 
 namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
 {
+    using Excel = Microsoft.Office.Interop.Excel;
+
     public partial class ucQueueSummary : UserControl
     {
         private delegate void UpdateProcessingStatusCallBack();
@@ -47,6 +48,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
                     return;
 
                 var rowNum = ((Excel.Range)_selectedSheetTarget.Cells[1, 1]).Row;
+                if (rowNum < HeaderOffset || rowNum - HeaderOffset >= sti.Source.Tables[0].Rows.Count) { DisableSelection(); return; }
 
                 //Now that we have a valid record set the edit fields on the form
                 txtManufacturer.Text = sti.Source.Tables[0].Rows[(rowNum - HeaderOffset)]["Manufacturer"].ToString();
