@@ -13,6 +13,10 @@ namespace ExcelHost
                 Console.Error.WriteLine("usage: ExcelHost.exe <workbook document>");
                 return 2;
             }
+            // As Excel does, an exception a customization leaves unhandled is reported and the workbook stays open.
+            System.Windows.Forms.Application.SetUnhandledExceptionMode(System.Windows.Forms.UnhandledExceptionMode.CatchException);
+            System.Windows.Forms.Application.ThreadException += (sender, e) =>
+                System.Windows.Forms.MessageBox.Show(e.Exception.ToString(), "Unhandled exception in the customization");
             var host = WorkbookHost.Open(args[0]);
             System.Windows.Forms.Application.Run(host.Window);
             return 0;
