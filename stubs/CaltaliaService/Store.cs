@@ -336,6 +336,8 @@ namespace CaltaliaService
             foreach (var pair in Values(table, original, errors, index))
             {
                 if (pair.Key.Ordinal == 0 || row[pair.Key].Equals(pair.Value)) continue;
+                // measurements shown in imperial come back from the client rounded to a few thousandths of a millimetre
+                if (row[pair.Key] is decimal or double && pair.Value is decimal or double && Math.Abs(Convert.ToDouble(row[pair.Key]) - Convert.ToDouble(pair.Value)) < 0.01) continue;
                 // date-only fields travel as the date at 12:00
                 if (pair.Key.ExtendedProperties.ContainsKey("Date") && row[pair.Key] is DateTime stored && pair.Value is DateTime sent && stored.Date == sent.Date) continue;
                 errors.Rows.Add(index, pair.Key.ColumnName, "The row was changed by another user since it was read; reload it.");

@@ -189,7 +189,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
         [Fact]
         public void ImperialServicesShowMeasurementsInInchesAndPounds()
         {
-            _service.Use("--imperial", "true", "--concurrency", "false");
+            _service.Use("--imperial", "true");
             using (var workbook = new DataIntegrationWorkbook())
             {
                 workbook.LoadFromHome("Assets", "Assets~Cabinet");
