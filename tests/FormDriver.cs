@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Velrilix.Caltalia.Integration.Excel.Shared.UserControls;
 
 namespace Velrilix.Caltalia.Integration.Excel.Tests
 {
@@ -50,6 +52,30 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests
             timer.Start();
             return timer;
         }
+
+        /// <summary>
+        /// Opens a location-filter combo's drop-down, picks the location in its tree, searches and picks the item, as the
+        /// user would; gives what the search found.
+        /// </summary>
+        public static List<string> PickInDropDown(CustomComboBox combo, string location, string item)
+        {
+            combo.DroppedDown = true;
+            for (int i = 0; i < 10; i++) Application.DoEvents();
+            var drop = (ucLocationFilterDropDown)combo.DropDownControl;
+            var tree = drop.Find<TreeView>("tvLocationTree");
+            var node = Nodes(tree.Nodes).First(n => n.Text == location);
+            tree.SelectedNode = node;
+            Raise(tree, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0));
+            drop.Find<Button>("bSearch").PerformClick();
+            var items = drop.Find<ListBox>("lbItems");
+            var found = items.Items.Cast<object>().Select(o => o.ToString()).ToList();
+            items.SelectedIndex = found.IndexOf(item);
+            combo.CustomClose();
+            return found;
+        }
+
+        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes) =>
+            nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
 
         /// <summary>Raises a protected On... event method of a control, as the user's key or mouse would.</summary>
         public static void Raise(Control control, string method, EventArgs e) =>

@@ -153,18 +153,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
             {
                 workbook.LoadFromHome("Maps", "Maps~Asset Support Group");
                 workbook.ActiveSheet.Cells[2, 2].Select();
-                var assetName = workbook.Pane.Find<CustomComboBox>("AssetName");
-                assetName.DroppedDown = true;
-                for (int i = 0; i < 10; i++) Application.DoEvents();
-                var drop = (ucLocationFilterDropDown)assetName.DropDownControl;
-                var tree = drop.Find<TreeView>("tvLocationTree");
-                var frankfurt = tree.Nodes[0].Nodes[0].Nodes[1];
-                tree.SelectedNode = frankfurt;
-                FormDriver.Raise(tree, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(frankfurt, MouseButtons.Left, 2, 0, 0));
-                drop.Find<Button>("bSearch").PerformClick();
-                var items = drop.Find<ListBox>("lbItems");
-                Assert.Equal(new object[] { "SRV-FRA-01", "CH-FRA-01", "NET-FRA-01", "UPS-FRA-01" }, items.Items.Cast<object>());
-                items.SelectedIndex = 1;
+                var found = FormDriver.PickInDropDown(workbook.Pane.Find<CustomComboBox>("AssetName"), "Frankfurt DC", "CH-FRA-01");
+                Assert.Equal(new[] { "SRV-FRA-01", "CH-FRA-01", "NET-FRA-01", "UPS-FRA-01" }, found);
 
                 Assert.Equal("CH-FRA-01", workbook.ActiveSheet.Cells[2, 2].Text);
                 Assert.Equal("World/Europe/Frankfurt DC", workbook.Pane.Find<CustomComboBox>("AssetName").LocationFilter);

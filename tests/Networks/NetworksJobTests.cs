@@ -131,7 +131,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Networks
             pane.Controls.Find("ucLookup", true)[0].Controls.OfType<CheckBox>().Single(c => c.Text == "Enable Interactive Mode").Checked = true;
 
             Select(sheet, "B3");
-            var found = Pick(pane.Find<CustomComboBox>("SourceAssetName"), "Frankfurt DC", "SW-FRA-01");
+            var found = FormDriver.PickInDropDown(pane.Find<CustomComboBox>("SourceAssetName"), "Frankfurt DC", "SW-FRA-01");
             Assert.Equal(new[] { "SW-FRA-01" }, found);
             Assert.Equal("SW-FRA-01", Cell(sheet, "B3"));
             Assert.Equal(new[] { "World/Europe/Frankfurt DC", "FRA-01", "Network", "" }, new[] { "I3", "J3", "K3", "G3" }.Select(c => Cell(sheet, c)));

@@ -73,27 +73,6 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Networks
             return items;
         }
 
-        /// <summary>Opens a picker's drop-down, picks the location in its tree, searches and picks the item; gives what it found.</summary>
-        public static List<string> Pick(CustomComboBox combo, string location, string item)
-        {
-            combo.DroppedDown = true;
-            for (int i = 0; i < 10; i++) Application.DoEvents();
-            var drop = (ucLocationFilterDropDown)combo.DropDownControl;
-            var tree = drop.Find<TreeView>("tvLocationTree");
-            var node = Nodes(tree.Nodes).First(n => n.Text == location);
-            tree.SelectedNode = node;
-            FormDriver.Raise(tree, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0));
-            drop.Find<Button>("bSearch").PerformClick();
-            var items = drop.Find<ListBox>("lbItems");
-            var found = items.Items.Cast<object>().Select(o => o.ToString()).ToList();
-            items.SelectedIndex = found.IndexOf(item);
-            combo.CustomClose();
-            return found;
-        }
-
-        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes) =>
-            nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
-
         /// <summary>The rows the service holds for an entity.</summary>
         public static DataTable Stored(string entity) =>
             Helper.ReturnDsFromString(Helper.GetWebService(new Credentials(), ApplicationId.Networks).GetDataWithoutLookups(entity, 0, 0)).Tables[0];

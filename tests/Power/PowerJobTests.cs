@@ -145,7 +145,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
             Assert.Equal("Power Strip", sheet.get_Range("C4").Value2);
             Assert.Null(sheet.get_Range("D4").Value2);
 
-            var found = Pick(pane.Find<CustomComboBox>("SupplierAssetName"), "Frankfurt DC", "PS-FRA-01");
+            var found = FormDriver.PickInDropDown(pane.Find<CustomComboBox>("SupplierAssetName"), "Frankfurt DC", "PS-FRA-01");
             Assert.Equal(new[] { "PS-FRA-01" }, found);
             Assert.Equal("PS-FRA-01", sheet.get_Range("D4").Value2);
 
@@ -164,7 +164,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
             var pane = Load("btnLoadBreakerAssetMap");
             var sheet = _host.Sheet("Breaker to Asset");
             sheet.get_Range("B3").Select();
-            var found = Pick(pane.Find<CustomComboBox>("ConsumerAssetName"), "Hall A", "SRV-LDN-02");
+            var found = FormDriver.PickInDropDown(pane.Find<CustomComboBox>("ConsumerAssetName"), "Hall A", "SRV-LDN-02");
             Assert.Equal(new[] { "SRV-LDN-01", "SRV-LDN-02", "CH-LDN-01", "CH-LDN-02", "NET-LDN-01", "PDU-LDN-01" }, found);
             Assert.Equal("SRV-LDN-02", sheet.get_Range("B3").Value2);
 
@@ -188,7 +188,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
             var pane = Load("btnLoadPanels");
             var sheet = _host.Sheet("PDU Panel");
             sheet.get_Range("B4").Select();
-            var found = Pick(pane.Find<CustomComboBox>("PDUAssetName"), "Hall A", "PDU-LDN-01");
+            var found = FormDriver.PickInDropDown(pane.Find<CustomComboBox>("PDUAssetName"), "Hall A", "PDU-LDN-01");
             Assert.Equal(new[] { "PDU-LDN-01" }, found);
             Assert.Equal("PDU-LDN-01", sheet.get_Range("C4").Value2);
         }

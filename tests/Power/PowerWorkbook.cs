@@ -71,26 +71,6 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
             combo.SelectedIndex = Enumerable.Range(0, combo.Items.Count).First(i => combo.GetItemText(combo.Items[i]) == text);
         }
 
-        /// <summary>Opens a picker's drop-down, picks the location in its tree, searches and picks the item.</summary>
-        public static List<string> Pick(CustomComboBox combo, string location, string item)
-        {
-            combo.DroppedDown = true;
-            for (int i = 0; i < 10; i++) Application.DoEvents();
-            var drop = (ucLocationFilterDropDown)combo.DropDownControl;
-            var tree = drop.Find<TreeView>("tvLocationTree");
-            var node = Nodes(tree.Nodes).First(n => n.Text == location);
-            tree.SelectedNode = node;
-            FormDriver.Raise(tree, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0));
-            drop.Find<Button>("bSearch").PerformClick();
-            var items = drop.Find<ListBox>("lbItems");
-            var found = items.Items.Cast<object>().Select(o => o.ToString()).ToList();
-            items.SelectedIndex = found.IndexOf(item);
-            return found;
-        }
-
-        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes) =>
-            nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
-
         /// <summary>The rows of a power entity as the service holds them.</summary>
         public static DataTable Stored(string entity) =>
             Helper.ReturnDsFromString(Helper.GetWebService(new Credentials(), ApplicationId.Power).GetDataWithoutLookups(entity, 0, 0)).Tables[0];
