@@ -502,6 +502,8 @@ namespace Velrilix.Caltalia.Integration.Excel
                     }
                      
                 }
+                // The blank rows stay when the next load rejects this load's changes: the sheet's pane is bound to them.
+                trackerItem.Source.AcceptChanges();
                 
                 ClearErrors();
 

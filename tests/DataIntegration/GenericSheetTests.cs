@@ -232,6 +232,31 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
         }
 
         [Fact]
+        public void ASheetLoadedAgainFromHomeOrItsPaneKeepsItsLookUpsBound()
+        {
+            _service.Use();
+            using (var workbook = new DataIntegrationWorkbook())
+            {
+                workbook.LoadFromHome("Assets", "Assets~Cabinet");
+                var status = workbook.Pane.Find<ComboBox>("AssetOperationalStatus");
+                var firstLoad = ((DataTable)status.DataSource).DataSet;
+                workbook.ActiveSheet.Cells[2, 2].Select();
+                workbook.Pane.Find<Button>("btnHome").PerformClick();
+                workbook.LoadFromHome("Assets", "Assets~Cabinet");
+                Assert.NotSame(firstLoad, ((DataTable)status.DataSource).DataSet);
+                workbook.ActiveSheet.Cells[4, 2].Select();
+                Assert.Equal("Planned Procurement", status.Text);
+
+                workbook.Type(3, 2, "LDN-A02X");
+                workbook.Pane.Find<Button>("btnSync").PerformClick();
+                workbook.Pane.Find<Button>("btnLoad").PerformClick();
+                workbook.ActiveSheet.Cells[2, 2].Select();
+                Assert.False(workbook.Host.IsClosed);
+                Assert.Equal("Active Operational", status.Text);
+            }
+        }
+
+        [Fact]
         public void GettingStartedHelpAndSettingsOpenFromHome()
         {
             _service.Use();

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Data;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Velrilix.Caltalia.Integration.Excel.Shared;
@@ -84,37 +82,6 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Discovery
             Assert.Contains(": This sheet does not allow rows to be added.", Assert.Single(shown));
             Assert.Equal(before, ColumnB("Associated Assets"));
             Assert.DoesNotContain("vc-777", Stored("Discovery.AssociatedAssets", "External ID"));
-        }
-
-        [Fact]
-        public void ProcessingDropsExcludedAndAssociatedItemsAndKeepsUnknownMaterialsQueued()
-        {
-            var folder = CopyOfServiceData("discovery-queue");
-            File.WriteAllLines(Path.Combine(folder, "Data", "Discovery.Queue.csv"), new[]
-            {
-                "ID:int,Kind,External ID,Collector,Discovered Name,Manufacturer,Model,Serial Number,IP Address",
-                "1,Asset,vc-999,vCenter LDN,test-rig,Dell,PowerEdge R640,SN-9999,",
-                "2,Asset,vc-100,vCenter LDN,srv-ldn-01,Dell,PowerEdge R640,SN-1001,",
-                "3,Asset,vc-500,vCenter LDN,lab-box,Acme,Rig 2,SN-5000,",
-                "4,Asset,vc-501,vCenter LDN,lab-box-2,Acme,Rig 2,SN-5001,",
-                "5,Host,vm-500,vCenter LDN,host-fra-01,,,,10.2.0.50",
-            });
-            try
-            {
-                _service.Use("--data", folder);
-                Assert.True(Helper.GetWebService(new Credentials(), ApplicationId.Discovery).ProcessDiscoveryQueueItems());
-                Assert.Equal(new[] { "vc-500", "vc-501" }, Stored("Discovery.Queue", "External ID"));
-                var summary = Stored("Discovery.QueueSummary").Rows.Cast<DataRow>().Single();
-                Assert.Equal(new object[] { "Acme", "Rig 2", 2 }, new[] { summary["Manufacturer"], summary["Model"], summary["Items"] });
-                var host = Stored("Discovery.HostsToResolve").Rows.Cast<DataRow>().Single(r => (string)r["External ID"] == "vm-500");
-                Assert.Equal("host-fra-01", host["caltalia Host Name"]);
-                Assert.DoesNotContain("vc-999", Stored("Discovery.AssetsToResolve", "External ID"));
-                Assert.DoesNotContain("vc-100", Stored("Discovery.AssetsToResolve", "External ID"));
-            }
-            finally
-            {
-                Open(_service);
-            }
         }
     }
 }

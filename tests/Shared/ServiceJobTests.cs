@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
+using System.Drawing;
 using System.Linq;
 using System.Net;
 using System.Threading;
@@ -111,6 +113,34 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Shared
                 SamlHelper.JwtRenewalTimer.Enabled = false;
                 UserSettings.Credentials = null;
             }
+        }
+
+        [Fact]
+        public void SignInIsRefusedWithoutValidCredentialsOrToken()
+        {
+            _service.Use("--auth", "basic");
+            int asked = 0;
+            var statuses = new List<bool>();
+            using (FormDriver.OnOpen<frmCredentials>(f =>
+            {
+                asked++;
+                f.Find<TextBox>("txtUserName").Text = "jdoe";
+                f.Find<TextBox>("txtPassword").Text = "wrong";
+                f.Find<Button>("btnOK").PerformClick();
+            }))
+            using (var form = new frmDataProvider(new Credentials(), null, statuses.Add, ApplicationId.Power) { ClientVersion = "1.0.0.0" })
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal(3, asked);
+                Assert.Equal(Color.Red, form.Find<Label>("lblStatus").ForeColor);
+                Assert.NotEmpty(form.Find<Label>("lblStatus").Text);
+                Assert.Equal(new[] { false }, statuses);
+            }
+
+            _service.Use("--auth", "saml");
+            var refused = Assert.Throws<WebException>(() => Helper.GetWebService(new Credentials(), ApplicationId.Power).GetVersionInfo());
+            Assert.Equal(HttpStatusCode.Unauthorized, ((HttpWebResponse)refused.Response).StatusCode);
         }
 
         [Fact]

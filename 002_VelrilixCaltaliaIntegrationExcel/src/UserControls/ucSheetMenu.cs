@@ -281,6 +281,10 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             {
                 ucLoadManager.DisableRefreshLookups();
             }
+            else if (Controls.ContainsKey("ucLookup"))
+            {
+                ((ucLookUp)Controls["ucLookup"]).BindData();
+            }
         }
     }
 }
