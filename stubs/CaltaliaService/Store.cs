@@ -264,8 +264,11 @@ namespace CaltaliaService
                     {
                         id = table.Rows.Count == 0 ? 1 : table.Rows.Cast<DataRow>().Max(r => Convert.ToInt32(r[0])) + 1;
                         values[idColumn] = id;
+                        // a new asset's number is its id, as the client shows it
+                        if (table.TableName.EndsWith("Asset") && table.Columns.Contains("Asset Number")) values[table.Columns["Asset Number"]] = id;
                         var row = table.NewRow();
                         foreach (var pair in values) row[pair.Key] = pair.Value;
+                        NameAssets(table, row);
                         if (CheckLookups(table, row, errors, index)) table.Rows.Add(row);
                         else id = 0;
                     }
@@ -282,6 +285,7 @@ namespace CaltaliaService
                             var copy = table.NewRow();
                             copy.ItemArray = row.ItemArray;
                             foreach (var pair in values) copy[pair.Key] = pair.Value;
+                            NameAssets(table, copy);
                             if (CheckLookups(table, copy, errors, index)) { row.ItemArray = copy.ItemArray; id = Convert.ToInt32(key); }
                         }
                     }
@@ -314,6 +318,19 @@ namespace CaltaliaService
                 }
             }
             return values;
+        }
+
+        /// <summary>A row naming an asset ("… Asset Name" tied to Asset) gets its number ("… Asset Number") and its status where the service keeps it (an untied "… Operational Status").</summary>
+        private void NameAssets(DataTable table, DataRow row)
+        {
+            foreach (var name in table.Columns.Cast<DataColumn>().Where(c => "Asset".Equals(c.ExtendedProperties["Lookup"]) && c.ColumnName.EndsWith("Asset Name")))
+            {
+                var prefix = name.ColumnName.Substring(0, name.ColumnName.Length - "Asset Name".Length);
+                var asset = Table("Asset").Rows.Cast<DataRow>().FirstOrDefault(a => a["Asset Name"].Equals(row[name]));
+                if (asset == null) continue;
+                if (table.Columns.Contains(prefix + "Asset Number")) row[prefix + "Asset Number"] = asset["AssetID"];
+                if (table.Columns[prefix + "Operational Status"] is DataColumn status && !status.ExtendedProperties.ContainsKey("Lookup")) row[status] = asset["Asset Operational Status"];
+            }
         }
 
         private bool CheckLookups(DataTable table, DataRow row, DataTable errors, int index)

@@ -88,6 +88,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
                 var added = stored.Select("[Asset Name] = 'SW-NEW-01'").Single();
                 Assert.Equal(added["NetworkAssetID"].ToString(), workbook.ActiveSheet.Cells[5, 1].Text);
                 Assert.Equal(added["NetworkAssetID"].ToString(), workbook.ActiveSheet.Cells[5, 3].Text);
+                Assert.Equal(added["NetworkAssetID"], added["Asset Number"]);
                 Assert.False(sync.Enabled);
             }
         }

@@ -89,8 +89,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
             pane.Find<Button>("btnSync").PerformClick();
 
             var row = DataIntegrationWorkbook.Stored("AssetIPAddressPortMap").Select("[Asset Name] = 'NET-FRA-01'").Single();
-            Assert.Equal(new object[] { "Network", "Active Operational", "10.2.0.1 (Management)", "Uplink Card", "Te1/1" },
-                new[] { row["Asset Type"], row["Asset Operational Status"], row["IP Address (Usage)"], row["Card Name"], row["Port Name"] });
+            Assert.Equal(new object[] { "Network", 109, "Active Operational", "10.2.0.1 (Management)", "Uplink Card", "Te1/1" },
+                new[] { row["Asset Type"], row["Asset Number"], row["Asset Operational Status"], row["IP Address (Usage)"], row["Card Name"], row["Port Name"] });
             Assert.Empty(_workbook.Messages);
         }
 

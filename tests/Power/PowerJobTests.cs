@@ -183,6 +183,18 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
         }
 
         [Fact]
+        public void AConsumerPickedInALocationIsStoredWithItsAssetNumberAndStatus()
+        {
+            var pane = Load("btnLoadBreakerAssetMap");
+            _host.Sheet("Breaker to Asset").get_Range("B4").Select();
+            FormDriver.PickInDropDown(pane.Find<CustomComboBox>("ConsumerAssetName"), "Dallas DC", "SRV-DAL-01");
+            pane.Find<Button>("btnSync").PerformClick();
+            var added = Stored("Power.BreakerToAsset").Rows.Cast<System.Data.DataRow>().Single(r => "SRV-DAL-01".Equals(r["Consumer Asset Name"]));
+            Helper.GetWebService(new Credentials(), ApplicationId.Power).DeleteData(Helper.WriteDataRowXML(added));
+            Assert.Equal(new object[] { 111, "Active Operational" }, new[] { added["Consumer Asset Number"], added["Consumer Operational Status"] });
+        }
+
+        [Fact]
         public void APduPickedInALocationWritesIntoThePanelRow()
         {
             var pane = Load("btnLoadPanels");
