@@ -352,7 +352,8 @@ namespace CaltaliaService
             if (original == null) return true;
             foreach (var pair in Values(table, original, errors, index))
             {
-                if (pair.Key.Ordinal == 0 || row[pair.Key].Equals(pair.Value)) continue;
+                // a before value sent as nil (the client nulls some on purpose) is not compared
+                if (pair.Key.Ordinal == 0 || pair.Value == DBNull.Value || row[pair.Key].Equals(pair.Value)) continue;
                 // measurements shown in imperial come back from the client rounded to a few thousandths of a millimetre
                 if (row[pair.Key] is decimal or double && pair.Value is decimal or double && Math.Abs(Convert.ToDouble(row[pair.Key]) - Convert.ToDouble(pair.Value)) < 0.01) continue;
                 // date-only fields travel as the date at 12:00

@@ -13,7 +13,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
 {
     /// <summary>
     /// The Power workbook (005) as ExcelHost opens it from its document, once per test run (its Globals are set once),
-    /// against the replacement service (reporting imperial units, no concurrency check); what a user does to it: press
+    /// against the replacement service (reporting imperial units, checking concurrency); what a user does to it: press
     /// buttons, select and write cells, pick in the lookups, answer dialogs. Disposing closes it.
     /// </summary>
     public sealed class PowerWorkbook : IDisposable
@@ -22,7 +22,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
 
         public WorkbookHost Open(CaltaliaServiceFixture service)
         {
-            service.Use("--imperial", "true", "--concurrency", "false");
+            service.Use("--imperial", "true");
             UserSettings.DefaultLookUpSize = 1000;
             if (_host == null)
             {
