@@ -1,11 +1,12 @@
 using System.Linq;
 using System.Windows.Forms;
+using Velrilix.Caltalia.Integration.Excel.Shared;
 using Xunit;
 using static Velrilix.Caltalia.Integration.Excel.Tests.Power.PowerWorkbook;
 
 namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
 {
-    /// <summary>The rules the Power jobs rest on: breaker grouping and its buttons, and when the chain is worked out again.</summary>
+    /// <summary>The rules the Power jobs rest on: breaker grouping and its buttons, when the chain is worked out again, catalogue values.</summary>
     public partial class PowerWorkbookTests
     {
         private object[] Cells(string sheet, string column, int first, int last) =>
@@ -71,6 +72,17 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
             Assert.True((bool)Stored("Power.PDUBreaker", 7)["Is Powered"]);
             Type("Utility", "D3", "On");
             pane.Find<Button>("btnSync").PerformClick();
+        }
+
+        [Fact]
+        public void AValueOutsideItsCatalogueIsRefusedOnItsCell()
+        {
+            var pane = Load("btnLoadUtil");
+            Type("Utility", "D3", "Standby");
+            pane.Find<Button>("btnSync").PerformClick();
+            Assert.Contains("'Standby' is not a value of PowerState.", (string)pane.Find<ListBox>("lstErrors").Items[0]);
+            Assert.NotNull(_host.Sheet("Utility").get_Range("D3").Comment);
+            Assert.Equal("On", Stored("Power.Utility", 1)["Power State"]);
         }
     }
 }
