@@ -114,8 +114,8 @@ namespace CaltaliaService
         }
 
         /// <summary>
-        /// Works the chain out again: a breaker is powered when it exists and its PDU is on and fed; a PDU is fed when no
-        /// Asset to Asset row names it as consumer or one of its suppliers is on.
+        /// Works the chain out again: a breaker is powered when it exists and its PDU is on and fed; an asset is fed when no
+        /// Asset to Asset row names it as consumer or one of its suppliers is on and fed (a chain longer than the feeds loops).
         /// </summary>
         public void RecalculatePowerChain()
         {
@@ -124,10 +124,10 @@ namespace CaltaliaService
                 var states = ProviderTypes.SelectMany(t => _store.Table(PowerEntity(t)).Rows.Cast<DataRow>()).Where(r => r["Asset Name"] is string)
                     .GroupBy(r => (string)r["Asset Name"]).ToDictionary(g => g.Key, g => "On".Equals(g.First()["Power State"] as string));
                 var feeds = _store.Table("Power.AssetToAsset").Rows.Cast<DataRow>().ToList();
-                bool Fed(string asset)
+                bool Fed(string asset, int level = 0)
                 {
                     var suppliers = feeds.Where(f => asset.Equals(f["Consumer Asset Name"] as string)).Select(f => f["Supplier Asset Name"] as string).ToList();
-                    return suppliers.Count == 0 || suppliers.Any(s => s != null && states.TryGetValue(s, out var on) && on);
+                    return suppliers.Count == 0 || suppliers.Any(s => s != null && states.TryGetValue(s, out var on) && on && level < feeds.Count && Fed(s, level + 1));
                 }
                 var breakers = _store.Table("Power.PDUBreaker");
                 foreach (DataRow breaker in breakers.Rows)

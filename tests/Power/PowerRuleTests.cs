@@ -6,7 +6,7 @@ using static Velrilix.Caltalia.Integration.Excel.Tests.Power.PowerWorkbook;
 
 namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
 {
-    /// <summary>The rules the Power jobs rest on: breaker grouping and its buttons, when the chain is worked out again, catalogue values.</summary>
+    /// <summary>The rules the Power jobs rest on: breaker grouping and its buttons, when and how far the chain is worked out again, catalogue values.</summary>
     public partial class PowerWorkbookTests
     {
         private object[] Cells(string sheet, string column, int first, int last) =>
@@ -72,6 +72,25 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
             Assert.True((bool)Stored("Power.PDUBreaker", 7)["Is Powered"]);
             Type("Utility", "D3", "On");
             pane.Find<Button>("btnSync").PerformClick();
+        }
+
+        [Fact]
+        public void ASupplierThatIsNotFedFeedsNothingDownTheChain()
+        {
+            var pane = Load("btnLoadAssetToAssetMap");
+            Type("Asset to Asset", "B5", "STS-LDN-01");
+            Type("Asset to Asset", "C5", "Utility");
+            Type("Asset to Asset", "D5", "UTIL-LDN-01");
+            pane.Find<Button>("btnSync").PerformClick();
+            pane = Load("btnLoadUtil");
+            Type("Utility", "D3", "Off");
+            pane.Find<Button>("btnSync").PerformClick();
+            Assert.False((bool)Stored("Power.PDUBreaker", 7)["Is Powered"]);
+
+            Type("Utility", "D3", "On");
+            pane.Find<Button>("btnSync").PerformClick();
+            Helper.GetWebService(new Credentials(), ApplicationId.Power).DeleteData(Helper.WriteDataRowXML(Stored("Power.AssetToAsset").Select("[Supplier Asset Name] = 'UTIL-LDN-01'").Single()));
+            Assert.True((bool)Stored("Power.PDUBreaker", 7)["Is Powered"]);
         }
 
         [Fact]
