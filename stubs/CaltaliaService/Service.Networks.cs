@@ -1,6 +1,7 @@
 // Stand-in replacement for the asset-management web service: the Networks workbook's typed queries (004), working on
 // the network entities of the Store: devices and panels (AllNetworkDevices), cards (NetworkCard), their ports
-// (Networks.NetworkDevicePort, Networks.PatchPanelPort, Networks.NetworkCardPort) and port groups (Networks.PortGroup).
+// (Networks.NetworkDevicePort, Networks.PatchPanelPort, Networks.NetworkCardPort) and port groups (Networks.PortGroup),
+// and the cards and port mappings that rows of Create Network Card & Map Port make.
 using System.Data;
 
 namespace CaltaliaService
@@ -120,6 +121,50 @@ namespace CaltaliaService
             }
         }
 
+        /// <summary>
+        /// Create Network Card & Map Port keeps no rows: a row stored there makes the card Source Asset Card, of Card
+        /// Material, in Source Asset Name and where it stands, with the ports an added card gets (GetNetworkPortList),
+        /// and maps Source Port Name to the destination's port with the row's State; the reply names the mapping. A row
+        /// naming no such source asset, material or destination port is refused.
+        /// </summary>
+        private DataSet CreateNetworkCards(DataSet result)
+        {
+            var sheet = _store.Table("Networks.CreateNetworkCardAndMapPort");
+            foreach (var row in sheet.Rows.Cast<DataRow>().ToList())
+            {
+                var parent = _store.Table("LookUpNetworkCardParentAsset").Rows.Cast<DataRow>().FirstOrDefault(a => Same(Cell(a, "AssetName"), Cell(row, "Source Asset Name")));
+                var material = _store.Table("LookUpNetworkCardMaterial").Rows.Cast<DataRow>().FirstOrDefault(m => Same(Cell(m, "Material"), Cell(row, "Card Material")));
+                var device = _store.Table("AllNetworkDevices").Rows.Cast<DataRow>().FirstOrDefault(d => Same(Cell(d, "AssetName"), Cell(row, "Destination Asset Name")));
+                // a port of the destination's card where the port location is the card, as the port list offers them
+                var port = Ports(Cell(row, Same(Cell(row, "Destination Port Location"), "Card") ? "Destination Asset Card" : "Destination Asset Name"), null)
+                    .FirstOrDefault(p => Same(Cell(p, "Port Name"), Cell(row, "Destination Port Name")));
+                var missing = parent == null ? "Source Asset Name" : material == null ? "Card Material" : port == null ? "Destination Port Name" : null;
+                var detail = result.Tables["RowDetails"].Select("ID = " + row[0]).Single();
+                if (missing != null)
+                {
+                    if (!result.Tables.Contains("ErrorItem"))
+                        result.Tables.Add("ErrorItem").Columns.AddRange(new[] { new DataColumn("RowIndex", typeof(int)), new DataColumn("Column"), new DataColumn("Description") });
+                    result.Tables["ErrorItem"].Rows.Add(result.Tables["RowDetails"].Rows.IndexOf(detail), missing, $"{missing} '{row[missing]}' does not exist.");
+                    detail["ID"] = 0;
+                }
+                else
+                {
+                    var cards = _store.Table("NetworkCard");
+                    int card = Next(cards);
+                    cards.Rows.Add(card, row["Source Asset Card"], null, material["Material"], parent["Cabinet"], null, null, null, parent["LocationGroupName"], parent["AssetName"]);
+                    GetNetworkPortList(card);
+                    var mappings = _store.Table("Networks.NetworkCardPortMapping");
+                    detail["ID"] = Next(mappings);
+                    mappings.Rows.Add(detail["ID"], row["Source Asset Card"], row["Source Port Name"], null, null, null, row["Destination Asset Name"], device?["Asset Number"], device?["Asset Operational Status"],
+                        Cell(port, "Port Group"), Cell(port, "Port Group Type"), Cell(port, "Port Name"), Cell(port, "Port Type"), Cell(port, "Location"), Cell(port, "Cabinet"), device?["Asset Type"], null, row["State"]);
+                    cards.AcceptChanges();
+                    mappings.AcceptChanges();
+                }
+                sheet.Rows.Remove(row);
+            }
+            return result;
+        }
+
         /// <summary>Card port names come from a list when the list has names.</summary>
         public bool NetworkCardPortNameLookupEnabled()
         {
@@ -143,6 +188,8 @@ namespace CaltaliaService
                     if (Same(Cell(port, asset), assetName) && (front == null || Cell(port, "Port Location") == null || Same(Cell(port, "Port Location"), front.Value ? "Front" : "Back")))
                         yield return port;
         }
+
+        private static int Next(DataTable table) => table.Rows.Cast<DataRow>().Select(r => (int)r[0]).DefaultIfEmpty().Max() + 1;
 
         private static string Cell(DataRow row, string column) => row.Table.Columns.Contains(column) ? row[column] as string : null;
 

@@ -155,7 +155,7 @@ namespace CaltaliaService
 
         private string Change(string xmlDoc, string operation)
         {
-            lock (_store.Sync) return Xml(_store.Change(xmlDoc, operation, _options.Concurrency));
+            lock (_store.Sync) return Xml(CreateNetworkCards(_store.Change(xmlDoc, operation, _options.Concurrency)));
         }
 
         // ---------------------------------------------------------------- asset pickers
