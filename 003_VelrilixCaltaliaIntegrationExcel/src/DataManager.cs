@@ -323,6 +323,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery
 
 				activeTargetRange[0].Value2 = activeTargetRange[0].Value2;
 			}
+
+			// The sheet's lookup shows the selected row's values
+			if (Globals.ThisWorkbook.ActionsPane.Controls.Find("ucLookUp", true).FirstOrDefault() is ucLookUp lookUp)
+				lookUp.SetLookUpText(sti);
 		}
 
 		private static bool InsertDataRow(DataRow dr, DataSet dsErrors, int RowIndex, string sheetName)

@@ -13,6 +13,8 @@ namespace ExcelHost
                 Console.Error.WriteLine("usage: ExcelHost.exe <workbook document>");
                 return 2;
             }
+            if (AppDomain.CurrentDomain.IsDefaultAppDomain())
+                return WorkbookHost.CustomizationDomain(args[0]).ExecuteAssembly(typeof(Program).Assembly.Location, args);
             // As Excel does, an exception a customization leaves unhandled is reported and the workbook stays open.
             System.Windows.Forms.Application.SetUnhandledExceptionMode(System.Windows.Forms.UnhandledExceptionMode.CatchException);
             System.Windows.Forms.Application.ThreadException += (sender, e) =>

@@ -33,6 +33,12 @@ namespace ExcelHost
         // The native sheet of a tab.
         public Microsoft.Office.Interop.Excel.Worksheet Sheet(string name) => Workbook.Worksheets[name];
 
+        // As Excel's VSTO runtime does, a customization runs in a domain of its own whose base is the folder it was
+        // installed to (the workbook assembly's): the program opens the document there.
+        public static AppDomain CustomizationDomain(string documentPath) =>
+            AppDomain.CreateDomain(Path.GetFileName(documentPath), null,
+                new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(Path.GetFullPath(WorkbookDocument.Load(documentPath).AssemblyPath)) });
+
         public static WorkbookHost Open(string documentPath)
         {
             var host = new WorkbookHost { Document = WorkbookDocument.Load(documentPath) };

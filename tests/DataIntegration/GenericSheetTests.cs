@@ -1,4 +1,6 @@
+using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Velrilix.Caltalia.Integration.Excel.Shared;
@@ -278,6 +280,38 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
                     workbook.Pane.Find<Button>("txtSettings").PerformClick();
                 Assert.Equal("Connected", status);
                 Assert.Equal(4, workbook.Pane.Find<ComboBox>("cboAvailableGroups").Items.Count);
+            }
+        }
+
+        [Fact]
+        public void HelpFindsThePageInstalledWithTheWorkbook()
+        {
+            _service.Use();
+            var document = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "002_VelrilixCaltaliaIntegrationExcel", "Workbook.txt"));
+            var domain = ExcelHost.WorkbookHost.CustomizationDomain(document);
+            var help = (HelpInTheCustomizationDomain)domain.CreateInstanceFromAndUnwrap(typeof(HelpInTheCustomizationDomain).Assembly.Location, typeof(HelpInTheCustomizationDomain).FullName);
+            var page = help.Page(document);
+            Assert.Equal(Path.Combine(Path.GetDirectoryName(document), "bin", "Debug", "net48", "Resources", "Data Mapping WebHelp", "Default.htm"), page);
+            Assert.True(File.Exists(page));
+        }
+
+        /// <summary>
+        /// Opens the workbook in the domain the host runs it in, presses Help and gives the page frmWebBrowser navigates to
+        /// (Mono's WebBrowser has no engine and keeps no Url, so the page is read where frmWebBrowser builds it).
+        /// </summary>
+        public class HelpInTheCustomizationDomain : MarshalByRefObject
+        {
+            public string Page(string document)
+            {
+                using (FormDriver.AnswerMessageBoxes(DialogResult.Yes))
+                {
+                    var host = ExcelHost.WorkbookHost.Open(document);
+                    host.Window.Show();
+                    host.ActionsPane.Controls[0].Find<Button>("btnHelp").PerformClick();
+                    Application.OpenForms.OfType<frmWebBrowser>().Single().Close();
+                    host.Close();
+                    return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "Data Mapping WebHelp", "Default.htm");
+                }
             }
         }
 

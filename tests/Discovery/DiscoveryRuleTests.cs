@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Velrilix.Caltalia.Integration.Excel.Shared;
@@ -66,6 +67,23 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Discovery
             Assert.EndsWith(": Asset number 999 does not exist.", Assert.Single(shown));
             Assert.Equal(2, ColumnB("Assets to Resolve").Count(id => id == "vc-303"));
             Assert.Equal(2, Stored("Discovery.AssetsToResolve", "External ID").Count(id => id == "vc-303"));
+        }
+
+        [Fact]
+        public void TheLookUpFollowsTheSelectedRowAndAPickOnANewRowIsWritten()
+        {
+            Load("btnLoadExclusions");
+            var type = Pane.Find<ComboBox>("Type");
+            Select("Exclusions", "D" + RowOf("Exclusions", "vc-999"));
+            Assert.Equal("Asset", type.Text);
+            int row = ColumnB("Exclusions").Count + 3;
+            Type("Exclusions", "B" + row, "vc-550");
+            Type("Exclusions", "C" + row, "bench-box");
+            Select("Exclusions", "D" + row);
+            Assert.Equal("", type.Text);
+            type.SelectedIndex = type.FindStringExact("Asset");
+            Press("btnSync");
+            Assert.Equal("Asset", Stored("Discovery.Exclusions").Rows.Cast<DataRow>().Single(r => (string)r["External ID"] == "vc-550")["Type"]);
         }
 
         [Fact]
