@@ -149,7 +149,7 @@ namespace CaltaliaService
             var owner = asset ? caltalia : Rows("Asset").FirstOrDefault(a => a["AssetID"].Equals(caltalia["AssetID"]));
             if (owner != null && !string.IsNullOrEmpty(status)) owner["Asset Operational Status"] = status;
             var associated = _store.Table(asset ? "Discovery.AssociatedAssets" : "Discovery.AssociatedHosts");
-            associated.Rows.Add(NextId(associated), row["External ID"], row["Collector"], row[3], number, caltalia[asset ? "Asset Name" : "HostName"],
+            associated.Rows.Add(Store.NextId(associated), row["External ID"], row["Collector"], row[3], number, caltalia[asset ? "Asset Name" : "HostName"],
                 owner?["Asset Operational Status"] ?? (object)status);
             var id = ((int)row[0]).ToString(CultureInfo.InvariantCulture);
             var table = row.Table;
@@ -168,9 +168,7 @@ namespace CaltaliaService
         private static bool Same(object a, object b) => a is string x && b is string y && x.Length > 0 && x.Equals(y, StringComparison.OrdinalIgnoreCase);
 
         /// <summary>Assets and hosts to resolve share one id space: the QueueAssetSuggestionID names either.</summary>
-        private int NextSuggestionId() => Math.Max(NextId(_store.Table("Discovery.AssetsToResolve")), NextId(_store.Table("Discovery.HostsToResolve")));
-
-        private static int NextId(DataTable table) => table.Rows.Count == 0 ? 1 : table.Rows.Cast<DataRow>().Max(r => (int)r[0]) + 1;
+        private int NextSuggestionId() => Math.Max(Store.NextId(_store.Table("Discovery.AssetsToResolve")), Store.NextId(_store.Table("Discovery.HostsToResolve")));
 
         private static string Error(string description)
         {

@@ -150,11 +150,11 @@ namespace CaltaliaService
                 else
                 {
                     var cards = _store.Table("NetworkCard");
-                    int card = Next(cards);
+                    int card = Store.NextId(cards);
                     cards.Rows.Add(card, row["Source Asset Card"], null, material["Material"], parent["Cabinet"], null, null, null, parent["LocationGroupName"], parent["AssetName"]);
                     GetNetworkPortList(card);
                     var mappings = _store.Table("Networks.NetworkCardPortMapping");
-                    detail["ID"] = Next(mappings);
+                    detail["ID"] = Store.NextId(mappings);
                     mappings.Rows.Add(detail["ID"], row["Source Asset Card"], row["Source Port Name"], null, null, null, row["Destination Asset Name"], device?["Asset Number"], device?["Asset Operational Status"],
                         Cell(port, "Port Group"), Cell(port, "Port Group Type"), Cell(port, "Port Name"), Cell(port, "Port Type"), Cell(port, "Location"), Cell(port, "Cabinet"), device?["Asset Type"], null, row["State"]);
                     cards.AcceptChanges();
@@ -188,8 +188,6 @@ namespace CaltaliaService
                     if (Same(Cell(port, asset), assetName) && (front == null || Cell(port, "Port Location") == null || Same(Cell(port, "Port Location"), front.Value ? "Front" : "Back")))
                         yield return port;
         }
-
-        private static int Next(DataTable table) => table.Rows.Cast<DataRow>().Select(r => (int)r[0]).DefaultIfEmpty().Max() + 1;
 
         private static string Cell(DataRow row, string column) => row.Table.Columns.Contains(column) ? row[column] as string : null;
 

@@ -114,6 +114,9 @@ namespace CaltaliaService
 
         public static string IdColumn(DataTable table) => table.Columns[0].ColumnName;
 
+        /// <summary>The id a new row of the table gets: the highest id + 1.</summary>
+        public static int NextId(DataTable table) => table.Rows.Count == 0 ? 1 : table.Rows.Cast<DataRow>().Max(r => Convert.ToInt32(r[0])) + 1;
+
         /// <summary>A column by name, by name without spaces (AssetName = Asset Name), or the cabinet of the picker filters.</summary>
         public static DataColumn Column(DataTable table, string name)
         {
@@ -262,7 +265,7 @@ namespace CaltaliaService
                 {
                     if (operation == "Insert")
                     {
-                        id = table.Rows.Count == 0 ? 1 : table.Rows.Cast<DataRow>().Max(r => Convert.ToInt32(r[0])) + 1;
+                        id = NextId(table);
                         values[idColumn] = id;
                         // a new asset's number is its id, as the client shows it
                         if (table.TableName.EndsWith("Asset") && table.Columns.Contains("Asset Number")) values[table.Columns["Asset Number"]] = id;
