@@ -13,7 +13,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
         public static void UseOwnService(CaltaliaServiceFixture service)
         {
             Excel.Shared.UserSettings.DefaultLookUpSize = 1000;
-            service.Use("--data", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs", "CaltaliaService", "bin", "Debug", "net10.0"));
+            service.Use("--data", Path.Combine(Path.GetDirectoryName(typeof(CaltaliaServiceFixture).Assembly.Location), "..", "..", "..", "..", "stubs", "CaltaliaService", "bin", "Debug", "net10.0"));
         }
 
         /// <summary>Opens a combo's list and picks the item shown so, as the user would (a location-filter combo: in its drop-down).</summary>

@@ -23,7 +23,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Discovery
         {
             get
             {
-                var root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+                var root = new DirectoryInfo(Path.GetDirectoryName(typeof(CaltaliaServiceFixture).Assembly.Location));
                 while (!File.Exists(Path.Combine(root.FullName, "Velrilix.Caltalia.Integration.Excel.slnx"))) root = root.Parent;
                 return root.FullName;
             }

@@ -27,7 +27,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Networks
         {
             service.Use();
             _answerer = FormDriver.AnswerMessageBoxes(DialogResult.Yes, Messages);
-            _host = WorkbookHost.Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "004_VelrilixCaltaliaIntegrationExcel", "Workbook.txt"));
+            _host = WorkbookHost.Open(Path.Combine(Path.GetDirectoryName(typeof(CaltaliaServiceFixture).Assembly.Location), "..", "..", "..", "..", "004_VelrilixCaltaliaIntegrationExcel", "Workbook.txt"));
             _host.Window.Show();
             Application.DoEvents();
             return _host;

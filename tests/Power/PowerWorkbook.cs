@@ -26,7 +26,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
             UserSettings.DefaultLookUpSize = 1000;
             if (_host == null)
             {
-                var root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+                var root = new DirectoryInfo(Path.GetDirectoryName(typeof(CaltaliaServiceFixture).Assembly.Location));
                 while (!File.Exists(Path.Combine(root.FullName, "Velrilix.Caltalia.Integration.Excel.slnx"))) root = root.Parent;
                 _host = WorkbookHost.Open(Path.Combine(root.FullName, "005_VelrilixCaltaliaIntegrationExcel", "Workbook.txt"));
                 _host.Window.Show();
