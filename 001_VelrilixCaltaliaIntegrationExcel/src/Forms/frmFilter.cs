@@ -37,9 +37,14 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.Forms
         {
         }
 
-        public frmFilter(Credentials credentials, SheetTrackerItem sheetTrackerItem, string webServiceURL, bool showLocationFilter, ApplicationId applicationId) : this(credentials, sheetTrackerItem, showLocationFilter, applicationId)
+        public frmFilter(Credentials credentials, SheetTrackerItem sheetTrackerItem, string webServiceURL, bool showLocationFilter, ApplicationId applicationId) : this(credentials, WithWebServiceUrl(sheetTrackerItem, webServiceURL), showLocationFilter, applicationId)
+        {
+        }
+
+        private static SheetTrackerItem WithWebServiceUrl(SheetTrackerItem sheetTrackerItem, string webServiceURL)
         {
             Velrilix.Caltalia.Integration.Excel.Shared.Properties.Settings.Default.Velrilix_Caltalia_Integration_Excel_Shared_VelrilixIntegrationService_Service = webServiceURL;
+            return sheetTrackerItem;
         }
 
         #endregion Constructor
@@ -79,7 +84,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.Forms
             if (this.filterByLocation)
             {
                 this.sti.FilterLocation = txtLocation.Text;
-                this.sti.UniqueFilterLocation = txtLocation.Tag.ToString();
+                this.sti.UniqueFilterLocation = txtLocation.Tag?.ToString();
             }
             else
             {
