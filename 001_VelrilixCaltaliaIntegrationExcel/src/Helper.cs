@@ -249,6 +249,15 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared
                 {
                     writer.WriteAttributeString("diffgr", "hasChanges", null, "modified");
                     WriteColumns(writer, dr, rowVersion, metricFields, dateOnlyFields);
+                    if (extraFields != null)
+                    {
+                        for (var i = 0; i < extraFields.Count; ++i)
+                        {
+                            writer.WriteStartElement(XmlConvert.EncodeLocalName(extraFields.GetKey(i)));
+                            writer.WriteValue(extraFields.Get(i));
+                            writer.WriteEndElement();
+                        }
+                    }
                     writer.WriteEndElement();
                     writer.WriteEndElement();
                     writer.WriteStartElement("diffgr", "before", null);
@@ -262,7 +271,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared
                     WriteColumns(writer, dr, rowVersion, metricFields, dateOnlyFields);
                 }
 
-                if (extraFields != null)
+                if (extraFields != null && editState != DataViewRowState.ModifiedOriginal)
                 {
                     for (var i = 0; i < extraFields.Count; ++i)
                     {
