@@ -7,7 +7,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared
         public int Value
         {
             set { Text = string.Format("{0}", value); }
-            get { return int.Parse(Text); }
+            get { return int.TryParse(Text, out int v) ? v : int.MaxValue; }
         }
 
         protected override void OnKeyPress(KeyPressEventArgs e)
@@ -30,6 +30,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared
         protected override void OnLostFocus(System.EventArgs e)
         {
             this.Text = string.Format("{0}", Value);
+            base.OnLostFocus(e);
         }
 
         protected override void WndProc(ref System.Windows.Forms.Message m)
