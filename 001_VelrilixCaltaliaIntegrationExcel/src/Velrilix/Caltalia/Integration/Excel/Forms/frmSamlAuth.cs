@@ -25,7 +25,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Forms
 
         public frmSamlAuth(string url, CookieContainer cookieContainer)
         {
-            Url = new Uri(url);
+            Url = url == null ? null : new Uri(url);
             _cookieContainer = cookieContainer;
           
             InitializeComponent();
