@@ -197,6 +197,9 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.VelrilixIntegrationService 
         
         private System.Threading.SendOrPostCallback PopulateAssetsOperationCompleted;
 
+        private static readonly System.Net.Security.RemoteCertificateValidationCallback AcceptAllCertificates =
+            (sender, certificate, chain, sslPolicyErrors) => true;
+
         private readonly string _applicationId;
         private bool useDefaultCredentialsSetExplicitly;
 
@@ -207,8 +210,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.VelrilixIntegrationService 
 
             if (UserSettings.SuppressCertificateErrors)
             {
-                System.Net.ServicePointManager.ServerCertificateValidationCallback +=
-                    (sender, certificate, chain, sslPolicyErrors) => true;
+                System.Net.ServicePointManager.ServerCertificateValidationCallback -= AcceptAllCertificates;
+                System.Net.ServicePointManager.ServerCertificateValidationCallback += AcceptAllCertificates;
             }
         }
 
@@ -1036,7 +1039,11 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.VelrilixIntegrationService 
                         ExternalOrInternalPort,
                         assetNumber,
                         operationalStatus,
-                        assetName}, this.GetPortListOperationCompleted, userState);
+                        assetName,
+                        null,
+                        null,
+                        false,
+                        0}, this.GetPortListOperationCompleted, userState);
         }
         
         private void OnGetPortListOperationCompleted(object arg) {
@@ -1116,7 +1123,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.VelrilixIntegrationService 
             }
             this.InvokeAsync("GetPortDetails", new object[] {
                         NetworkAssetName,
-                        PortName}, this.GetPortDetailsOperationCompleted, userState);
+                        PortName,
+                        null,
+                        false,
+                        0}, this.GetPortDetailsOperationCompleted, userState);
         }
         
         private void OnGetPortDetailsOperationCompleted(object arg) {
