@@ -24,6 +24,14 @@ namespace Velrilix.Caltalia.Integration.Excel
             #region Check for a tab whose name matches with Error-SheetName
             foreach (Excel.Worksheet ws in Globals.ThisWorkbook.Worksheets)
             {
+                if (ws.Name != workSheetName) continue;
+                var nativeSheet = ws;
+                currentTab = Globals.ThisWorkbook.GetExtendedWorksheet(ref nativeSheet);
+                break;
+            }
+            if (currentTab == null)
+            foreach (Excel.Worksheet ws in Globals.ThisWorkbook.Worksheets)
+            {
                 if (ws.Name != workSheetName && (ws.ListObjects.Count != 0 || ws.Name == "Validation")) continue;
                 var nativeSheet = ws;
                 currentTab = Globals.ThisWorkbook.GetExtendedWorksheet(ref nativeSheet);
@@ -53,6 +61,8 @@ namespace Velrilix.Caltalia.Integration.Excel
             }
 
             var errList = currentTab.Controls.AddListObject(currentTab.Range["A1", "A1"], "ErrorList");
+            currentTab.Visible = Excel.XlSheetVisibility.xlSheetVisible;
+            currentTab.Activate();
             currentTab.Range["A1", "A1"].Application.ActiveWindow.FreezePanes = true;
             errList.AutoSetDataBoundColumnHeaders = true;
             errList.SetDataBinding(eDataTable);
