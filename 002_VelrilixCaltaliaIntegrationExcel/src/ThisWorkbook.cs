@@ -58,7 +58,12 @@ namespace Velrilix.Caltalia.Integration.Excel
             // First we clear the actions pane controls collection.
             //
 
+            var previousHomeControls = Globals.ThisWorkbook.ActionsPane.Controls.OfType<ucHome>().ToList();
             Globals.ThisWorkbook.ActionsPane.Controls.Clear();
+            foreach (var previousHomeControl in previousHomeControls)
+            {
+                previousHomeControl.Dispose();
+            }
 
             // Lets see if the control has already been loaded into the memory. If so, fetch it 
             // from there. Otherwise let us create a new controls and fetch it. The loaded control is

@@ -110,7 +110,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 Globals.ThisWorkbook.ActionsPane.Controls.Clear();
 
                 //Add back the control in action pane
-                Globals.ThisWorkbook.ActionsPane.Controls.Add(this);
+                Globals.ThisWorkbook.ActionsPane.Controls.Add(IsDisposed ? new ucHome() : this);
             }
         }
         #endregion
