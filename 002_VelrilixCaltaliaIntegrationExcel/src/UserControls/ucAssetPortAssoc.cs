@@ -33,8 +33,13 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             InitializeComponent();
 
             _sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(SheetName);
+            if (_sti == null)
+            {
+                _sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(SheetName);
+                Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
+            }
 
-            cboAssetName.InitializeData(Globals.ThisWorkbook.Credentials, ApplicationId.PhysicalInventory, ColumnAssetName, _sti.EntityName, CustomComboType.FreeTextWithLocation);
+            cboAssetName.InitializeData(Globals.ThisWorkbook.Credentials, ApplicationId.PhysicalInventory, ColumnAssetName, _sti != null ? _sti.EntityName : EntityName, CustomComboType.FreeTextWithLocation);
         }
 
         private void ucAssetPortAssoc_Load(object sender, EventArgs e)
@@ -119,9 +124,10 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 Globals.ThisWorkbook.DataManagerController.Synchronise(SheetName);
                 StiSourceDataChanged(null, null);
             }
-            catch
+            catch (Exception ex)
             {
-
+                btnSync.Enabled = true;
+                MessageBox.Show(ex.Message, "Synchronise", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -237,7 +243,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 UpdateComboBoxText(cboNetworkCardName, cboNetworkCardName.Tag.ToString());
             }
 
-            var assetNetworkCardId = int.Parse(cboNetworkCardName.SelectedValue.ToString());
+            var assetNetworkCardId = cboNetworkCardName.SelectedValue == null ? 0 : int.Parse(cboNetworkCardName.SelectedValue.ToString());
 
             if (assetNetworkCardId == 0)
             {
@@ -494,7 +500,8 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
 
             var rowIndex = activeSheet.Application.ActiveCell.Row;
 
-            if (rowIndex > activeSheet.ListObjects[1].Range.Rows.Count + 1) return;
+            var headerRow = activeSheet.ListObjects[1].HeaderRowRange.Row;
+            if (rowIndex <= headerRow || rowIndex > headerRow + activeSheet.ListObjects[1].Range.Rows.Count) return;
 
             var source = _sti.Source;
 
