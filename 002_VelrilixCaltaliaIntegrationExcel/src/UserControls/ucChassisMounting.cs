@@ -24,8 +24,14 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             InitializeComponent();
 
             sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(_sheetName);
-            cboChassis.InitializeData(Globals.ThisWorkbook.Credentials, ApplicationId.IntegrationManager, "Asset Name", sti.EntityName, Shared.UserControls.CustomComboType.CachedLookUp);
-            cboAsset.InitializeData(Globals.ThisWorkbook.Credentials, ApplicationId.IntegrationManager, "AssetName", sti.EntityName, Shared.UserControls.CustomComboType.CachedAssetLookUp);
+            if (sti == null)
+            {
+                sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName);
+                Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
+            }
+            string entityName = sti != null ? sti.EntityName : _entityName;
+            cboChassis.InitializeData(Globals.ThisWorkbook.Credentials, ApplicationId.IntegrationManager, "Asset Name", entityName, Shared.UserControls.CustomComboType.CachedLookUp);
+            cboAsset.InitializeData(Globals.ThisWorkbook.Credentials, ApplicationId.IntegrationManager, "AssetName", entityName, Shared.UserControls.CustomComboType.CachedAssetLookUp);
         }
 
         #region Page control events
@@ -97,22 +103,27 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             }
 
             ucLoadManager.Enabled = false;
-            e.PageLoaded = Globals.ThisWorkbook.DataManagerController.LoadData(_sheetName, _entityName, e.PageSize, e.Page, e.RefreshLookups);
-            if (e.RefreshLookups)
+            try
             {
-                Service service = Helper.GetWebService(Globals.ThisWorkbook.Credentials, ApplicationId.IntegrationManager);
-                LoadComboChassis(service);
-                LoadComboAssets(service);
-            }
+                e.PageLoaded = Globals.ThisWorkbook.DataManagerController.LoadData(_sheetName, _entityName, e.PageSize, e.Page, e.RefreshLookups);
+                if (e.RefreshLookups)
+                {
+                    Service service = Helper.GetWebService(Globals.ThisWorkbook.Credentials, ApplicationId.IntegrationManager);
+                    LoadComboChassis(service);
+                    LoadComboAssets(service);
+                }
 
-            if (sti != null)
+                if (sti != null)
+                {
+                    sti.SourceDataChanged -= sti_SourceDataChanged;
+                    sti.SourceDataChanged += sti_SourceDataChanged;
+                    sti_SourceDataChanged(null, null);
+                }
+            }
+            finally
             {
-                sti.SourceDataChanged -= sti_SourceDataChanged;
-                sti.SourceDataChanged += sti_SourceDataChanged;
-                sti_SourceDataChanged(null, null);
+                ucLoadManager.Enabled = true;
             }
-
-            ucLoadManager.Enabled = true;
         }
 
 
@@ -251,8 +262,10 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
 
                 LoadComboAssets(service);
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Synchronise", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 sti.SourceDataChanged += sti_SourceDataChanged;
