@@ -126,11 +126,13 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             //Get version
             string version = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion;
 
-            frmDataProvider formDataProvider = new frmDataProvider(Globals.ThisWorkbook.Credentials, OnSuccessfulConnection, ApplicationId.DataIntegrationTool)
+            using (frmDataProvider formDataProvider = new frmDataProvider(Globals.ThisWorkbook.Credentials, OnSuccessfulConnection, ApplicationId.DataIntegrationTool)
             {
                 ClientVersion = version
-            };
-            formDataProvider.ShowDialog();
+            })
+            {
+                formDataProvider.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -209,13 +211,14 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sheetTrackerItem);
             }
 
-            frmFilter frmFilter = new frmFilter(Globals.ThisWorkbook.Credentials,
+            using (frmFilter frmFilter = new frmFilter(Globals.ThisWorkbook.Credentials,
                                             sheetTrackerItem,
                                             UserSettings.VelrilixIntegration_WebService,
                                             selectedItem.FilterByLocation, 
-                                            ApplicationId.DataIntegrationTool);
-
-            frmFilter.ShowDialog();
+                                            ApplicationId.DataIntegrationTool))
+            {
+                frmFilter.ShowDialog();
+            }
         }
         #endregion
         #region EventHelpUI
