@@ -40,7 +40,12 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
         {
             InitializeComponent();
             _sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(SheetName);
-            cboHostName.InitializeData(Globals.ThisWorkbook.Credentials, ApplicationId.SourceProvider, "HostName", _sti.EntityName, CustomComboType.Entity);
+            if (_sti == null)
+            {
+                _sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(SheetName);
+                Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
+            }
+            cboHostName.InitializeData(Globals.ThisWorkbook.Credentials, ApplicationId.SourceProvider, "HostName", _sti != null ? _sti.EntityName : EntityName, CustomComboType.Entity);
         }
 
         #endregion
@@ -126,8 +131,11 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 Globals.ThisWorkbook.DataManagerController.Synchronise(SheetName);
                 StiSourceDataChanged(null, null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                AddError(ex.Message);
+                ShowErrors();
+                StiSourceDataChanged(null, null);
             }
             finally
             {
