@@ -36,9 +36,14 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
         {
             this.InitializeComponent();
             _sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(SheetName);
+            if (_sti == null)
+            {
+                _sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(SheetName);
+                Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
+            }
 
             this.cboAssetName.InitializeData(
-                Globals.ThisWorkbook.Credentials, ApplicationId.VelrilixIntegration, "AssetName", _sti.EntityName,
+                Globals.ThisWorkbook.Credentials, ApplicationId.VelrilixIntegration, "AssetName", _sti != null ? _sti.EntityName : EntityName,
                 CustomComboType.FiltersByObjectType);
         }
 
@@ -137,8 +142,10 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 //from the data manager.
                 this.StiSourceDataChanged(null, null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Synchronise", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.StiSourceDataChanged(null, null);
             }
             finally
             {
