@@ -37,7 +37,12 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             InitializeComponent();
 
             _sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(SheetName);
-            cboAssetName.InitializeData(Globals.ThisWorkbook.Credentials, (ApplicationId)Shared.ApplicationId.Velrilix, "AssetName", _sti.EntityName, CustomComboType.CaltaliaAssetName);
+            if (_sti == null)
+            {
+                _sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(SheetName);
+                Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
+            }
+            cboAssetName.InitializeData(Globals.ThisWorkbook.Credentials, (ApplicationId)Shared.ApplicationId.Velrilix, "AssetName", _sti != null ? _sti.EntityName : EntityName, CustomComboType.CaltaliaAssetName);
         }   
 
         #endregion
@@ -130,8 +135,10 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 Globals.ThisWorkbook.DataManagerController.Synchronise(SheetName);
                 StiSourceDataChanged(null,null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                StiSourceDataChanged(null, null);
+                MessageBox.Show(ex.Message, @"Synchronise", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -239,7 +246,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
         {
             UpdateWorksheetColumn(cboEquipmentName.Tag.ToString(), cboEquipmentName.Text);
             int value;
-            if (int.TryParse(cboEquipmentName.SelectedValue.ToString(), out value))
+            if (cboEquipmentName.SelectedValue != null && int.TryParse(cboEquipmentName.SelectedValue.ToString(), out value))
             {
                 UpdateWorksheetColumn(cboEquipmentNumber.Tag.ToString(), value);
             }
@@ -248,7 +255,10 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
         private void cboEquipmentNumber_SelectionChangeCommitted(object sender, EventArgs e)
         {
             UpdateWorksheetColumn(cboEquipmentNumber.Tag.ToString(), cboEquipmentNumber.Text);
-            UpdateWorksheetColumn(cboEquipmentName.Tag.ToString(), cboEquipmentName.GetItemText(cboEquipmentName.Items[cboEquipmentNumber.SelectedIndex]));
+            if (cboEquipmentNumber.SelectedIndex >= 0)
+            {
+                UpdateWorksheetColumn(cboEquipmentName.Tag.ToString(), cboEquipmentName.GetItemText(cboEquipmentName.Items[cboEquipmentNumber.SelectedIndex]));
+            }
         }
 
         private void cboHostName_SelectionChangeCommitted(object sender, EventArgs e)
@@ -401,7 +411,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             var ws = (Worksheet)Globals.ThisWorkbook.ActiveSheet;
             var row = ws.Application.ActiveCell.Row;
 
-            if (row > ws.ListObjects[1].Range.Rows.Count + 1)
+            if (row > ws.ListObjects[1].Range.Row + ws.ListObjects[1].Range.Rows.Count)
             {
                 return;
             }
