@@ -43,7 +43,12 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             InitializeComponent();
 
             _sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(SheetName);
-            cboAssetName.InitializeData(Globals.ThisWorkbook.Credentials, ApplicationId.AssetManagement, "AssetName", _sti.EntityName, CustomComboType.AssetSauceView);
+            if (_sti == null)
+            {
+                _sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(SheetName);
+                Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
+            }
+            cboAssetName.InitializeData(Globals.ThisWorkbook.Credentials, ApplicationId.AssetManagement, "AssetName", _sti != null ? _sti.EntityName : EntityName, CustomComboType.AssetSauceView);
         }
 
         #endregion
@@ -132,9 +137,10 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 Globals.ThisWorkbook.DataManagerController.Synchronise(SheetName);
                 StiSourceDataChanged(null, null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // ignored
+                MessageBox.Show(ex.Message, @"Synchronise", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                StiSourceDataChanged(null, null);
             }
             finally
             {
@@ -254,7 +260,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
         {
             UpdateWorksheetColumn(cboEquipmentName.Tag.ToString(), cboEquipmentName.Text);
             int selectedId;
-            if (int.TryParse(cboEquipmentName.SelectedValue.ToString(), out selectedId))
+            if (cboEquipmentName.SelectedValue != null && int.TryParse(cboEquipmentName.SelectedValue.ToString(), out selectedId))
             {
                 UpdateWorksheetColumn(cboEquipmentNumber.Tag.ToString(), selectedId);
             }
@@ -262,7 +268,8 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
         private void cboEquipmentNumber_SelectionChangeCommitted(object sender, System.EventArgs e)
         {
             UpdateWorksheetColumn(cboEquipmentNumber.Tag.ToString(), cboEquipmentNumber.Text);
-            UpdateWorksheetColumn(cboEquipmentName.Tag.ToString(), cboEquipmentName.GetItemText(cboEquipmentName.Items[cboEquipmentNumber.SelectedIndex]));
+            if (cboEquipmentNumber.SelectedIndex >= 0 && cboEquipmentNumber.SelectedIndex < cboEquipmentName.Items.Count)
+                UpdateWorksheetColumn(cboEquipmentName.Tag.ToString(), cboEquipmentName.GetItemText(cboEquipmentName.Items[cboEquipmentNumber.SelectedIndex]));
         }
 
         private void cboHostName_SelectionChangeCommitted(object sender, System.EventArgs e)
@@ -432,7 +439,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
 
             var currentIndex = worksheet.Application.ActiveCell.Row;
 
-            if (currentIndex > (worksheet.ListObjects[1].Range.Rows.Count + 1))
+            if (currentIndex > (worksheet.ListObjects[1].Range.Rows.Count + worksheet.ListObjects[1].HeaderRowRange.Row))
                 return;
 
             var dsDataSource = _sti.Source;
