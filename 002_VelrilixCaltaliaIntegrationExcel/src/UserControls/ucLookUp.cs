@@ -61,7 +61,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             if (cbo.BoundColumn.Equals("Auto Connect To Network Asset Subtype")) return;
             var ws = (Worksheet)Globals.ThisWorkbook.ActiveSheet;
             int rowIndex = ws.Application.ActiveCell.Row;
-            if (rowIndex > ws.ListObjects[1].Range.Rows.Count + 1) return;
+            if (rowIndex > ws.ListObjects[1].HeaderRowRange.Row + ws.ListObjects[1].Range.Rows.Count) return;
             DataSet ds = _sti.Source;
             DataRow dr;
             try
@@ -176,6 +176,8 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                     grboxLookUp.Controls.Add(lbl);
                     grboxLookUp.Controls.Add(cbo);
                 }
+                grboxLookUp.ResumeLayout(false);
+                grboxLookUp.PerformLayout();
                 Controls.Add(grboxLookUp);
             }
             catch (Exception ex)
@@ -205,7 +207,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             float itemWidth;
             string itemText = string.Empty;
             if (e.Index == -1) { itemWidth = cbo.Width; }
-            else { itemWidth = cbo.CreateGraphics().MeasureString(cbo.GetItemText(cbo.Items[e.Index]), cbo.Font).Width; itemText = cbo.GetItemText(cbo.Items[e.Index]); }
+            else { using (var g = cbo.CreateGraphics()) { itemWidth = g.MeasureString(cbo.GetItemText(cbo.Items[e.Index]), cbo.Font).Width; } itemText = cbo.GetItemText(cbo.Items[e.Index]); }
 
             e.DrawBackground();
             using (var brush = new SolidBrush(e.ForeColor)) { e.Graphics.DrawString(itemText, e.Font, brush, e.Bounds); }
@@ -449,12 +451,11 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             if (text.StartsWith("0x") && text.Length == 8)
             {
                 Color bgColor = Color.FromArgb(255, int.Parse(text.Substring(2, 2), System.Globalization.NumberStyles.HexNumber), int.Parse(text.Substring(4, 2), System.Globalization.NumberStyles.HexNumber), int.Parse(text.Substring(6, 2), System.Globalization.NumberStyles.HexNumber));
-                var br = new SolidBrush(bgColor);
-
-                e.Graphics.FillRectangle(br, e.Bounds);
+                using (var br = new SolidBrush(bgColor))
+                    e.Graphics.FillRectangle(br, e.Bounds);
             }
-            var brush = new SolidBrush(e.ForeColor);
-            e.Graphics.DrawString(text, cbo.Font, brush, e.Bounds.X, e.Bounds.Y);
+            using (var brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(text, cbo.Font, brush, e.Bounds.X, e.Bounds.Y);
         }
 
         public void PlaceControl(int left, int top, int width)
