@@ -99,8 +99,10 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
         {
             if (_sti == null) { return; }
 
-            var filter = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, UserSettings.VelrilixIntegration_WebService, _sti.FilterByLocation, ApplicationId.Excel);
-            filter.ShowDialog();
+            using (var filter = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, UserSettings.VelrilixIntegration_WebService, _sti.FilterByLocation, ApplicationId.Excel))
+            {
+                filter.ShowDialog();
+            }
         }
 
         private void ucLoadManager_LoadDataClicked(object sender, LoadDataEventArgs e)
@@ -236,9 +238,10 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 Globals.ThisWorkbook.DataManagerController.Synchronise(_sheetName);
                 sti_SourceDataChanged(null, null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "Synchronise", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                sti_SourceDataChanged(null, null);
             }
             finally
             {
