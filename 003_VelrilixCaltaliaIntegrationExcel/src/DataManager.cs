@@ -137,6 +137,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery
 
 				sti.MonitorColumns = GetMonitorColumns(SheetName);
 
+				sti.SourceColumnChanged -= (sti_SourceColumnChanged);
 				sti.SourceColumnChanged += (sti_SourceColumnChanged);
 				ClearErrors();
 
@@ -349,6 +350,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery
 			Helper.WriteResponseTraceOutput(strRet);
 
 			var dsResponse = Helper.ReturnDsFromString(strRet);
+			if (dsResponse == null) return false;
 
 			if (!dsResponse.Tables.Contains("RowDetails")) return ProcessResponseErrors(dsErrors, RowIndex, dsResponse);
 
@@ -393,6 +395,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery
 			var strRet = s.UpdateData(drXml);
 			Helper.WriteResponseTraceOutput(strRet);
 			var dsResponse = Helper.ReturnDsFromString(strRet);
+			if (dsResponse == null) return retVal;
 			if (dsResponse.Tables.Contains("RowDetails"))
 			{
 				var blnReadOnly = false;
@@ -450,6 +453,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery
 			var strRet = s.DeleteData(drXml);
 			Helper.WriteResponseTraceOutput(strRet);
 			var dsResponse = Helper.ReturnDsFromString(strRet);
+			if (dsResponse == null) return retVal;
 			if (dsResponse.Tables.Contains("RowDetails"))
 			{
 				dr2[dsResponse.Tables["RowDetails"].Rows[0]["ColumnName"].ToString()] =
@@ -478,6 +482,18 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery
 			var strOut = webService.GetVersionInfo();
 			var ds = Helper.ReturnDsFromString(strOut);
 			return bool.Parse(ds.Tables[0].Rows[0]["Concurrency"].ToString());
+		}
+
+		private static string ColumnLetter(int columnNumber)
+		{
+			var name = string.Empty;
+			while (columnNumber > 0)
+			{
+				var rem = (columnNumber - 1) % 26;
+				name = Convert.ToChar(65 + rem) + name;
+				columnNumber = (columnNumber - 1) / 26;
+			}
+			return name;
 		}
 
 		internal static void FormatSheet(SheetTrackerItem sti)
@@ -522,7 +538,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery
 			{
 				if (groupLabel != hc.GroupName)
 				{
-					var ecell = $"{Convert.ToChar(65 + hc.ColumnIndex - 1)}1";
+					var ecell = $"{ColumnLetter(hc.ColumnIndex)}1";
 					wrkSpace.Range[scell].Value2 = groupLabel;
 					wrkSpace.Range[scell, ecell].Merge(false);
 					wrkSpace.Range[scell, ecell].Interior.ColorIndex = 30;
@@ -532,12 +548,12 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery
 					wrkSpace.Range[scell, ecell].BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlMedium, XlColorIndex.xlColorIndexAutomatic);
 					wrkSpace.Range[scell, ecell].Borders.ColorIndex = 2;
 					var i = hc.ColumnIndex; groupLabel = hc.GroupName;
-					scell = $"{Convert.ToChar(65 + i)}1";
+					scell = $"{ColumnLetter(i + 1)}1";
 				}
 
 				if (sheetColumnNumber == headerList.Count - 1)
 				{
-					var ecell = $"{Convert.ToChar(66 + hc.ColumnIndex)}1";
+					var ecell = $"{ColumnLetter(hc.ColumnIndex + 2)}1";
 					wrkSpace.Range[scell].Value2 = groupLabel;
 					wrkSpace.Range[scell, ecell].Merge(false);
 					wrkSpace.Range[scell, ecell].Interior.ColorIndex = 30;
@@ -653,6 +669,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery
 			catch
 			{
 				sti.LookUpDataSource = null;
+				return;
 			}
 
 			sti.LookUpDataSource = dsLookUp.Tables.Count > 0 ? dsLookUp : null;
@@ -679,7 +696,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery
 			if (sti.FilterCriteria == null) return string.Empty;
 
 			var fieldCriteria = new Dictionary<string, string>();
-			var iter = xpNav.Select($"/FieldStatus/LookupFilters/{lookupName}/Field");
+			var iter = xpNav.Select($"/FieldStatus/LookupFilters/{lookupName.Replace(" ", string.Empty)}/Field");
 			if (iter.Count <= 0) return string.Empty;
 			while (iter.MoveNext())
 			{
@@ -809,8 +826,15 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery
 			{
 				foreach (var rngError in arlErrorCells)
 				{
-					rngError.Interior.ColorIndex = 0;
-					rngError.Comment?.Delete();
+					try
+					{
+						rngError.Interior.ColorIndex = 0;
+						rngError.Comment?.Delete();
+					}
+					catch
+					{
+						// suppress
+					}
 				}
 			}
 			catch
