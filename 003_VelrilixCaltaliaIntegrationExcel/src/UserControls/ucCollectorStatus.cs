@@ -41,8 +41,11 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
         {
             // Replaces everything in the actions pane with a new home panel, so only one panel
             // shows at a time.
+            if (sti != null)
+                sti.SourceDataChanged -= new EventHandler(sti_SourceDataChanged);
             Globals.ThisWorkbook.ActionsPane.Controls.Clear();
             Globals.ThisWorkbook.ActionsPane.Controls.Add(new UserControls.ucHome());
+            this.Dispose();
         }
 
         private void btnSetFilter_Click(object sender, EventArgs e)
