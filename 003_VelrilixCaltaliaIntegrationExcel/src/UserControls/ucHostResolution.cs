@@ -107,6 +107,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
         }
         private void btnHome_Click(object sender, EventArgs e)
         {
+            if (sti != null)
+                sti.SourceDataChanged -= new EventHandler(sti_SourceDataChanged);
             Globals.ThisWorkbook.ActionsPane.Controls.Clear();
             Globals.ThisWorkbook.ActionsPane.Controls.Add(new UserControls.ucHome());
         }
@@ -135,8 +137,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
                 sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName, null);
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
             }
-            frmFilter f = new frmFilter(Globals.ThisWorkbook.Credentials, sti, false, ApplicationId.MobilePatrolDiscovery);
-            f.ShowDialog();
+            using (frmFilter f = new frmFilter(Globals.ThisWorkbook.Credentials, sti, false, ApplicationId.MobilePatrolDiscovery))
+                f.ShowDialog();
         }
         private void btnReload_Click(object sender, EventArgs e)
         {
@@ -260,6 +262,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
             string oldAnchor = SelectedSheetTarget.get_Address(true, true, Microsoft.Office.Interop.Excel.XlReferenceStyle.xlA1, false, System.Type.Missing);
 
             DialogResult result = f.ShowDialog();
+            f.Dispose();
             // Only Cancel stops here; any other dialog result removes the matching rows.
             if (result == System.Windows.Forms.DialogResult.Cancel) return;
 
