@@ -214,6 +214,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks
 
                 sti.MonitorColumns = GetMonitorColumns(SheetName);
 
+                sti.SourceColumnChanged -= sti_SourceColumnChanged;
                 sti.SourceColumnChanged += sti_SourceColumnChanged;
 
                 ClearErrors();
@@ -807,9 +808,9 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks
         {
             if (columnindexBaseOne > 26)
             {
-                GetExcelColumnNameRecursive(columnindexBaseOne / 26, ref columnName);
+                GetExcelColumnNameRecursive((columnindexBaseOne - 1) / 26, ref columnName);
             }
-            columnName = (columnindexBaseOne % 26 > 0) ? columnName + Convert.ToChar((65 + columnindexBaseOne % 26) - 1) : "Z";
+            columnName = columnName + Convert.ToChar(65 + Math.Max(columnindexBaseOne - 1, 0) % 26);
         }
         
         private static bool GetConcurrencyInfo(Service webService)
@@ -936,6 +937,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks
             catch
             {
                 sti.LookUpDataSource = null;
+                return;
             }
 
             sti.LookUpDataSource = myDS;
@@ -1252,7 +1254,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks
                                 Helper.ReturnDsFromString(meth.Invoke(service, myObjs).ToString());
 
                             if (tempDS.Tables[0].Rows.Count > 0)
-                                Helper.WriteDatarowValue(e.Row, "AssetName", tempDS.Tables[0].Rows[0]["AssetName"].ToString());
+                                Helper.WriteDatarowValue(e.Row, "Asset Name", tempDS.Tables[0].Rows[0]["AssetName"].ToString());
                         }
                     }
                     // AGGNOT455
@@ -1314,7 +1316,12 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks
                 }
                 catch
                 {
-                    Helper.WriteDatarowValue(e.Row, "Source Port Type", string.Empty);
+                    if (e.Column.ColumnName.Equals("Card Name"))
+                        Helper.WriteDatarowValue(e.Row, "Asset Name", string.Empty);
+                    else if (e.Column.ColumnName.Equals("Port Name"))
+                        Helper.WriteDatarowValue(e.Row, "Port Type", string.Empty);
+                    else
+                        Helper.WriteDatarowValue(e.Row, "Source Port Type", string.Empty);
                 }
 
                 try

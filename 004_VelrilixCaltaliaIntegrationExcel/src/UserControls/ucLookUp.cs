@@ -602,7 +602,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                                 cbo.SelectedIndexChanged += cboLookUp_SelectedIndexChanged;
                         }
                     }
-                    else if (cbo.DataSource != null)
+                    else if (cbo.DataSource != null && _sti.LookUpDataSource != null
+                        && _sti.LookUpDataSource.Tables.Contains(cbo.ListTable))
                     {
                         if (ctrl is CustomComboBox)
                         {
