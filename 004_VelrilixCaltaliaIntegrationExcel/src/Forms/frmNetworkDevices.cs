@@ -217,9 +217,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.Forms
             }
             catch (Exception ex)
             {
-                // A failure here is only written to the console; the form still opens with
-                // whichever lists were bound before it.
+                // A failure here is written to the console and passed on to the load handler,
+                // which reports it and closes the form.
                 Console.WriteLine(ex.Message);
+                throw;
             }
         }
 
@@ -229,6 +230,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.Forms
         private void AddNetWorkCard()
         {
             bool bErrors = false;
+            bool bInserted = false;
 
             // The form hides while the card is created and is closed in the finally block whatever
             // the result.
@@ -305,6 +307,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.Forms
 
                 // Write XML
                 string returnXML = dataService.InsertData(Helper.WriteDataRowXML(newRow, null, null, null));
+                bInserted = true;
 
                 // If the form opened with a location filter other than empty or "World" and the
                 // card's location differs, the method stops here: the card exists and the finally
@@ -352,7 +355,9 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.Forms
                 // bErrors stops the finally block from also reporting success.
                 bErrors = true;
                 Globals.ThisWorkbook.Application.ScreenUpdating = true;
-                MessageBox.Show("The network card was not created. \n\nPlease try again or contact support.", "Error creating network card", 
+                MessageBox.Show(bInserted
+                    ? "The network card was created, but its ports could not be shown on the sheet. \n\nPlease refresh the sheet or contact support."
+                    : "The network card was not created. \n\nPlease try again or contact support.", "Error creating network card", 
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Close();
             }
