@@ -60,5 +60,16 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.Forms
 
             e.Graphics.DrawImage(_animatedImage, new Point(0, 0));
         }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (_currentlyAnimating)
+            {
+                ImageAnimator.StopAnimate(_animatedImage, new EventHandler(OnFrameChanged));
+                _currentlyAnimating = false;
+            }
+
+            base.OnFormClosed(e);
+        }
     }
 }
