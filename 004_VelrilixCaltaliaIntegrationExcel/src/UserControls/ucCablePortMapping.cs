@@ -84,10 +84,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 UpdateLastSyncDisplay();
                 sti_SourceDataChanged(null, null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                
-                
+                this.btnSync.Enabled = true;
+                MessageBox.Show(ex.Message, "Synchronise", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -109,8 +109,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
             }
 
-            frmFilter f = new frmFilter(Globals.ThisWorkbook.Credentials, sti, ApplicationId.Networks);
-            f.ShowDialog();
+            using (frmFilter f = new frmFilter(Globals.ThisWorkbook.Credentials, sti, ApplicationId.Networks))
+            {
+                f.ShowDialog();
+            }
         }
 
         private void ucLoadManager_LoadDataClicked(object sender, LoadDataEventArgs e)
