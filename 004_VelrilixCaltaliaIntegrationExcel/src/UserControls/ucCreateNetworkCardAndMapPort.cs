@@ -82,7 +82,12 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 UpdateLastSyncDisplay();
                 sti_SourceDataChanged(null, null);
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Synchronize", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (sti != null)
+                    sti_SourceDataChanged(null, null);
+            }
             finally
             {
                 if (sti != null)
