@@ -133,7 +133,9 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls {
                 Globals.ThisWorkbook.DataManagerController.LoadStartUpData(false);
                 this.InitialiseConnection();
             }, ApplicationId.NetworkIntegration) { ClientVersion = verion };
-            frm.ShowDialog();
+            using (frm) {
+                frm.ShowDialog();
+            }
         }
 
         private void InitialiseConnection() {
