@@ -47,6 +47,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
         {
             InitializeComponent();
             _sti = sti;
+            _sheetName = sti.SheetName;
         }
 
         #endregion
@@ -573,7 +574,11 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 return;
             }
 
-            foreach (Control ctrl in ((GroupBox)Controls.Find("grboxLookUp", true)[0]).Controls)
+            var grboxLookUp = Controls.Find("grboxLookUp", true).FirstOrDefault() as GroupBox;
+            if (grboxLookUp == null)
+                return;
+
+            foreach (Control ctrl in grboxLookUp.Controls)
             {
                 if (ctrl.GetType() == typeof(CascadeComboBox) || ctrl.GetType() == typeof(CustomComboBox))
                 {
@@ -828,13 +833,13 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                     int.Parse(color.Substring(4, 2), System.Globalization.NumberStyles.HexNumber),
                     int.Parse(color.Substring(6, 2), System.Globalization.NumberStyles.HexNumber));
 
-                e.Graphics.FillRectangle(new System.Drawing.SolidBrush(c),
-                    e.Bounds);
+                using (System.Drawing.SolidBrush backBrush = new System.Drawing.SolidBrush(c))
+                    e.Graphics.FillRectangle(backBrush,
+                        e.Bounds);
             }
 
-            System.Drawing.SolidBrush foreBrush = new System.Drawing.SolidBrush(e.ForeColor);
-
-            e.Graphics.DrawString(color, combo.Font, foreBrush, e.Bounds.X, e.Bounds.Y);
+            using (System.Drawing.SolidBrush foreBrush = new System.Drawing.SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(color, combo.Font, foreBrush, e.Bounds.X, e.Bounds.Y);
         }
 
         void cboLookUp_LocationChanged(object sender, EventArgs e)
