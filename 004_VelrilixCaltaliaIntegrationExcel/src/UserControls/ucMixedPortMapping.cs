@@ -144,8 +144,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 UpdateLastSyncDisplay();
                 sti_SourceDataChanged(null, null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                btnSync.Enabled = true;
+                MessageBox.Show(ex.Message, "Synchronize", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             finally
@@ -178,22 +180,27 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
             if (!confirmed) return;
 
             ucLoadManager.Enabled = false;
-
-            var pageLoaded = Globals.ThisWorkbook.DataManagerController.LoadData(_sheetName, e.PageSize, e.Page, e.RefreshLookups);
-            e.PageLoaded = pageLoaded;
-            Globals.Sheet7.Range["B3:B3"].Activate();
-
-            var lookUpControl = (ucLookUp)Controls.Find("ucLookup", true)[0];
-            lookUpControl.BindData();
-            if (sti == null)
-                sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(_sheetName);
-            if (sti != null)
+            try
             {
-                sti.SourceDataChanged -= sti_SourceDataChanged;
-                sti.SourceDataChanged += sti_SourceDataChanged;
-                sti_SourceDataChanged(null, null);
+                var pageLoaded = Globals.ThisWorkbook.DataManagerController.LoadData(_sheetName, e.PageSize, e.Page, e.RefreshLookups);
+                e.PageLoaded = pageLoaded;
+                Globals.Sheet7.Range["B3:B3"].Activate();
+
+                var lookUpControl = (ucLookUp)Controls.Find("ucLookup", true)[0];
+                lookUpControl.BindData();
+                if (sti == null)
+                    sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(_sheetName);
+                if (sti != null)
+                {
+                    sti.SourceDataChanged -= sti_SourceDataChanged;
+                    sti.SourceDataChanged += sti_SourceDataChanged;
+                    sti_SourceDataChanged(null, null);
+                }
             }
-            ucLoadManager.Enabled = true;
+            finally
+            {
+                ucLoadManager.Enabled = true;
+            }
         }
 
         private void btnAddNewCableType_Click(object sender, EventArgs e)
