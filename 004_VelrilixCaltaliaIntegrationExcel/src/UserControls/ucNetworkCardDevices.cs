@@ -85,8 +85,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
 
                 this.sti_SourceDataChanged(null, null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                this.btnSync.Enabled = true;
+                MessageBox.Show(ex.Message, "Synchronise", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             finally
@@ -123,26 +125,31 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 return;
 
             this.ucLoadManager.Enabled = false;
-            e.PageLoaded = Globals.ThisWorkbook.DataManagerController.LoadData(_sheetName, e.PageSize, e.Page, e.RefreshLookups);
-            //Set the focus to cell b3 so all the data is shown as there was lack of interactivity
-            Globals.Sheet9.Range["B3:B3", "B3:B3"].Activate();
-
-            //Reset the lookup filter data source
-            var ufLookup = (ucLookUp)this.Controls.Find("ucLookup", true)[0];
-            ufLookup.BindData();
-
-            //Set up a sheet tracker (if need bee) to trap when the data in the excel sheet (tab) changes.
-            if (this.sti == null)
-                this.sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(_sheetName);
-
-            if (this.sti != null)
+            try
             {
-                this.sti.SourceDataChanged -= new EventHandler(sti_SourceDataChanged);
-                this.sti.SourceDataChanged += new EventHandler(sti_SourceDataChanged);
-                this.sti_SourceDataChanged(null, null);
-            }
+                e.PageLoaded = Globals.ThisWorkbook.DataManagerController.LoadData(_sheetName, e.PageSize, e.Page, e.RefreshLookups);
+                //Set the focus to cell b3 so all the data is shown as there was lack of interactivity
+                Globals.Sheet9.Range["B3:B3", "B3:B3"].Activate();
 
-            this.ucLoadManager.Enabled = true;
+                //Reset the lookup filter data source
+                var ufLookup = (ucLookUp)this.Controls.Find("ucLookup", true)[0];
+                ufLookup.BindData();
+
+                //Set up a sheet tracker (if need bee) to trap when the data in the excel sheet (tab) changes.
+                if (this.sti == null)
+                    this.sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(_sheetName);
+
+                if (this.sti != null)
+                {
+                    this.sti.SourceDataChanged -= new EventHandler(sti_SourceDataChanged);
+                    this.sti.SourceDataChanged += new EventHandler(sti_SourceDataChanged);
+                    this.sti_SourceDataChanged(null, null);
+                }
+            }
+            finally
+            {
+                this.ucLoadManager.Enabled = true;
+            }
         }
 
         private void sti_SourceDataChanged(object sender, EventArgs e)
