@@ -78,7 +78,12 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 UpdateLastSyncDisplay();
                 sti_SourceDataChanged(null, null);
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                if (_sti != null)
+                    sti_SourceDataChanged(null, null);
+                MessageBox.Show(ex.Message, "Synchronize", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 if (_sti != null)
