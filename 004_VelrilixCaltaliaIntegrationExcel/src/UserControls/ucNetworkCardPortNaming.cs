@@ -81,8 +81,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 UpdateLastSyncDisplay();
                 sti_SourceDataChanged(null, null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                btnSync.Enabled = true;
+                MessageBox.Show(ex.Message, "Sync", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -105,8 +107,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 _sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName, null);
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
             }
-            frmFilter frm = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, ApplicationId.Networks);
-            frm.ShowDialog();
+            using (frmFilter frm = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, ApplicationId.Networks))
+            {
+                frm.ShowDialog();
+            }
         }
 
         private void ucLoadManager_LoadDataClicked(object sender, LoadDataEventArgs e)
@@ -121,21 +125,27 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 return;
             }
             this.ucLoadManager.Enabled = false;
-            e.PageLoaded = Globals.ThisWorkbook.DataManagerController.LoadData(_sheetName, e.PageSize, e.Page, e.RefreshLookups, true, true, false);
-            Globals.Sheet1.Range["B3:B3", "B3:B3"].Activate();
-            ucLookUp ucLookup = (ucLookUp)this.Controls.Find("ucLookup", true)[0];
-            ucLookup.BindData();
-            if (_sti == null)
+            try
             {
-                _sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(_sheetName);
+                e.PageLoaded = Globals.ThisWorkbook.DataManagerController.LoadData(_sheetName, e.PageSize, e.Page, e.RefreshLookups, true, true, false);
+                Globals.Sheet1.Range["B3:B3", "B3:B3"].Activate();
+                ucLookUp ucLookup = (ucLookUp)this.Controls.Find("ucLookup", true)[0];
+                ucLookup.BindData();
+                if (_sti == null)
+                {
+                    _sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(_sheetName);
+                }
+                if (_sti != null)
+                {
+                    _sti.SourceDataChanged -= new EventHandler(sti_SourceDataChanged);
+                    _sti.SourceDataChanged += new EventHandler(sti_SourceDataChanged);
+                    sti_SourceDataChanged(null, null);
+                }
             }
-            if (_sti != null)
+            finally
             {
-                _sti.SourceDataChanged -= new EventHandler(sti_SourceDataChanged);
-                _sti.SourceDataChanged += new EventHandler(sti_SourceDataChanged);
-                sti_SourceDataChanged(null, null);
+                this.ucLoadManager.Enabled = true;
             }
-            this.ucLoadManager.Enabled = true;
         }
 
         #endregion
@@ -144,23 +154,29 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
 
         private void btnAddSpeed_Click(object sender, EventArgs e)
         {
-            frmNetworkSpeed frm = new frmNetworkSpeed();
-            frm.Text = "Add Network Speed";
-            frm.ShowDialog();
+            using (frmNetworkSpeed frm = new frmNetworkSpeed())
+            {
+                frm.Text = "Add Network Speed";
+                frm.ShowDialog();
+            }
         }
 
         private void btnAddConnectorType_Click(object sender, EventArgs e)
         {
-            frmConnectorType frm = new frmConnectorType(_sheetName);
-            frm.Text = "Add Network Connector Type";
-            frm.ShowDialog();
+            using (frmConnectorType frm = new frmConnectorType(_sheetName))
+            {
+                frm.Text = "Add Network Connector Type";
+                frm.ShowDialog();
+            }
         }
 
         private void btnAddDataType_Click(object sender, EventArgs e)
         {
-            frmDataType frm = new frmDataType(_sheetName);
-            frm.Text = "Add Network Port Data Type";
-            frm.ShowDialog();
+            using (frmDataType frm = new frmDataType(_sheetName))
+            {
+                frm.Text = "Add Network Port Data Type";
+                frm.ShowDialog();
+            }
         }
 
         #endregion
