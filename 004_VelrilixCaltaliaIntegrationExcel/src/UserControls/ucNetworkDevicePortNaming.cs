@@ -56,7 +56,11 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 UpdateLastSyncDisplay();
                 sti_SourceDataChanged(null, null);
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Sync", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (_sti != null) sti_SourceDataChanged(null, null);
+            }
             finally
             {
                 if (_sti != null) _sti.SourceDataChanged += sti_SourceDataChanged;
@@ -73,8 +77,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
             }
 
-            var filt = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, ApplicationId.NetworkDevicePortNaming);
-            filt.ShowDialog();
+            using (var filt = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, ApplicationId.NetworkDevicePortNaming))
+            {
+                filt.ShowDialog();
+            }
         }
 
         private void ucLoadManager_LoadDataClicked(object sender, LoadDataEventArgs e)
