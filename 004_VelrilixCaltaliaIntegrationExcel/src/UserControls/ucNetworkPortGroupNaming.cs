@@ -103,8 +103,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 this.UpdateLastSyncDisplay();
                 sti_SourceDataChanged(null, null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                btnSync.Enabled = true;
+                MessageBox.Show(ex.Message, "Synchronise", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             finally
