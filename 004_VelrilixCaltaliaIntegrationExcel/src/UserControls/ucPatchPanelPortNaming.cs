@@ -61,7 +61,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
         {
             try
             {
-                this._sti.SourceDataChanged -= new EventHandler(sti_SourceDataChanged);
+                if (this._sti != null) this._sti.SourceDataChanged -= new EventHandler(sti_SourceDataChanged);
                 this.btnSync.Enabled = false;
 
                 Globals.ThisWorkbook.DataManagerController.Synchronise(_sheetName);
@@ -72,8 +72,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 UpdateLastSyncDisplay();
                 this.sti_SourceDataChanged(null, null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                this.btnSync.Enabled = true;
+                System.Windows.Forms.MessageBox.Show(ex.Message, "Sync", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
