@@ -78,7 +78,11 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 UpdateLastSyncDisplay();
                 sti_SourceDataChanged(null, null);
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                btnSync.Enabled = true;
+                MessageBox.Show(ex.Message, "Synchronize", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 if (sti != null)
