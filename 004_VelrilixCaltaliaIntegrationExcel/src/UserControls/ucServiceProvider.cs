@@ -55,7 +55,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
         {
             try
             {
-                sti.SourceDataChanged -= new EventHandler(sti_SourceDataChanged);
+                if (sti != null)
+                    sti.SourceDataChanged -= new EventHandler(sti_SourceDataChanged);
                 this.btnSync.Enabled = false;
                 Globals.ThisWorkbook.DataManagerController.Synchronise(_sheetName);
                 if (sti == null)
@@ -64,8 +65,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 this.UpdateLastSyncDisplay();
                 this.sti_SourceDataChanged(null, null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                this.btnSync.Enabled = true;
+                MessageBox.Show(ex.Message, "Synchronise", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -156,6 +159,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
             }
             var filter = new Shared.Forms.frmFilter(Globals.ThisWorkbook.Credentials, sti, ApplicationId.ServiceProvidersForNetworkPorts);
             filter.ShowDialog();
+            filter.Dispose();
         }
 
     }
