@@ -85,8 +85,13 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 }
                 this.sti_SourceDataChanged(null, null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Sync", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (sti != null)
+                {
+                    this.sti_SourceDataChanged(null, null);
+                }
             }
             finally
             {
