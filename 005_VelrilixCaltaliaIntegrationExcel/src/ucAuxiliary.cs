@@ -48,7 +48,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
         {
             try
             {
-                _sti.SourceDataChanged -= sti_SourceDataChanged;
+                if (_sti != null) _sti.SourceDataChanged -= sti_SourceDataChanged;
 
                 btnSync.Enabled = false;
                 Globals.ThisWorkbook.DataManagerController.Synchronise(_sheetName);
@@ -63,7 +63,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
             }
             catch(Exception ex)
             {
-
+                btnSync.Enabled = true;
+                MessageBox.Show(ex.Message, "Synchronise", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -108,6 +109,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
             if (!ok) return;
 
             ucLoadManager.Enabled = false;
+            try
+            {
             e.PageLoaded = Globals.ThisWorkbook.DataManagerController.LoadData(_sheetName, e.PageSize, e.Page, e.RefreshLookups);
 
             // Ensure there is a filter icon on this sheet.
@@ -132,7 +135,11 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 sti_SourceDataChanged(null, null);
             }
 
-            ucLoadManager.Enabled = true;
+            }
+            finally
+            {
+                ucLoadManager.Enabled = true;
+            }
         }
 
         private void sti_SourceDataChanged(object sender, EventArgs e)
