@@ -70,8 +70,11 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
 
                 sti_SourceDataChanged(null, null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Synchronise", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (sti != null)
+                    sti_SourceDataChanged(null, null);
                 return;
             }
             finally
@@ -109,21 +112,27 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 return;
 
             ucLoadManager.Enabled = false;
-            e.PageLoaded = Globals.ThisWorkbook.DataManagerController.LoadData(_sheetName, e.PageSize, e.Page, e.RefreshLookups);
-            Globals.BreakerToAsset.Range["B3:B3", "B3:B3"].Activate();
-
-            if (e.RefreshLookups)
-                ((ucLookUp)Controls.Find("ucLookup", true)[0]).BindData();
-
-            if (sti == null)
-                sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(_sheetName);
-            if (sti != null)
+            try
             {
-                sti.SourceDataChanged -= sti_SourceDataChanged;
-                sti.SourceDataChanged += sti_SourceDataChanged;
-                sti_SourceDataChanged(null, null);
+                e.PageLoaded = Globals.ThisWorkbook.DataManagerController.LoadData(_sheetName, e.PageSize, e.Page, e.RefreshLookups);
+                Globals.BreakerToAsset.Range["B3:B3", "B3:B3"].Activate();
+
+                if (e.RefreshLookups)
+                    ((ucLookUp)Controls.Find("ucLookup", true)[0]).BindData();
+
+                if (sti == null)
+                    sti = Globals.ThisWorkbook.DataManagerController.sheetTracker.FindSheetTrackerItem(_sheetName);
+                if (sti != null)
+                {
+                    sti.SourceDataChanged -= sti_SourceDataChanged;
+                    sti.SourceDataChanged += sti_SourceDataChanged;
+                    sti_SourceDataChanged(null, null);
+                }
             }
-            ucLoadManager.Enabled = true;
+            finally
+            {
+                ucLoadManager.Enabled = true;
+            }
         }
 
         private void sti_SourceDataChanged(object sender, EventArgs e)
