@@ -75,12 +75,15 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
             string version = FileVersionInfo
                             .GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion;
 
-            new frmDataProvider(Globals.ThisWorkbook.Credentials, ((evt, evtArgs) =>
+            using (var frm = new frmDataProvider(Globals.ThisWorkbook.Credentials, ((evt, evtArgs) =>
             {
 
                 Globals.ThisWorkbook.DataManagerController.LoadStartUpData(false);
                 InitialiseConnection();
-            }), ApplicationId.PowerBDM) { ClientVersion = version }.ShowDialog();
+            }), ApplicationId.PowerBDM) { ClientVersion = version })
+            {
+                frm.ShowDialog();
+            }
         }
 
         private void btnLoadPDU_Click(object sender, EventArgs e)
