@@ -38,6 +38,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
         {
             InitializeComponent();
             _sti = sti;
+            _sheetName = sti?.SheetName;
         }
 
         private void ucLookUp_Load(object sender, EventArgs e)
@@ -494,7 +495,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                     Color.FromArgb(255, int.Parse(text.Substring(2, 2), NumberStyles.HexNumber),
                         int.Parse(text.Substring(4, 2), NumberStyles.HexNumber),
                         int.Parse(text.Substring(6, 2), NumberStyles.HexNumber));
-                e.Graphics.FillRectangle(new SolidBrush(col), e.Bounds);
+                using (SolidBrush fillBrush = new SolidBrush(col))
+                {
+                    e.Graphics.FillRectangle(fillBrush, e.Bounds);
+                }
             }
 
             using (SolidBrush textBrush = new SolidBrush(e.ForeColor))
@@ -614,7 +618,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                         cbo.DropDown -= cbo_DropDown;
                     cbo.DataSource = null;
                     cbo.Items.Clear();
-                    var item = sti.Source.Tables[0].Rows[rowIndex][cbo.BoundColumn];
+                    DataRow[] currentRows = sti.Source.Tables[0].Select(null, null, DataViewRowState.CurrentRows);
+                    object item = rowIndex < currentRows.Length ? currentRows[rowIndex][cbo.BoundColumn] : string.Empty;
                     cbo.Items.Add(item.ToString().Trim());
                     cbo.Text = item.ToString().Trim();
                     cbo.Enabled = !string.IsNullOrEmpty(cbo.ParentComboBox.Text.Trim());
@@ -717,7 +722,9 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
 
         public void DisableLookup()
         {
-            foreach (Control cbo in Controls["grboxLookup"].Controls.Cast<Control>().Where(c =>
+            var grboxLookUp = Controls["grboxLookup"];
+            if (grboxLookUp == null) return;
+            foreach (Control cbo in grboxLookUp.Controls.Cast<Control>().Where(c =>
                 c.GetType() == typeof(CascadeComboBox) || c.GetType() == typeof(CustomComboBox)))
             {
                 cbo.Enabled = false;
@@ -770,7 +777,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 
                 if (idValue == null || idValue == DBNull.Value || string.IsNullOrWhiteSpace(idValue.ToString()))
                 {
-                    DataTable lookupValues = GetLookupValues(sti, (CascadeComboBox) cbo.ParentComboBox);
+                    var parentCbo = (CascadeComboBox) cbo.ParentComboBox;
+                    DataTable lookupValues = parentCbo.ParentComboBox == null
+                        ? parentCbo.DataSource as DataTable
+                        : GetLookupValues(sti, parentCbo);
                     if (lookupValues != null)
                     {
                         for (int i = 0; i < lookupValues.Rows.Count; i++)
@@ -815,7 +825,6 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                         if (ctrl != null)
                         {
                             newargs[i] = ctrl is ComboBox ? ctrl.Text : string.Empty;
-                            break;
                         }
                     }
                 }
