@@ -85,7 +85,11 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 this.UpdateLastSyncDisplay();
                 this.sti_SourceDataChanged(null, null);
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                btnSync.Enabled = true;
+                MessageBox.Show(ex.Message, "Synchronize", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 if (sti != null) sti.SourceDataChanged += sti_SourceDataChanged;
@@ -102,8 +106,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
             }
 
-            Shared.Forms.frmFilter filter = new Shared.Forms.frmFilter(Globals.ThisWorkbook.Credentials, sti, Shared.ApplicationId.EUNamingPowerStripOutlets);
-            filter.ShowDialog();
+            using (Shared.Forms.frmFilter filter = new Shared.Forms.frmFilter(Globals.ThisWorkbook.Credentials, sti, Shared.ApplicationId.EUNamingPowerStripOutlets))
+            {
+                filter.ShowDialog();
+            }
         }
 
         private void ucLoadManager_LoadDataClicked(object sender, Shared.UserControls.LoadDataEventArgs e)
