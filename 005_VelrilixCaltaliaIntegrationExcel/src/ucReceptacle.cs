@@ -62,8 +62,13 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 this.UpdateLastSyncDisplay();
                 this.sti_SourceDataChanged(null, null);
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                if (this.sti != null)
+                {
+                    this.sti_SourceDataChanged(null, null);
+                }
+                System.Windows.Forms.MessageBox.Show(ex.Message, "Synchronize", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
             finally
             {
@@ -201,6 +206,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (this.sti != null))
+            {
+                this.sti.SourceDataChanged -= new System.EventHandler(this.sti_SourceDataChanged);
             }
             base.Dispose(disposing);
         }
