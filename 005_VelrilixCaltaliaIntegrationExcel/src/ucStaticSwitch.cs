@@ -81,8 +81,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 UpdateLastSyncDisplay();
                 sti_SourceDataChanged(null, null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                btnSync.Enabled = true;
+                MessageBox.Show(ex.Message, "Synchronise", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -100,8 +102,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 _sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName, null);
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
             }
-            frmFilter f = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, ApplicationId.StaticSwitch);
-            f.ShowDialog();
+            using (frmFilter f = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, ApplicationId.StaticSwitch))
+            {
+                f.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -121,6 +125,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 return;
 
             this.ucLoadManager.Enabled = false;
+            try
+            {
             e.PageLoaded = Globals.ThisWorkbook.DataManagerController.LoadData(_sheetName, e.PageSize, e.Page, e.RefreshLookups);
 
             //Goto start B3 on Static Switch sheet
@@ -142,8 +148,11 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
 
                 sti_SourceDataChanged(null, null);
             }
-
-            this.ucLoadManager.Enabled = true;
+            }
+            finally
+            {
+                this.ucLoadManager.Enabled = true;
+            }
         }
 
         /// <summary>
