@@ -81,8 +81,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 UpdateLastSyncDisplay();
                 sti_SourceDataChanged(null, null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                btnSync.Enabled = true;
+                MessageBox.Show(ex.Message, "Sync", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -120,6 +122,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 return;
 
             this.ucLoadManager.Enabled = false;
+            try
+            {
             e.PageLoaded = Globals.ThisWorkbook.DataManagerController.LoadData(_sheetName, e.PageSize, e.Page, e.RefreshLookups);
 
             //Goto start B3 on UPS sheet
@@ -142,7 +146,11 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 sti_SourceDataChanged(null, null);
             }
 
-            this.ucLoadManager.Enabled = true;
+            }
+            finally
+            {
+                this.ucLoadManager.Enabled = true;
+            }
         }
 
         /// <summary>
