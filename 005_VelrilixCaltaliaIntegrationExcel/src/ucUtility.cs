@@ -48,7 +48,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
         {
             try
             {
-                sti.SourceDataChanged -= sti_SourceDataChanged;
+                if (sti != null) sti.SourceDataChanged -= sti_SourceDataChanged;
 
                 btnSync.Enabled = false;
                 Globals.ThisWorkbook.DataManagerController.Synchronise(_sheetName);
@@ -63,7 +63,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
             }
             catch(Exception ex)
             {
-
+                btnSync.Enabled = true;
+                MessageBox.Show(ex.Message, "Sync", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
