@@ -74,8 +74,11 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 UpdateLastSyncDisplay();
                 sti_SourceDataChanged(null, null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Synchronise", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (sti != null)
+                    sti_SourceDataChanged(null, null);
                 return;                
             }
             finally

@@ -62,8 +62,11 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 this.UpdateLastSyncDisplay();
                 this.sti_SourceDataChanged(null, null);
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message, "Synchronise", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                if (this.sti != null)
+                    this.sti_SourceDataChanged(null, null);
             }
             finally
             {
