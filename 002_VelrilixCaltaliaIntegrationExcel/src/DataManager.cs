@@ -664,6 +664,7 @@ namespace Velrilix.Caltalia.Integration.Excel
             var responseString = webService.InsertData(dataRowXml);
             Trace.WriteLine(responseString);
             DataSet responseDs = Helper.ReturnDsFromString(responseString);
+            if (responseDs == null) return false;
 
             if (!responseDs.Tables.Contains("RowDetails"))
                 return ProcessResponseErrors(dsErrors, RowIndex, responseDs);
@@ -785,6 +786,7 @@ namespace Velrilix.Caltalia.Integration.Excel
             var responseString = webService.UpdateData(dataRowXml);
             Trace.WriteLine(responseString);
             DataSet dsResponse = Helper.ReturnDsFromString(responseString);
+            if (dsResponse == null) return false;
             needToRecalculatePowerChain |= reCalculatePowerChainList.Any(reCalculatePowerChain => reCalculatePowerChain.Key != null && reCalculatePowerChain.Value
                                 && (!dsResponse.Tables.Contains("ErrorItem")
                                     && dr.Table.Columns.Contains(reCalculatePowerChain.Key)
@@ -839,6 +841,7 @@ namespace Velrilix.Caltalia.Integration.Excel
             var responseString = webService.DeleteData(dataRowXml);
             Trace.WriteLine(responseString);
             DataSet dsResponse = Helper.ReturnDsFromString(responseString);
+            if (dsResponse == null) return false;
             return ProcessResponseResults(original_new_row, dr, dsErrors, RowIndex, dsResponse);
 
         }

@@ -539,6 +539,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks
             Trace.WriteLine(xmlResponse);
 
             var dsResponse = Helper.ReturnDsFromString(xmlResponse);
+            if (dsResponse == null) return false;
 
             if (!dsResponse.Tables.Contains("RowDetails")) return ProcessResponseErrors(dsErrors, RowIndex, dsResponse);
             
@@ -592,6 +593,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks
             Trace.WriteLine(xmlResponse);
 
             var dsResponse = Helper.ReturnDsFromString(xmlResponse);
+            if (dsResponse == null) return false;
             
             if (dsResponse.Tables.Contains(@"RowDetails"))
             {
@@ -659,6 +661,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks
             Trace.WriteLine(xmlResponse);
 
             var dsResponse = Helper.ReturnDsFromString(xmlResponse);
+            if (dsResponse == null) return false;
 
             if (dsResponse.Tables.Contains(@"RowDetails"))
             {

@@ -500,6 +500,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
             Trace.WriteLine(StrXmlResponse);
 
             var dsResponse = Helper.ReturnDsFromString(StrXmlResponse);
+            if (dsResponse == null) return false;
             if (dsResponse.Tables.Contains("RowDetails")) {
                 int iReturnID;
                 int.TryParse(dsResponse.Tables["RowDetails"].Rows[0]["ID"].ToString(), out iReturnID);
@@ -565,6 +566,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
 
             // check for any errors - we need to add this to the error container dataset                      
             var dsResponse = Helper.ReturnDsFromString(StrXmlResponse);
+            if (dsResponse == null) return false;
 
 
 
@@ -651,6 +653,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
             Trace.WriteLine(strXmlResponse);
 
             var dsResponse = Helper.ReturnDsFromString(strXmlResponse);
+            if (dsResponse == null) return false;
 
             if (dsResponse.Tables.Contains("RowDetails"))
             {
