@@ -944,6 +944,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
             catch
             {
                 sti.LookUpDataSource = null;
+                return;
             }
 
             sti.LookUpDataSource = returnDs.Tables.Count > 0 ? returnDs : null;
@@ -979,7 +980,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
             // KC-2772 we need to generate the filter, based on the filter that has been determined on the main window
 
             // Create filter Dictionary collection using FilterName and control name as {Key, Value} pair
-            var filterFieldIterator = xpNav.Select($"/FieldStatus/LookupFilters/{lookupName}/Field");
+            var filterFieldIterator = xpNav.Select($"/FieldStatus/LookupFilters/{lookupName.Replace(" ", string.Empty)}/Field");
 
             if (filterFieldIterator.Count <= 0) return string.Empty;
 
