@@ -927,9 +927,15 @@ namespace Velrilix.Caltalia.Integration.Excel
             {
                 foreach (Range rng in errRange)
                 {
-                    rng.Interior.ColorIndex = 0;
-                    if (rng.Comment != null)
-                        rng.Comment.Delete();
+                    try
+                    {
+                        rng.Interior.ColorIndex = 0;
+                        if (rng.Comment != null)
+                            rng.Comment.Delete();
+                    }
+                    catch
+                    {
+                    }
                 }
                 return;
             }

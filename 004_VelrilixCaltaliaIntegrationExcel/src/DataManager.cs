@@ -1135,8 +1135,13 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks
             {
                 foreach (var xlrange in arlErrorCells)
                 {
-                    xlrange.Interior.ColorIndex = 0;
-                    if (xlrange.Comment != null) xlrange.Comment.Delete();
+                    try
+                    {
+                        xlrange.Interior.ColorIndex = 0;
+                        if (xlrange.Comment != null) xlrange.Comment.Delete();
+                    }
+                    catch { // parameterless catch ok
+                    }
                 }
             }
             catch { // parameterless catch ok

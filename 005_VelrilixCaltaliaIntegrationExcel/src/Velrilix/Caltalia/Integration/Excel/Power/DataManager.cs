@@ -1186,9 +1186,14 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
             try {
                 foreach (Excel.Range rngTarget in arlErrorCells)
                 {
-                    rngTarget.Interior.ColorIndex = 0;    // Clear any highlighting that has occured due to validation errors.
-                    if (rngTarget.Comment != null) {
-                        rngTarget.Comment.Delete();    // Clear any comments that have been placed on cells.
+                    try {
+                        rngTarget.Interior.ColorIndex = 0;    // Clear any highlighting that has occured due to validation errors.
+                        if (rngTarget.Comment != null) {
+                            rngTarget.Comment.Delete();    // Clear any comments that have been placed on cells.
+                        }
+                    }
+                    catch
+                    {
                     }
                 }
             }
