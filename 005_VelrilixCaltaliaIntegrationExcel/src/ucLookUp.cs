@@ -358,6 +358,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                     }
                 }
 
+                grbox.ResumeLayout(false);
+                grbox.PerformLayout();
                 Controls.Add(grbox);
             }
             catch (Exception ex)

@@ -229,6 +229,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
                     }
                 }
 
+                groupBox.ResumeLayout(false);
+                groupBox.PerformLayout();
                 Controls.Add(groupBox);
             }
             catch (Exception ex)

@@ -554,6 +554,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                     gb.Controls.Add(lbl);
                     gb.Controls.Add(cbo);
                 }
+                gb.ResumeLayout(false);
+                gb.PerformLayout();
                 Controls.Add(gb);
             }
             catch (Exception ex)
