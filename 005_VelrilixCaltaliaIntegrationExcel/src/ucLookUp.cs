@@ -674,6 +674,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
 
         public void EnableLookUp()
         {
+            if (Controls["grboxLookup"] == null) return;
             // Enable of Update Row only
             foreach (Control cbo in Controls["grboxLookup"].Controls)
             {

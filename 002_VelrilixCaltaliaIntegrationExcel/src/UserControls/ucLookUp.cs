@@ -413,6 +413,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
 
         public void EnableLookUp()
         {
+            if (Controls["grboxLookup"] == null) return;
             var ctrls = (Controls["grboxLookup"].Controls.OfType<CascadeComboBox>()).ToList();
             foreach (var cbo in ctrls)
             {
@@ -427,6 +428,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
 
         public void DisableLookup()
         {
+            if (Controls["grboxLookup"] == null) return;
             var ctrls = (Controls["grboxLookup"].Controls.OfType<CascadeComboBox>()).ToList();
             foreach (var cbo in ctrls)
             {

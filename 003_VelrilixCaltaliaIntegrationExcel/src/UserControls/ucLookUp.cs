@@ -443,6 +443,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
         #region public methods
         public void EnableLookUp()
         {
+            if (Controls["grboxLookup"] == null) return;
             foreach (Control ctrl in Controls["grboxLookup"].Controls.Cast<Control>().Where(c => c.GetType() == typeof(CascadeComboBox) || c.GetType() == typeof(CustomComboBox)))
             {
                 if (((CascadeComboBox)ctrl).ParentComboBox != null)

@@ -781,6 +781,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
 
         public void EnableLookUp()
         {
+            if (Controls["grboxLookup"] == null) return;
             foreach (Control ctrl in (Controls["grboxLookup"].Controls.Cast<Control>()
                                 .Where(c => c.GetType() == typeof(CascadeComboBox) || c.GetType() == typeof(CustomComboBox))))
             {
@@ -800,6 +801,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
 
         public void DisableLookup()
         {
+            if (Controls["grboxLookup"] == null) return;
             foreach (Control ctrl in (Controls["grboxLookup"].Controls.Cast<Control>()
                                       .Where(c => c.GetType() == typeof(CascadeComboBox) || c.GetType() == typeof(CustomComboBox))))
             {
