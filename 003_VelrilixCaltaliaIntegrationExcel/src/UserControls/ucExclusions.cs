@@ -41,6 +41,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
 
         private void btnHome_Click(object sender, EventArgs e)
         {
+            if (sti != null)
+                sti.SourceDataChanged -= new EventHandler(sti_SourceDataChanged);
             Globals.ThisWorkbook.ActionsPane.Controls.Clear();
             Globals.ThisWorkbook.ActionsPane.Controls.Add(new UserControls.ucHome());
         }
