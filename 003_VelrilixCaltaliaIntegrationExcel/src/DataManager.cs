@@ -164,6 +164,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery
 			var frmFilter = new Shared.Forms.frmFilter(Globals.ThisWorkbook.Credentials, sti, ApplicationId.Discovery) { ApplyText = "Reload" };
 			var result = frmFilter.ShowDialog();
 			frmFilter.ApplyText = "Apply";
+			frmFilter.Dispose();
 			Globals.ThisWorkbook.Application.ScreenUpdating = true;
 			Globals.ThisWorkbook.Application.ScreenUpdating = false;
 			if (result == DialogResult.Yes)

@@ -95,8 +95,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
             }
 
-            frmFilter filterForm = new frmFilter(Globals.ThisWorkbook.Credentials, sti, ApplicationId.Power);
-            filterForm.ShowDialog();
+            using (frmFilter filterForm = new frmFilter(Globals.ThisWorkbook.Credentials, sti, ApplicationId.Power))
+            {
+                filterForm.ShowDialog();
+            }
         }
 
         private void ucLoadManager_LoadDataClicked(object sender, Velrilix.Caltalia.Integration.Excel.Shared.UserControls.LoadDataEventArgs e)

@@ -95,8 +95,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName, null);
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
             }
-            frmFilter ff = new frmFilter(Globals.ThisWorkbook.Credentials, sti, ApplicationId.Power);
-            ff.ShowDialog();
+            using (frmFilter ff = new frmFilter(Globals.ThisWorkbook.Credentials, sti, ApplicationId.Power))
+            {
+                ff.ShowDialog();
+            }
         }
         private void ucLoadManager_LoadDataClicked(object sender, LoadDataEventArgs e)
         {

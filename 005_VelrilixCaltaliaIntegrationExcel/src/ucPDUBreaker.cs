@@ -127,8 +127,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
             }
 
-            frmFilter Filter = new frmFilter(Globals.ThisWorkbook.Credentials, sti, ApplicationId.MSExcelPower);
-            Filter.ShowDialog();
+            using (frmFilter Filter = new frmFilter(Globals.ThisWorkbook.Credentials, sti, ApplicationId.MSExcelPower))
+            {
+                Filter.ShowDialog();
+            }
         }
 
         

@@ -89,8 +89,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 this.sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName, null);
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(this.sti);
             }
-            var frmFilter = new frmFilter(Globals.ThisWorkbook.Credentials, this.sti, ApplicationId.Power);
-            frmFilter.ShowDialog();
+            using (var frmFilter = new frmFilter(Globals.ThisWorkbook.Credentials, this.sti, ApplicationId.Power))
+            {
+                frmFilter.ShowDialog();
+            }
         }
 
         private void ucLoadManager_LoadDataClicked(object sender, LoadDataEventArgs e)

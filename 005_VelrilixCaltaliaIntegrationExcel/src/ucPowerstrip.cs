@@ -106,8 +106,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName, null);
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
             }
-            frmFilter frm = new frmFilter(Globals.ThisWorkbook.Credentials,sti , ApplicationId.Power);
-            frm.ShowDialog();
+            using (frmFilter frm = new frmFilter(Globals.ThisWorkbook.Credentials,sti , ApplicationId.Power))
+            {
+                frm.ShowDialog();
+            }
         }
 
         private void ucLoadManager_LoadDataClicked(object sender, LoadDataEventArgs e)

@@ -102,8 +102,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 _sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName, null);
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
             }
-            frmFilter f = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, ApplicationId.StaticSwitch);
-            f.ShowDialog();
+            using (frmFilter f = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, ApplicationId.StaticSwitch))
+            {
+                f.ShowDialog();
+            }
         }
 
         /// <summary>

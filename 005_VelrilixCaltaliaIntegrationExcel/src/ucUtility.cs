@@ -94,8 +94,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
 
             }
 
-            frmFilter frm = new frmFilter(Globals.ThisWorkbook.Credentials, sti, Shared.ApplicationId.Power);
-            frm.ShowDialog();
+            using (frmFilter frm = new frmFilter(Globals.ThisWorkbook.Credentials, sti, Shared.ApplicationId.Power))
+            {
+                frm.ShowDialog();
+            }
         }
 
         private void ucLoadManager_LoadDataClicked(object sender, Shared.UserControls.LoadDataEventArgs e)

@@ -82,8 +82,10 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 _sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(SheetName);
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
             }
-            var frm = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, false, ApplicationId.PhysicalInventory);
-            frm.ShowDialog();
+            using (var frm = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, false, ApplicationId.PhysicalInventory))
+            {
+                frm.ShowDialog();
+            }
         }
 
         private void ucLoadManager_LoadDataClicked(object sender, LoadDataEventArgs e)

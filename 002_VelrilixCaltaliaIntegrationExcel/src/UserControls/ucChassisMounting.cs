@@ -84,8 +84,10 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
             }
 
-            Shared.Forms.frmFilter frmFilter = new Shared.Forms.frmFilter(Globals.ThisWorkbook.Credentials, sti, false, ApplicationId.IntegrationManager);
-            frmFilter.ShowDialog();
+            using (Shared.Forms.frmFilter frmFilter = new Shared.Forms.frmFilter(Globals.ThisWorkbook.Credentials, sti, false, ApplicationId.IntegrationManager))
+            {
+                frmFilter.ShowDialog();
+            }
         }
         #endregion
         #region Page specific controls

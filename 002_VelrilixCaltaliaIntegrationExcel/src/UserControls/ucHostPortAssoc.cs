@@ -89,8 +89,10 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
             }
 
-            frmFilter filter = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, false, ApplicationId.SourceProvider);
-            filter.ShowDialog();
+            using (frmFilter filter = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, false, ApplicationId.SourceProvider))
+            {
+                filter.ShowDialog();
+            }
         }
 
         private void ucLoadManager_LoadDataClicked(object sender, LoadDataEventArgs e)

@@ -93,9 +93,11 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                     Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
                 }
             }
-            var frm = new frmFilter(Globals.ThisWorkbook.Credentials,
-                _sti, false, ApplicationId.VelrilixIntegration);
-            frm.ShowDialog();
+            using (var frm = new frmFilter(Globals.ThisWorkbook.Credentials,
+                _sti, false, ApplicationId.VelrilixIntegration))
+            {
+                frm.ShowDialog();
+            }
         }
 
         private void ucLoadManager_LoadDataClicked(object sender, LoadDataEventArgs e)

@@ -92,8 +92,10 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 _sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(SheetName);
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
             }
-            var frmFilter = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, false,(Shared.ApplicationId) Shared.ApplicationId.Velrilix);
-            frmFilter.ShowDialog();
+            using (var frmFilter = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, false,(Shared.ApplicationId) Shared.ApplicationId.Velrilix))
+            {
+                frmFilter.ShowDialog();
+            }
         }
 
         private void ucLoadManager_LoadDataClicked(object sender, LoadDataEventArgs e)

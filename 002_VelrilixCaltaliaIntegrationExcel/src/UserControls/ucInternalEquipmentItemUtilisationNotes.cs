@@ -95,8 +95,10 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
             }
 
-            var frmFilter = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, false, ApplicationId.AssetManagement);
-            frmFilter.ShowDialog();
+            using (var frmFilter = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, false, ApplicationId.AssetManagement))
+            {
+                frmFilter.ShowDialog();
+            }
         }
 
         private void ucLoadManager_LoadDataClicked(object sender, LoadDataEventArgs e)

@@ -102,8 +102,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
                 sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName, null);
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
             }
-            frmFilter f = new frmFilter(Globals.ThisWorkbook.Credentials, sti, false, ApplicationId.MobilePatrolDiscovery);
-            f.ShowDialog();
+            using (frmFilter f = new frmFilter(Globals.ThisWorkbook.Credentials, sti, false, ApplicationId.MobilePatrolDiscovery))
+                f.ShowDialog();
         }
         private void btnReload_Click(object sender, EventArgs e)
         {
@@ -202,6 +202,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
             string oldAnchor = SelectedSheetTarget.get_Address(true, true, Microsoft.Office.Interop.Excel.XlReferenceStyle.xlA1, false, System.Type.Missing);
 
             DialogResult result = f.ShowDialog();
+            f.Dispose();
             if (result == System.Windows.Forms.DialogResult.Cancel) return;
 
             foreach (DataRowView drv in dv)

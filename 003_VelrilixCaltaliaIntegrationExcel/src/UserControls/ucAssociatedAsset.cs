@@ -56,8 +56,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
                 sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName, null);
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
             }
-            frmFilter f = new frmFilter(Globals.ThisWorkbook.Credentials, sti, false, ApplicationId.Discovery);
-            f.ShowDialog();
+            using (frmFilter f = new frmFilter(Globals.ThisWorkbook.Credentials, sti, false, ApplicationId.Discovery))
+                f.ShowDialog();
         }
         private void btnReload_Click(object sender, EventArgs e)
         {

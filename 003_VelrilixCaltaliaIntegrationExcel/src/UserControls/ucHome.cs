@@ -58,6 +58,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
                 ClientVersion = sFileVersion
             };
             frm.ShowDialog();
+            frm.Dispose();
         }
         #endregion private events
 

@@ -87,8 +87,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
             }
 
-            var frm = new frmFilter(Globals.ThisWorkbook.Credentials, sti, false, ApplicationId.Discovery);
-            frm.ShowDialog();
+            using (var frm = new frmFilter(Globals.ThisWorkbook.Credentials, sti, false, ApplicationId.Discovery))
+                frm.ShowDialog();
         }
 
         private void btnReload_Click(object sender, EventArgs e)

@@ -147,8 +147,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
 
         private void btnAddNewCableType_Click(object sender, EventArgs e)
         {
-            frmNetworkCableType t = new frmNetworkCableType(_sheetName) { Text = "Add Network Cable Type" };
-            t.ShowDialog();
+            using (frmNetworkCableType t = new frmNetworkCableType(_sheetName) { Text = "Add Network Cable Type" })
+            {
+                t.ShowDialog();
+            }
         }
 
         void sti_SourceDataChanged(object sender, EventArgs e)

@@ -167,8 +167,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
             }
 
-            var frm = new frmFilter(Globals.ThisWorkbook.Credentials, sti, ApplicationId.Networks);
-            frm.ShowDialog();
+            using (var frm = new frmFilter(Globals.ThisWorkbook.Credentials, sti, ApplicationId.Networks))
+            {
+                frm.ShowDialog();
+            }
         }
 
         private void ucLoadManager_LoadDataClicked(object sender, LoadDataEventArgs e)
@@ -205,8 +207,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
 
         private void btnAddNewCableType_Click(object sender, EventArgs e)
         {
-            var frm = new frmNetworkCableType(_sheetName) { Text = "Add Network Cable Type" };
-            frm.ShowDialog();
+            using (var frm = new frmNetworkCableType(_sheetName) { Text = "Add Network Cable Type" })
+            {
+                frm.ShowDialog();
+            }
         }
 
         protected override void Dispose(bool disposing)

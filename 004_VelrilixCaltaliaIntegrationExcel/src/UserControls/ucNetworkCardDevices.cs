@@ -111,8 +111,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(this.sti);
             }
 
-            var f = new Shared.Forms.frmFilter(Globals.ThisWorkbook.Credentials, this.sti, ApplicationId.NetworkCardDevices);
-            f.ShowDialog();
+            using (var f = new Shared.Forms.frmFilter(Globals.ThisWorkbook.Credentials, this.sti, ApplicationId.NetworkCardDevices))
+            {
+                f.ShowDialog();
+            }
         }
 
         private void ucLoadManager_LoadDataClicked(object sender, LoadDataEventArgs e)

@@ -106,8 +106,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
             }
 
-            var filterForm = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, ApplicationId.NetworkCardPortMapping);
-            filterForm.ShowDialog();
+            using (var filterForm = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, ApplicationId.NetworkCardPortMapping))
+            {
+                filterForm.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -140,8 +142,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
         /// </summary>
         private void btnAddNewCableType_Click(object sender, EventArgs e)
         {
-            var form = new frmNetworkCableType(_sheetName) { Text = "Add Network Cable Type" };
-            form.ShowDialog();
+            using (var form = new frmNetworkCableType(_sheetName) { Text = "Add Network Cable Type" })
+            {
+                form.ShowDialog();
+            }
         }
 
         /// <summary>

@@ -120,14 +120,18 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
 
         private void btnAddNewConnectionType_Click(object sender, EventArgs e)
         {
-            var c = new Networks.Forms.frmConnectorType(_sheetName) { Text = "Add Network Connector Type" };
-            c.ShowDialog();
+            using (var c = new Networks.Forms.frmConnectorType(_sheetName) { Text = "Add Network Connector Type" })
+            {
+                c.ShowDialog();
+            }
         }
 
         private void btnAddDataType_Click(object sender, EventArgs e)
         {
-            var c = new Networks.Forms.frmDataType(_sheetName) { Text = "Add Network Port Data Type" };
-            c.ShowDialog();
+            using (var c = new Networks.Forms.frmDataType(_sheetName) { Text = "Add Network Port Data Type" })
+            {
+                c.ShowDialog();
+            }
         }
 
         private void ucNetworkDevicePortNaming_Load(object sender, EventArgs e)

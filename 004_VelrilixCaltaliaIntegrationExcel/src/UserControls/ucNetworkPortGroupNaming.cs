@@ -127,8 +127,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
             }
 
-            frmFilter frm = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, ApplicationId.EquipmentPaneling);
-            frm.ShowDialog();
+            using (frmFilter frm = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, ApplicationId.EquipmentPaneling))
+            {
+                frm.ShowDialog();
+            }
         }
 
         #region Paging

@@ -94,8 +94,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
             }
 
-            frmFilter filterForm = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, ApplicationId.NetworkPluginExcel);
-            filterForm.ShowDialog();
+            using (frmFilter filterForm = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, ApplicationId.NetworkPluginExcel))
+            {
+                filterForm.ShowDialog();
+            }
         }
 
 
@@ -134,17 +136,21 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
 
         private void btnAddNewConnectionType_Click(object sender, EventArgs e)
         {
-            frmConnectorType frm = new frmConnectorType(_sheetName);
-            frm.Text = "Add Network Connector Type";
-            frm.ShowDialog();
+            using (frmConnectorType frm = new frmConnectorType(_sheetName))
+            {
+                frm.Text = "Add Network Connector Type";
+                frm.ShowDialog();
+            }
         }
 
 
         private void btnAddDataType_Click(object sender, EventArgs e)
         {
-            frmDataType frm = new frmDataType(_sheetName);
-            frm.Text = "Add Network Port Data Type";
-            frm.ShowDialog();
+            using (frmDataType frm = new frmDataType(_sheetName))
+            {
+                frm.Text = "Add Network Port Data Type";
+                frm.ShowDialog();
+            }
         }
 
 

@@ -101,8 +101,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
             }
                 
-            var frm = new frmFilter(Globals.ThisWorkbook.Credentials, sti, ApplicationId.Networks);
-            frm.ShowDialog();
+            using (var frm = new frmFilter(Globals.ThisWorkbook.Credentials, sti, ApplicationId.Networks))
+            {
+                frm.ShowDialog();
+            }
         }
 
         private void ucLoadManager_LoadDataClicked(object sender, LoadDataEventArgs e)
@@ -136,8 +138,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
 
         private void btnAddNewCableType_Click(object sender, EventArgs e)
         {
-            var newFrm = new Networks.Forms.frmNetworkCableType(_sheetName) {Text = "Add Network Cable Type"};
-            newFrm.ShowDialog();
+            using (var newFrm = new Networks.Forms.frmNetworkCableType(_sheetName) {Text = "Add Network Cable Type"})
+            {
+                newFrm.ShowDialog();
+            }
         }
 
         private void sti_SourceDataChanged(object sender, EventArgs e)
