@@ -73,6 +73,21 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
         }
 
         [Fact]
+        public void ASheetsTabOpenedBeforeAnyLoadShowsItsPaneThatLoadsAndTakesPicks()
+        {
+            _workbook.Host.Sheet("Maps~Host-Port").Activate();
+            var pane = _workbook.Pane;
+            Assert.Equal("ucHostPortAssoc", pane.Name);
+            pane.Find<Excel.Shared.Int32TextBox>("txtPageSize").Value = 2000;
+            pane.Find<Button>("btnLoad").PerformClick();
+            _workbook.SelectNewRowLine();
+
+            Pick(pane.Find<ComboBox>("cboHostName"), "host-ldn-02");
+            Assert.True(pane.Find<Button>("btnSync").Enabled);
+            Assert.Empty(_workbook.Messages);
+        }
+
+        [Fact]
         public void AssetPortPicksTypeAssetStatusThenIpAddressCardAndPortOfThatAsset()
         {
             _workbook.LoadFromHome("Maps", "Maps~Asset IP Address - Port");

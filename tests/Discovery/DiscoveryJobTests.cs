@@ -105,6 +105,32 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Discovery
         }
 
         [Fact]
+        public void ASheetWithMoreColumnsThanLettersLoadsWithItsGroupHeaders()
+        {
+            var folder = CopyOfServiceData("discovery-wide");
+            var notes = Enumerable.Range(1, 20).Select(i => "Note " + i).ToList();
+            File.WriteAllLines(Path.Combine(folder, "Data", "Discovery.CollectorStatus.csv"), new[]
+            {
+                "ID:int,Collector,Provider,Location:location,Last Run:datetime,Status,Items Collected:int," + string.Join(",", notes),
+                "1,vCenter LDN,VMware vCenter,World/Europe/London DC,2026-12-17T22:00:00,Completed,124," + string.Join(",", notes.Select(n => "x")),
+            });
+            try
+            {
+                _service.Use("--data", folder);
+                var shown = new List<string>();
+                using (FormDriver.AnswerMessageBoxes(DialogResult.OK, shown))
+                    Load("btnLoadCollectorStatus");
+                Assert.Empty(shown);
+                Assert.Equal(new[] { "vCenter LDN" }, ColumnB("Collector Status"));
+            }
+            finally
+            {
+                Open(_service);
+                Load("btnLoadCollectorStatus");
+            }
+        }
+
+        [Fact]
         public void ExclusionsAreAddedWithTheirLookupSynchronisedAndRefusalsShown()
         {
             Load("btnLoadExclusions");

@@ -81,6 +81,9 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Networks
                 f.Find<Button>("btnApplyFilter").PerformClick();
             }))
                 pane.Find<Button>("btnSetFilter").PerformClick();
+            pane.Find<Int32TextBox>("txtPageSize").Text = "99999999999";
+            pane.Find<Button>("btnLoad").PerformClick();
+            Assert.Equal("101", Cell(sheet, "A3"));
             pane.Find<Int32TextBox>("txtPageSize").Value = 2;
             pane.Find<Button>("btnLoad").PerformClick();
             Assert.Equal(new[] { "101", "102" }, new[] { "A3", "A4" }.Select(c => Cell(sheet, c)));

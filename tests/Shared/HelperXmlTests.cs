@@ -64,14 +64,16 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Shared
             table.AcceptChanges();
             row["Asset Name"] = "CAB-2";
 
-            var doc = Parse(Helper.WriteDiffGram(row));
+            var doc = Parse(Helper.WriteDiffGram(row, null, null, new NameValueCollection { { "NetworkSubType", "Switch" } }));
             var ns = new XmlNamespaceManager(doc.NameTable);
             ns.AddNamespace("diffgr", "urn:schemas-microsoft-com:xml-diffgram-v1");
 
             var current = doc.SelectSingleNode("/diffgr:diffgram/Request/Cabinet", ns);
             Assert.Equal("modified", current.Attributes["diffgr:hasChanges"].Value);
             Assert.Equal("CAB-2", current["Asset_x0020_Name"].InnerText);
+            Assert.Equal("Switch", current["NetworkSubType"].InnerText);
             Assert.Equal("CAB-1", doc.SelectSingleNode("/diffgr:diffgram/diffgr:before/Cabinet/Asset_x0020_Name", ns).InnerText);
+            Assert.Null(doc.SelectSingleNode("/diffgr:diffgram/diffgr:before/Cabinet/NetworkSubType", ns));
         }
 
         [Fact]
