@@ -247,6 +247,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 return;
             }
 
+            if (Controls.Find("grboxLookUp", true).Length == 0) return;
             var groupBox = ((GroupBox)Controls.Find("grboxLookUp", true)[0]);
             foreach (var cbo in groupBox.Controls.OfType<CascadeComboBox>())
             {
