@@ -71,6 +71,17 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Networks
         }
 
         [Fact]
+        public void InteractiveModeClearsThePortTypeOfAPortNameItCannotLookUp()
+        {
+            const string sheet = "Service Provider";
+            var pane = Load("btnLoadNPSP");
+            pane.Controls.Find("ucLookup", true)[0].Controls.OfType<CheckBox>().Single(c => c.Text == "Enable Interactive Mode").Checked = true;
+            Type(sheet, "B3", null);
+            Type(sheet, "I3", "Te1/1/2");
+            Assert.Equal("", Cell(sheet, "J3"));
+        }
+
+        [Fact]
         public void AFilteredPageLoadsEditsSynchroniseAndTheServicesRefusalIsShown()
         {
             const string sheet = "Network Device Port Naming";
