@@ -11,7 +11,7 @@ using static Velrilix.Caltalia.Integration.Excel.Tests.Networks.NetworksWorkbook
 
 namespace Velrilix.Caltalia.Integration.Excel.Tests.Networks
 {
-    /// <summary>The Networks workbook's jobs (issue 7) from its start in the host, against the replacement service.</summary>
+    /// <summary>The Networks workbook's jobs from its start in the host, against the replacement service.</summary>
     [Collection(CaltaliaServiceCollection.Name)]
     public class NetworksJobTests : IDisposable
     {

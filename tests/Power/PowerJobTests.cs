@@ -10,7 +10,7 @@ using static Velrilix.Caltalia.Integration.Excel.Tests.Power.PowerWorkbook;
 
 namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
 {
-    /// <summary>The Power workbook's jobs (issue 8) from its start in the host, against the replacement service.</summary>
+    /// <summary>The Power workbook's jobs from its start in the host, against the replacement service.</summary>
     [Collection(CaltaliaServiceCollection.Name)]
     public partial class PowerWorkbookTests : IClassFixture<PowerWorkbook>, IDisposable
     {

@@ -95,8 +95,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
                     sheetTracker.AddSheetTracker(sti);
                 }
 
-                // @activating filter by location for KC-3039
-                // @activating unique filter location for KC-3163
+                // filter by location
+                // unique filter location
                 var filterLocation = string.IsNullOrWhiteSpace(sti.UniqueFilterLocation) ? sti.FilterLocation : sti.UniqueFilterLocation;
 
                 #region Export the Immutable Data Source (Filtered, in theory) for First Load.
@@ -158,7 +158,6 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
 
                 Helper.TransformDateTimeFieldsInDataSet(dsSource, lstDateOnlyFields);
 
-                // @updating KC-5905
                 // accept data row modifications due date time conversion
                 dsSource.AcceptChanges();
 
@@ -246,7 +245,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
 						}
 					}
 
-                    // @updating KC-5837 forcing the update of phases in case the order is wrong
+                    // forcing the update of phases in case the order is wrong
                     string sortTable = null;
                     if (SheetName == "PDU Breaker")
                     {
@@ -257,7 +256,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
                     foreach (var drow in updatedRows) {
 						foreach (DataColumn dtc in drow.Table.Columns) {
 							Type t = dtc.DataType;
-							/* KC-5867:
+							/*
 							Making sure Input and output phases are always populated.
 							The comboboxes need to make sure that when they change the items to empty value and
 							those items exist on database they should have a their values as the empty value for combobox.
@@ -292,7 +291,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
 
                     if (_needToRecalculatePowerChain)
                     {
-                        // KC-4257 - Do it once for the whole spreadsheet
+                        // Do it once for the whole spreadsheet
                         Helper.GetWebService(Globals.ThisWorkbook.Credentials, ApplicationId.PowerIntegration).RecalculatePowerChain();
                         System.Diagnostics.Trace.WriteLine("Recalculate full power chain.");
                     }
@@ -579,7 +578,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
 
 
             if (dsResponse.Tables.Contains("RowDetails")) {
-                //KC-2896 There is a bug in excel that throws an error when you change a read only cell.
+                //There is a bug in excel that throws an error when you change a read only cell.
                 //This has been fixed temporarily until Microsoft fixes the issue.
                 bool flip = false;
 				if (dr.Table.Columns[dsResponse.Tables["RowDetails"].Rows[0]["ColumnName"].ToString()].ReadOnly) {
@@ -913,8 +912,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
                         // if this is a filtered query, generate the lookup filter using the fields on the Excel (parent) sheet
                         var filterDt = GetFiltersForLookUp(sti, strLookUpName, navFieldStatus, documentNs);
 
-                        // @updating filter location for KC-3039
-                        // @updating KC-3163
+                        // filter location
                         var filterLocation = string.IsNullOrWhiteSpace(sti.UniqueFilterLocation) ? sti.FilterLocation : sti.UniqueFilterLocation;
                         DataSet ds;
                         if (sti.FilterCriteria != null) {
@@ -977,7 +975,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
             // to use when building the actual filter criteria xml
             var filters = new Dictionary<string, string>();
 
-            // KC-2772 we need to generate the filter, based on the filter that has been determined on the main window
+            // We need to generate the filter, based on the filter that has been determined on the main window
 
             // Create filter Dictionary collection using FilterName and control name as {Key, Value} pair
             var filterFieldIterator = xpNav.Select($"/FieldStatus/LookupFilters/{lookupName.Replace(" ", string.Empty)}/Field");
@@ -1025,7 +1023,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
             return doc.OuterXml;
         }
 
-        // KC-2863 & KC-25861  - get the 'dynamic' columns as defined in FieldStatus.xml > [SheetName] > MonitorColumn = "True"
+        // Get the 'dynamic' columns as defined in FieldStatus.xml > [SheetName] > MonitorColumn = "True"
         private static ArrayList GetMonitorColumns(string SheetName)
         {
             // the ArrayList [MonitorColumns] will contain columns on the source dataset that need to be monitored for any changes.
@@ -1143,7 +1141,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
                     if (sti.Source.Tables[0].Rows[x].RowState == DataRowState.Deleted)
                     {
                         sti.Source.Tables[0].Rows[x].RejectChanges();
-                        //Re-Load - KC-3292 - Do not remove rows from excel that failed deletion.
+                        //Re-Load - Do not remove rows from excel that failed deletion.
                         var tempView = new DataView
                         {
                             Table = sti.Source.Tables[0],
