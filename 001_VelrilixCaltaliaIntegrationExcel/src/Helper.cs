@@ -165,31 +165,31 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared
         private static string GetXMLColumnValue(object value, Type type)
         {
             if (type == typeof(bool))
-                return XmlConvert.ToString((bool)Convert.ToBoolean(value));
+                return XmlConvert.ToString(Convert.ToBoolean(value));
             if (type == typeof(char))
-                return XmlConvert.ToString((char)Convert.ToChar(value));
+                return XmlConvert.ToString(Convert.ToChar(value));
             if (type == typeof(sbyte))
-                return XmlConvert.ToString((sbyte)Convert.ToSByte(value));
+                return XmlConvert.ToString(Convert.ToSByte(value));
             if (type == typeof(byte))
-                return XmlConvert.ToString((byte)Convert.ToByte(value));
+                return XmlConvert.ToString(Convert.ToByte(value));
             if (type == typeof(short))
-                return XmlConvert.ToString((short)Convert.ToInt16(value));
+                return XmlConvert.ToString(Convert.ToInt16(value));
             if (type == typeof(ushort))
-                return XmlConvert.ToString((ushort)Convert.ToUInt16(value));
+                return XmlConvert.ToString(Convert.ToUInt16(value));
             if (type == typeof(int))
-                return XmlConvert.ToString((int)Convert.ToInt32(value));
+                return XmlConvert.ToString(Convert.ToInt32(value));
             if (type == typeof(uint))
-                return XmlConvert.ToString((uint)Convert.ToUInt32(value));
+                return XmlConvert.ToString(Convert.ToUInt32(value));
             if (type == typeof(long))
-                return XmlConvert.ToString((long)Convert.ToInt64(value));
+                return XmlConvert.ToString(Convert.ToInt64(value));
             if (type == typeof(ulong))
-                return XmlConvert.ToString((ulong)Convert.ToUInt64(value));
+                return XmlConvert.ToString(Convert.ToUInt64(value));
             if (type == typeof(float))
                 return XmlConvert.ToString((float)Convert.ToSingle(value));
             if (type == typeof(double))
                 return XmlConvert.ToString((double)Convert.ToDouble(value));
             if (type == typeof(decimal))
-                return XmlConvert.ToString((decimal)Convert.ToDecimal(value));
+                return XmlConvert.ToString(Convert.ToDecimal(value));
             if (type == typeof(DateTime))
                 return XmlConvert.ToString((DateTime)value, XmlDateTimeSerializationMode.Unspecified);
             if (type == typeof(Guid))
@@ -309,7 +309,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared
                         }
                         else
                         {
-                            value = (double)UnitConversions.ConvertToMetric(dr[fromMeas.Key, rowVersion], fromMeas.Value);
+                            value = UnitConversions.ConvertToMetric(dr[fromMeas.Key, rowVersion], fromMeas.Value);
 
                             if (name.ToUpper() == "CORD LENGTH")
                             {

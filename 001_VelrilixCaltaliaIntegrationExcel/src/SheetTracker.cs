@@ -36,7 +36,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared
             SheetTrackerItem SheetTrackerItemToReturn = arlSheetTrackerList
             .Cast<SheetTrackerItem>()
             .Where(t => t.SheetName == FriendlySheetName)
-            .Cast<SheetTrackerItem>().FirstOrDefault();
+            .FirstOrDefault();
             return SheetTrackerItemToReturn;                
         }
 

@@ -283,7 +283,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.Forms
             
             if (sti.FilterCriteria != null)
             {
-                XPathDocument xDoc = new XPathDocument(new XmlNodeReader((XmlNode)sti.FilterCriteria));
+                XPathDocument xDoc = new XPathDocument(new XmlNodeReader(sti.FilterCriteria));
                 XPathNavigator nav = xDoc.CreateNavigator();
                 XPathNodeIterator xpniFilter = nav.Select("/Filter/*");
                 while (xpniFilter.MoveNext())

@@ -42,7 +42,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 _sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(SheetName);
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
             }
-            cboAssetName.InitializeData(Globals.ThisWorkbook.Credentials, (ApplicationId)Shared.ApplicationId.Velrilix, "AssetName", _sti != null ? _sti.EntityName : EntityName, CustomComboType.CaltaliaAssetName);
+            cboAssetName.InitializeData(Globals.ThisWorkbook.Credentials, Shared.ApplicationId.Velrilix, "AssetName", _sti != null ? _sti.EntityName : EntityName, CustomComboType.CaltaliaAssetName);
         }   
 
         #endregion
@@ -92,7 +92,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 _sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(SheetName);
                 Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
             }
-            using (var frmFilter = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, false,(Shared.ApplicationId) Shared.ApplicationId.Velrilix))
+            using (var frmFilter = new frmFilter(Globals.ThisWorkbook.Credentials, _sti, false, Shared.ApplicationId.Velrilix))
             {
                 frmFilter.ShowDialog();
             }

@@ -85,13 +85,13 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 ds.Tables[0].Rows.Add(dr);
             }
 
-            if (((Control)cbo).Name.Equals("BusinessApplicationName"))
+            if (cbo.Name.Equals("BusinessApplicationName"))
             {
-                var indexOfId = ((Control)cbo).Text.LastIndexOf(" {");
-                WriteDatarowValue(dr, cbo.BoundColumn, ((Control)cbo).Text.Substring(0, indexOfId));
-                WriteDatarowValue(dr, "Business Application ID", ((Control)cbo).Text.Substring(indexOfId + 2, ((Control)cbo).Text.Length - indexOfId - 3));
+                var indexOfId = cbo.Text.LastIndexOf(" {");
+                WriteDatarowValue(dr, cbo.BoundColumn, cbo.Text.Substring(0, indexOfId));
+                WriteDatarowValue(dr, "Business Application ID", cbo.Text.Substring(indexOfId + 2, cbo.Text.Length - indexOfId - 3));
             }
-            else WriteDatarowValue(dr, cbo.BoundColumn, ((Control)cbo).Text);
+            else WriteDatarowValue(dr, cbo.BoundColumn, cbo.Text);
         }
 
         private void CreateLookUps()
@@ -252,7 +252,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             foreach (var cbo in groupBox.Controls.OfType<CascadeComboBox>())
             {
                 if (cbo is CustomComboBox)
-                    ((Control)cbo).TextChanged -= cboLookUp_SelectedIndexChanged;
+                    cbo.TextChanged -= cboLookUp_SelectedIndexChanged;
                 else cbo.SelectedIndexChanged -= cboLookUp_SelectedIndexChanged;
                 DataTable dt = _sti.Source.Tables[cbo.ListTable];
                 var memberName = _sti.Source.Tables[cbo.ListTable].Columns[0].ColumnName;
@@ -262,12 +262,12 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 cbo.DataSource = dt;
                 cbo.DisplayMember = memberName;
                 cbo.ValueMember = memberName;
-                ((Control)cbo).Enabled = true;
+                cbo.Enabled = true;
                 if (cbo is CustomComboBox)
-                    ((Control)cbo).TextChanged += cboLookUp_SelectedIndexChanged;
+                    cbo.TextChanged += cboLookUp_SelectedIndexChanged;
                 else cbo.SelectedIndexChanged += cboLookUp_SelectedIndexChanged;
-                if (((Control)cbo).Tag != null)
-                    ((Control)cbo).Text = ((Control)cbo).Tag.ToString();
+                if (cbo.Tag != null)
+                    cbo.Text = cbo.Tag.ToString();
                 cbo.DropDownHeight = 200;
             }
             SetLookUpText(_sti);
@@ -290,7 +290,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             foreach (CascadeComboBox cbo in cbos)
             {
                 if (cbo is CustomComboBox)
-                    ((Control)cbo).TextChanged -= cboLookUp_SelectedIndexChanged;
+                    cbo.TextChanged -= cboLookUp_SelectedIndexChanged;
                 else cbo.SelectedIndexChanged -= cboLookUp_SelectedIndexChanged;
                 if (OnLookupTextUpdating != null)
                     OnLookupTextUpdating(cbo, new LookupEventArgs(cbo.ParentComboBox != null ? GetCurrentValue((CascadeComboBox)cbo.ParentComboBox) : "", GetCurrentValue(cbo)));
@@ -298,7 +298,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 if (OnLookupTextUpdated != null)
                     OnLookupTextUpdated(cbo, new LookupEventArgs(cbo.ParentComboBox != null ? GetCurrentValue((CascadeComboBox)cbo.ParentComboBox) : "", GetCurrentValue(cbo)));
                 if (cbo is CustomComboBox)
-                    ((Control)cbo).TextChanged += cboLookUp_SelectedIndexChanged;
+                    cbo.TextChanged += cboLookUp_SelectedIndexChanged;
                 else cbo.SelectedIndexChanged += cboLookUp_SelectedIndexChanged;
             }
         }
@@ -364,7 +364,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
         }
         private void UpdateCascadedComboBoxText(CascadeComboBox cbo)
         {
-            if (((Control)cbo).Name.Equals("AutoConnectToNetworkAssetSubtype"))
+            if (cbo.Name.Equals("AutoConnectToNetworkAssetSubtype"))
                 return;
             var ws = (Worksheet)Globals.ThisWorkbook.ActiveSheet;
             if (ws.Application.ActiveCell == null)
@@ -375,7 +375,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             if (ptr > 0 && ptr <= drs.Length)
             {
                 string value;
-                switch (((Control)cbo).Name)
+                switch (cbo.Name)
                 {
                     case "Resource(SurnameForename)":
                         value = string.Format("{0} ({1})", drs[ptr - 1][cbo.BoundColumn], drs[ptr - 1]["ResourceID"]);
@@ -393,22 +393,22 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                         value = drs[ptr - 1][cbo.BoundColumn].ToString();
                         break;
                 }
-                ((Control)cbo).Text = value;
-                ((Control)cbo).Enabled = true;
+                cbo.Text = value;
+                cbo.Enabled = true;
             }
             else if (ptr > 0 && ptr <= drs.Length + 1)
             {
                 if (cbo is CustomComboBox)
-                    ((Control)cbo).Text = string.Empty;
-                else ((ComboBox)cbo).SelectedIndex = -1;
-                ((Control)cbo).Enabled = true;
+                    cbo.Text = string.Empty;
+                else cbo.SelectedIndex = -1;
+                cbo.Enabled = true;
             }
             else
             {
                 if (cbo is CustomComboBox)
-                    ((Control)cbo).Text = string.Empty;
-                else ((ComboBox)cbo).SelectedIndex = -1;
-                ((Control)cbo).Enabled = false;
+                    cbo.Text = string.Empty;
+                else cbo.SelectedIndex = -1;
+                cbo.Enabled = false;
             }
         }
 
@@ -421,9 +421,9 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
                 if (cbo.ParentComboBox != null)
                 {
                     if (cbo.ParentComboBox.Text != string.Empty)
-                        ((Control)cbo).Enabled = true;
+                        cbo.Enabled = true;
                 }
-                else ((Control)cbo).Enabled = true;
+                else cbo.Enabled = true;
             }
         }
 
@@ -433,7 +433,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             var ctrls = (Controls["grboxLookup"].Controls.OfType<CascadeComboBox>()).ToList();
             foreach (var cbo in ctrls)
             {
-                ((Control)cbo).Enabled = false;
+                cbo.Enabled = false;
             }
         }
 

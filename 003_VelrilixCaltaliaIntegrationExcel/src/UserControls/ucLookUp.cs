@@ -553,7 +553,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
 
                         foreach (Control ctrl in cbo.Parent.Controls.Cast<Control>().Where(ctrl => !string.IsNullOrEmpty(filterColumnName) && string.Compare(ctrl.Name, filterColumnName.Replace(" ", string.Empty), true) == 0))
                         {
-                            values[i] = ctrl is ComboBox ? (ctrl).Text : (object)string.Empty;
+                            values[i] = ctrl is ComboBox ? (ctrl).Text : string.Empty;
                             break;
                         }                        
                     }
