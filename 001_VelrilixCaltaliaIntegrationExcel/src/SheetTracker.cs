@@ -33,11 +33,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared
         /// </summary>
         public SheetTrackerItem FindSheetTrackerItem(string FriendlySheetName)
         {
-            SheetTrackerItem SheetTrackerItemToReturn = arlSheetTrackerList
+            return arlSheetTrackerList
             .Cast<SheetTrackerItem>()
             .Where(t => t.SheetName == FriendlySheetName)
             .FirstOrDefault();
-            return SheetTrackerItemToReturn;                
         }
 
     }//public class SheetTracker

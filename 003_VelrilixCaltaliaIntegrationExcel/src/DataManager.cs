@@ -270,8 +270,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery
 		{
 			var wsVelrilixIntegration = Helper.GetWebService(Globals.ThisWorkbook.Credentials, ApplicationId.Discovery);
 
-			var retVal = wsVelrilixIntegration.GetFilterFields(SheetName);
-			return retVal;
+			return wsVelrilixIntegration.GetFilterFields(SheetName);
 		}
 
 		public SheetTrackerItem CreateSheetTrackerItem(string SheetName, DataSet Source)

@@ -189,8 +189,7 @@ namespace CaltaliaService
             var names = XDocument.Parse(xmlSelect).Root.Elements().Select(e => e.Value.Trim()).ToList();
             var keep = names.Select(n => Column(table, n)).Where(c => c != null).Distinct().ToList();
             var view = new DataView(table);
-            var result = view.ToTable(table.TableName, false, keep.Select(c => c.ColumnName).ToArray());
-            return result;
+            return view.ToTable(table.TableName, false, keep.Select(c => c.ColumnName).ToArray());
         }
 
         /// <summary>Rows whose location column names the location or a group below it (root "World" = everything).</summary>

@@ -840,8 +840,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
         {
             var srv = Helper.GetWebService(Globals.ThisWorkbook.Credentials, ApplicationId.PowerIntegration);
             var sLocations = srv.GetLocations();
-            DataTable locationDt = Helper.ReturnDsFromString(sLocations).Tables[0];
-            return locationDt;
+            return Helper.ReturnDsFromString(sLocations).Tables[0];
         }
 
         private void GetLookUpData(SheetTrackerItem sti)
