@@ -621,8 +621,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared
                     if (dateColumnInfo.ConversionFunction != null && !(row[i] is DBNull))
                     {
                         // restriction to Date alone requested
-                        var dateTimeOffset = DateTime.SpecifyKind((DateTime)row[i], DateTimeKind.Utc);
-                        row[i] = dateColumnInfo.ConversionFunction.Invoke(dateTimeOffset);
+                        var utcValue = DateTime.SpecifyKind((DateTime)row[i], DateTimeKind.Utc);
+                        row[i] = dateColumnInfo.ConversionFunction.Invoke(utcValue);
                     }
                 }
             }

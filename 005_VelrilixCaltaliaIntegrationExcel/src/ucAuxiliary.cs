@@ -32,7 +32,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
 
         }
 
-        private void ucUtilities_Load(object sender, EventArgs e)
+        private void ucAuxiliary_Load(object sender, EventArgs e)
         {
             Control ucLookUp = Controls.Find("ucLookup", true)[0];
             grpErrors.Top = ucLookUp.Top + ucLookUp.Height + 5;

@@ -280,7 +280,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
             this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "ucPDUBreaker";
             this.Size = new System.Drawing.Size(248, 741);
-            this.Load += new System.EventHandler(this.ucBreakers_Load);
+            this.Load += new System.EventHandler(this.ucPDUBreaker_Load);
             this.grpErrors.ResumeLayout(false);
             this.grpBreakerManagement.ResumeLayout(false);
             this.grpBreakerManagement.PerformLayout();

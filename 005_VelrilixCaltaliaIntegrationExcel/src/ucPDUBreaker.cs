@@ -67,7 +67,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
             sti_SourceDataChanged(null, null);
         }
 
-        private void ucBreakers_Load(object sender, EventArgs e)
+        private void ucPDUBreaker_Load(object sender, EventArgs e)
         {
             var ___loadasset = this.Controls.Find("ucLookup", true);
             var _control = ___loadasset[0];

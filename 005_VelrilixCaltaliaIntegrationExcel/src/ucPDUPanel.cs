@@ -33,7 +33,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
                 this.sti_SourceDataChanged(null, null);
             }
         }
-        private void ucPanelBreaker_Load(object sender, EventArgs e)
+        private void ucPDUPanel_Load(object sender, EventArgs e)
         {
             var ucLookup = this.Controls.Find("ucLookup", true)[0];
             this.grpErrors.Top = ucLookup.Top + ucLookup.Height + 5;
@@ -382,7 +382,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
             this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.Name = "ucPDUPanel";
             this.Size = new System.Drawing.Size(260, 741);
-            this.Load += new System.EventHandler(this.ucPanelBreaker_Load);
+            this.Load += new System.EventHandler(this.ucPDUPanel_Load);
             this.grpErrors.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();

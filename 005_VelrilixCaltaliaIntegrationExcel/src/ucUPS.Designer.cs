@@ -203,7 +203,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
             this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "ucUPS";
             this.Size = new System.Drawing.Size(260, 741);
-            this.Load += new System.EventHandler(this.ucUtilities_Load);
+            this.Load += new System.EventHandler(this.ucUPS_Load);
             this.grpErrors.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -45,7 +45,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
 
         #region Local methods
 
-        private void ucUtilities_Load(object sender, EventArgs e)
+        private void ucUPS_Load(object sender, EventArgs e)
         {
             var ucLookup = Controls.Find("ucLookup", true)[0];
             grpErrors.Top = ucLookup.Top + ucLookup.Height + 5;

@@ -217,7 +217,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "ucHome";
             this.Size = new System.Drawing.Size(250, 577);
-            this.Load += new System.EventHandler(this.apcDataManager_Load);
+            this.Load += new System.EventHandler(this.ucHome_Load);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.ResumeLayout(false);

@@ -38,7 +38,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void apcDataManager_Load(object sender, EventArgs e)
+        private void ucHome_Load(object sender, EventArgs e)
         {
             InitialiseConnection();
         }

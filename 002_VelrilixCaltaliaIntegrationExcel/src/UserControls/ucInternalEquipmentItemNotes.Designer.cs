@@ -217,7 +217,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             this.Controls.Add(this.ucLoadManager);
             this.Name = "ucInternalEquipmentItemNotes";
             this.Size = new System.Drawing.Size(253, 629);
-            this.Load += new System.EventHandler(this.ucInternalEquipmentItemUtilization_Load);
+            this.Load += new System.EventHandler(this.ucInternalEquipmentItemNotes_Load);
             this.grpEquipment.ResumeLayout(false);
             this.grpEquipment.PerformLayout();
             this.grpErrors.ResumeLayout(false);

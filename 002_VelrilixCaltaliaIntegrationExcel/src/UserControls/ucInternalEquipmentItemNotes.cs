@@ -51,7 +51,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
 
         #region Events
 
-        private void ucInternalEquipmentItemUtilization_Load (object sender, EventArgs e)
+        private void ucInternalEquipmentItemNotes_Load (object sender, EventArgs e)
         {
             this.cboAssetName.Tag = ColumnAssetName;
             this.cboOperationalStatus.Tag = ColumnOperationalStatus;

@@ -7,7 +7,7 @@ using Velrilix.Caltalia.Integration.Excel.Shared;
 using Velrilix.Caltalia.Integration.Excel.Shared.Forms;
 using Velrilix.Caltalia.Integration.Excel.Shared.UserControls;
 using Velrilix.Caltalia.Integration.Excel.Properties;
-using Tx = Velrilix.Caltalia.Integration.Excel.Shared.VelrilixIntegrationService;
+using Velrilix.Caltalia.Integration.Excel.Shared.VelrilixIntegrationService;
 using DataTable = System.Data.DataTable;
 
 namespace Velrilix.Caltalia.Integration.Excel.UserControls
@@ -25,7 +25,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
 
 
         private SheetTrackerItem _sti;
-        private Tx.Service _service;
+        private Service _service;
         private bool changeCommingFromSheet;
 
         #endregion

@@ -300,7 +300,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             this.Controls.Add(this.ucLoadManager);
             this.Name = "ucInternalEquipmentItemUtilisationNotes";
             this.Size = new System.Drawing.Size(253, 720);
-            this.Load += new System.EventHandler(this.ucInternalEquipmentItemUtilization_Load);
+            this.Load += new System.EventHandler(this.ucInternalEquipmentItemUtilisationNotes_Load);
             this.grpEquipment.ResumeLayout(false);
             this.grpEquipment.PerformLayout();
             this.grpErrors.ResumeLayout(false);

@@ -53,7 +53,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
 
         #endregion
 
-        private void ucInternalEquipmentItemUtilization_Load(object sender, System.EventArgs e)
+        private void ucInternalEquipmentItemUtilisationNotes_Load(object sender, System.EventArgs e)
         {
             cboAssetName.Tag = ColumnAssetName;
             cboOperationalStatus.Tag = ColumnOperationalStatus;

@@ -321,7 +321,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
             this.Controls.Add(this.lblHeader);
             this.Name = "ucQueueSummary";
             this.Size = new System.Drawing.Size(252, 660);
-            this.Load += new System.EventHandler(this.ucUnresolvedMaterials_Load);
+            this.Load += new System.EventHandler(this.ucQueueSummary_Load);
             this.grpCreate.ResumeLayout(false);
             this.grpDiscovered.ResumeLayout(false);
             this.grpDiscovered.PerformLayout();

@@ -98,7 +98,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Discovery.UserControls
             Globals.QueueSummary.Range["B3:B3", "B3:B3"].Activate();
         }
 
-        private void ucUnresolvedMaterials_Load(object sender, EventArgs e)
+        private void ucQueueSummary_Load(object sender, EventArgs e)
         {
             //Get the Manufacturer data
             var ws = Helper.GetWebService(Globals.ThisWorkbook.Credentials, ApplicationId.Discovery);

@@ -31,7 +31,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Forms
             InitializeComponent();
         }
 
-        private void webView_Load(object sender, EventArgs e)
+        private void frmSamlAuth_Load(object sender, EventArgs e)
         {
             try
             {
@@ -225,7 +225,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Forms
             this.Name = "frmSamlAuth";
             this.ShowIcon = false;
             this.Text = "SAML Authentication";
-            this.Load += new System.EventHandler(this.webView_Load);
+            this.Load += new System.EventHandler(this.frmSamlAuth_Load);
             this.ssStatus.ResumeLayout(false);
             this.ssStatus.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.webView)).EndInit();

@@ -1280,10 +1280,10 @@ namespace Velrilix.Caltalia.Integration.Excel.Power {
                 secondThrow = false;
             }
 
-            Microsoft.Office.Tools.Excel.ListObject srcOFrPrc = (Microsoft.Office.Tools.Excel.ListObject)sender;
-            srcOFrPrc.OriginalDataRestored -= ListDynamic_OriginalDataRestored;
-            srcOFrPrc.RefreshDataRows();
-            srcOFrPrc.OriginalDataRestored += ListDynamic_OriginalDataRestored;
+            Microsoft.Office.Tools.Excel.ListObject list = (Microsoft.Office.Tools.Excel.ListObject)sender;
+            list.OriginalDataRestored -= ListDynamic_OriginalDataRestored;
+            list.RefreshDataRows();
+            list.OriginalDataRestored += ListDynamic_OriginalDataRestored;
         }
 
         // To set the add row empty
