@@ -892,7 +892,6 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks
                             var selectString = @"<Select><Column>AssetID</Column>";
                             selectString += ((lookupName.Equals("HostAsset") || lookupName.Equals("LookUpCablePortPanelName") || lookupName.Equals("AllNetworkDevices")) ? @"<Column>AssetName</Column>" : @"<Column>Asset Name</Column>");
                             selectString += "</Select>";
-                                // TT - 54205
                             ds = Helper.ReturnDsFromString(service.GetDataByFilterWithoutLookups(tableName, filter, filters, selectString,
                                     UserSettings.DefaultLookUpSize + 1, 0, null));
                             }
@@ -912,7 +911,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks
                             ds = Helper.ReturnDsFromString(service.GetDataByFilterWithoutLookups(tableName, null, filter,
                                 null, UserSettings.DefaultLookUpSize + 1, 0, null));
                         }
-                    // TT - 54205 - Only retrieve AssetID and AssetName instead of all columns in the Table.
+                    // Only retrieve AssetID and AssetName instead of all columns in the Table.
                     else if (lookupName == "HostAsset" || lookupName == "ActiveOperationalNetwork" || lookupName == "LookUpCablePortPanelName" || lookupName == "AllNetworkDevices")
                     {
                         var selectString = @"<Select><Column>AssetID</Column>";
@@ -1244,7 +1243,6 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks
                 DataSet tempDS;
                 try
                 {
-                    // AGGNOT455
                     if (e.Column.ColumnName.Equals("Card Name"))
                     {
                         var myObjs = new[]
@@ -1265,7 +1263,6 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks
                                 Helper.WriteDatarowValue(e.Row, "Asset Name", tempDS.Tables[0].Rows[0]["AssetName"].ToString());
                         }
                     }
-                    // AGGNOT455
                     if (e.Column.ColumnName.Equals("Port Name"))
                     {
                         string cardName = null;
