@@ -42,7 +42,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
             sti_SourceDataChanged(null, null);
         }
 
-        private void ucNetworkCardPortMapping_Load(object sender, EventArgs e)
+        private void ucCreateNetworkCardAndMapPort_Load(object sender, EventArgs e)
         {
             if (sti != null)
             {
@@ -344,7 +344,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Networks.UserControls
             this.Font = new Font("Tahoma", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.Name = "ucCreateNetworkCardAndMapPort";
             this.Size = new Size(250, 648);
-            this.Load += new EventHandler(this.ucNetworkCardPortMapping_Load);
+            this.Load += new EventHandler(this.ucCreateNetworkCardAndMapPort_Load);
             this.grpErrors.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
