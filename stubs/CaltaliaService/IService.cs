@@ -1,5 +1,5 @@
 // Stand-in replacement for the asset-management web service: its SOAP contract. The 93 operations, their names and
-// parameter names are those of 001's client (VelrilixIntegrationService/Service.cs): SOAP 1.1, document/literal/wrapped.
+// parameter names are those of the shared library's client (VelrilixIntegrationService/Service.cs): SOAP 1.1, document/literal/wrapped.
 // Results go out in SoapCore's default <{Operation}Result> element, the one the client's SoapHttpClientProtocol reads
 // under Mono; with [return: XmlElement("OpResult")] the client received an empty string (tried with a real call).
 using System.ServiceModel;

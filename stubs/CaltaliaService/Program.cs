@@ -1,4 +1,4 @@
-// Stand-in replacement for the asset-management web service that 001's Service.cs (a SoapHttpClientProtocol) calls,
+// Stand-in replacement for the asset-management web service that the shared library's Service.cs (a SoapHttpClientProtocol) calls,
 // and for its sign-in: SOAP at /caltalia/Integration/Service.asmx, the sign-in endpoints under
 // /caltalia/Integration/api/odata/auth/, the SAML gateway /caltalia/auth.aspx and a stand-in identity provider
 // (/caltalia/idp.aspx) that signs the first user of Users.csv in at once.

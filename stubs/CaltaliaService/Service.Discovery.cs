@@ -1,4 +1,4 @@
-// Stand-in replacement for the asset-management web service: the Discovery workbook's (003) operations, working on
+// Stand-in replacement for the asset-management web service: the Discovery workbook's operations, working on
 // the in-memory Store. The collectors' finds wait in Discovery.Queue; processing them drops the excluded and the already
 // associated, maps manufacturer and model through Discovery.Aliases onto the catalogue (Manufacturer, Material) and
 // turns each match into rows to resolve (one per suggested caltalia asset or host, "None" when there is none); what

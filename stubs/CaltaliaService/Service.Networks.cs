@@ -1,4 +1,4 @@
-// Stand-in replacement for the asset-management web service: the Networks workbook's typed queries (004), working on
+// Stand-in replacement for the asset-management web service: the Networks workbook's typed queries, working on
 // the network entities of the Store: devices and panels (AllNetworkDevices), cards (NetworkCard), their ports
 // (Networks.NetworkDevicePort, Networks.PatchPanelPort, Networks.NetworkCardPort) and port groups (Networks.PortGroup),
 // and the cards and port mappings that rows of Create Network Card & Map Port make.

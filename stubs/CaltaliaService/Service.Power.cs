@@ -1,4 +1,4 @@
-// Stand-in replacement for the asset-management web service: the Power workbook's operations (005). The power sheets
+// Stand-in replacement for the asset-management web service: the Power workbook's operations. The power sheets
 // are the Power.* entities; a provider is a row of Power.Utility, UPS, Auxiliary, PDU, StaticSwitch or PowerStrip, its
 // type an id of SupplierMaterialType (the AssetType ids of those types, and Utility; 0 = every type); consumers are
 // the Asset rows (type = AssetType id, 0 = all).

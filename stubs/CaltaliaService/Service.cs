@@ -1,6 +1,6 @@
 // Stand-in replacement for the asset-management web service: the operations, working on the in-memory Store.
 // Sheet (entity) operations are generic over the data files; the asset pickers read the Asset, Host, AssetType and
-// EquipmentItem entities. The operations at the end answer an empty result of their type: 001 does not call them,
+// EquipmentItem entities. The operations at the end answer an empty result of their type: the shared library does not call them,
 // and the workbooks' entities and typed queries come with each workbook.
 using System.Data;
 using System.Xml;
@@ -263,7 +263,7 @@ namespace CaltaliaService
 
         private static XmlElement EmptyNode() => Node(Empty());
 
-        // ---------------------------------------------------------------- not called by 001 (see the top)
+        // ---------------------------------------------------------------- not called by the shared library (see the top)
 
         public string GetDeviceList(int LocationGroupID, string NetworkType) => Empty();
         public XmlElement GetRoomLayout(int locationId) => EmptyNode();

@@ -22,7 +22,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
         public DataIntegrationWorkbook()
         {
             _answerer = FormDriver.AnswerMessageBoxes(() => Answer, Messages);
-            Host = WorkbookHost.Open(Path.Combine(Path.GetDirectoryName(typeof(CaltaliaServiceFixture).Assembly.Location), "..", "..", "..", "..", "002_VelrilixCaltaliaIntegrationExcel", "Workbook.txt"));
+            Host = WorkbookHost.Open(Path.Combine(Path.GetDirectoryName(typeof(CaltaliaServiceFixture).Assembly.Location), "..", "..", "..", "..", "Velrilix.Caltalia.Integration.Excel", "Workbook.txt"));
             Host.Window.Show();
         }
 

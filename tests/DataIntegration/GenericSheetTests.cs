@@ -287,7 +287,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.DataIntegration
         public void HelpFindsThePageInstalledWithTheWorkbook()
         {
             _service.Use();
-            var document = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(CaltaliaServiceFixture).Assembly.Location), "..", "..", "..", "..", "002_VelrilixCaltaliaIntegrationExcel", "Workbook.txt"));
+            var document = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(CaltaliaServiceFixture).Assembly.Location), "..", "..", "..", "..", "Velrilix.Caltalia.Integration.Excel", "Workbook.txt"));
             var domain = ExcelHost.WorkbookHost.CustomizationDomain(document);
             var help = (HelpInTheCustomizationDomain)domain.CreateInstanceFromAndUnwrap(typeof(HelpInTheCustomizationDomain).Assembly.Location, typeof(HelpInTheCustomizationDomain).FullName);
             var page = help.Page(document);

@@ -9,7 +9,7 @@ using static Velrilix.Caltalia.Integration.Excel.Tests.Discovery.DiscoveryWorkbo
 
 namespace Velrilix.Caltalia.Integration.Excel.Tests.Discovery
 {
-    /// <summary>The Discovery workbook's jobs, each through 003's own code as ExcelHost opens it.</summary>
+    /// <summary>The Discovery workbook's jobs, each through the workbook's own code as ExcelHost opens it.</summary>
     [Collection(CaltaliaServiceCollection.Name)]
     public class DiscoveryJobTests
     {

@@ -11,7 +11,7 @@ using Velrilix.Caltalia.Integration.Excel.Shared;
 namespace Velrilix.Caltalia.Integration.Excel.Tests.Discovery
 {
     /// <summary>
-    /// The Discovery workbook (003) as ExcelHost opens it from its document, once per test run, against a replacement
+    /// The Discovery workbook as ExcelHost opens it from its document, once per test run, against a replacement
     /// service of its own (the service's data, in a process no other suite changes); what a user does to it: press
     /// buttons, select and write cells, answer dialogs.
     /// </summary>
@@ -46,7 +46,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Discovery
             service.Use("--data", ServiceFolder);
             if (_host == null)
             {
-                _host = WorkbookHost.Open(Path.Combine(Root, "003_VelrilixCaltaliaIntegrationExcel", "Workbook.txt"));
+                _host = WorkbookHost.Open(Path.Combine(Root, "Velrilix.Caltalia.Integration.Excel.Discovery", "Workbook.txt"));
                 _host.Window.Show();
                 Application.DoEvents();
             }

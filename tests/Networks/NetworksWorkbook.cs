@@ -13,7 +13,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Networks
     using Excel = Microsoft.Office.Interop.Excel;
 
     /// <summary>
-    /// The Networks workbook (004) as the host opens it from its document, for one test (Close ends it), with its
+    /// The Networks workbook as the host opens it from its document, for one test (Close ends it), with its
     /// window shown and message boxes answered Yes (their captions and texts collected in Messages).
     /// </summary>
     internal static class NetworksWorkbook
@@ -27,7 +27,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Networks
         {
             service.Use();
             _answerer = FormDriver.AnswerMessageBoxes(DialogResult.Yes, Messages);
-            _host = WorkbookHost.Open(Path.Combine(Path.GetDirectoryName(typeof(CaltaliaServiceFixture).Assembly.Location), "..", "..", "..", "..", "004_VelrilixCaltaliaIntegrationExcel", "Workbook.txt"));
+            _host = WorkbookHost.Open(Path.Combine(Path.GetDirectoryName(typeof(CaltaliaServiceFixture).Assembly.Location), "..", "..", "..", "..", "Velrilix.Caltalia.Integration.Excel.Networks", "Workbook.txt"));
             _host.Window.Show();
             Application.DoEvents();
             return _host;

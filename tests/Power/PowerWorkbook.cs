@@ -12,7 +12,7 @@ using Velrilix.Caltalia.Integration.Excel.Shared.UserControls;
 namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
 {
     /// <summary>
-    /// The Power workbook (005) as ExcelHost opens it from its document, once per test run (its Globals are set once),
+    /// The Power workbook as ExcelHost opens it from its document, once per test run (its Globals are set once),
     /// against the replacement service (reporting imperial units, checking concurrency); what a user does to it: press
     /// buttons, select and write cells, pick in the lookups, answer dialogs. Disposing closes it.
     /// </summary>
@@ -28,7 +28,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
             {
                 var root = new DirectoryInfo(Path.GetDirectoryName(typeof(CaltaliaServiceFixture).Assembly.Location));
                 while (!File.Exists(Path.Combine(root.FullName, "Velrilix.Caltalia.Integration.Excel.slnx"))) root = root.Parent;
-                _host = WorkbookHost.Open(Path.Combine(root.FullName, "005_VelrilixCaltaliaIntegrationExcel", "Workbook.txt"));
+                _host = WorkbookHost.Open(Path.Combine(root.FullName, "Velrilix.Caltalia.Integration.Excel.Power", "Workbook.txt"));
                 _host.Window.Show();
                 Application.DoEvents();
             }

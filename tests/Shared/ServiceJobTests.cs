@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Velrilix.Caltalia.Integration.Excel.Tests.Shared
 {
-    /// <summary>001's own jobs against the replacement service: connect, sign in, filter, pick from a lookup.</summary>
+    /// <summary>The shared library's own jobs against the replacement service: connect, sign in, filter, pick from a lookup.</summary>
     [Collection(CaltaliaServiceCollection.Name)]
     public class ServiceJobTests
     {
