@@ -27,7 +27,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             if (sti == null)
             {
                 sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(_sheetName);
-                Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
+                if (sti != null) Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(sti);
             }
             string entityName = sti != null ? sti.EntityName : _entityName;
             cboChassis.InitializeData(Globals.ThisWorkbook.Credentials, ApplicationId.IntegrationManager, "Asset Name", entityName, Shared.UserControls.CustomComboType.CachedLookUp);

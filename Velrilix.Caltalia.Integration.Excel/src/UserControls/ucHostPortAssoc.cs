@@ -43,7 +43,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             if (_sti == null)
             {
                 _sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(SheetName);
-                Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
+                if (_sti != null) Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
             }
             cboHostName.InitializeData(Globals.ThisWorkbook.Credentials, ApplicationId.SourceProvider, "HostName", _sti != null ? _sti.EntityName : EntityName, CustomComboType.Entity);
         }

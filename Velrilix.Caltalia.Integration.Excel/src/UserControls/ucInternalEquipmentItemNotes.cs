@@ -39,7 +39,7 @@ namespace Velrilix.Caltalia.Integration.Excel.UserControls
             if (_sti == null)
             {
                 _sti = Globals.ThisWorkbook.DataManagerController.CreateSheetTrackerItem(SheetName);
-                Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
+                if (_sti != null) Globals.ThisWorkbook.DataManagerController.sheetTracker.AddSheetTracker(_sti);
             }
 
             this.cboAssetName.InitializeData(
