@@ -1,5 +1,5 @@
 // Stand-in for Excel's COM object model (Microsoft.Office.Interop.Excel): a workbook of worksheets whose cells
-// hold values, comments and formatting state; ranges; tables (ListObjects); the active sheet and cell; the events
+// hold values, comments and formatting state; ranges (of one or more areas); tables (ListObjects); the active sheet and cell; the events
 // the workbooks subscribe. Only what the workbooks call, plus what stubs/ExcelHost needs to show and edit a sheet.
 using System;
 using System.Collections;
@@ -198,6 +198,12 @@ namespace Microsoft.Office.Interop.Excel
 
         public Range get_Range(object Cell1, object Cell2 = null)
         {
+            if ((Cell2 == null || Cell2 == Type.Missing) && Cell1 is string list && list.Contains(","))
+            {
+                var areas = list.Split(',').Select(ToRange).ToArray();
+                areas[0].AreaList = areas;
+                return areas[0];
+            }
             var first = ToRange(Cell1);
             if (Cell2 == null || Cell2 == Type.Missing)
                 return first;
@@ -328,6 +334,9 @@ namespace Microsoft.Office.Interop.Excel
         internal readonly Worksheet Sheet;
         internal readonly int Row1, Column1, Row2, Column2;
         internal readonly RangeKind Kind;
+        // All areas of a multi-area range ("B3,B5"), this one first; null for one area. The rest of the members
+        // (Rows, Value2, Select...) work on the first area, as Excel's Rows does.
+        internal Range[] AreaList;
 
         internal Range(Worksheet sheet, int row1, int column1, int row2, int column2, RangeKind kind = RangeKind.Cells)
         {
@@ -553,16 +562,16 @@ namespace Microsoft.Office.Interop.Excel
     // The selection is always one rectangle here, so a range has one area.
     public class Areas : IEnumerable
     {
-        private readonly Range _range;
+        private readonly Range[] _areas;
 
         internal Areas(Range range)
         {
-            _range = range;
+            _areas = range.AreaList ?? new[] { range };
         }
 
-        public int Count => 1;
-        public Range this[int Index] => Index == 1 ? _range : throw new ArgumentOutOfRangeException(nameof(Index));
-        public IEnumerator GetEnumerator() => new[] { _range }.GetEnumerator();
+        public int Count => _areas.Length;
+        public Range this[int Index] => Index >= 1 && Index <= _areas.Length ? _areas[Index - 1] : throw new ArgumentOutOfRangeException(nameof(Index));
+        public IEnumerator GetEnumerator() => _areas.GetEnumerator();
     }
 
     public class Interior

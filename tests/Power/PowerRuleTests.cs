@@ -44,11 +44,17 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Power
         [Fact]
         public void TwoPhaseGroupsPairPositionsWithTheFirstAsMaster()
         {
-            SelectPositions("B3", "B6").Find<Button>("btnCreateBreaker2").PerformClick();
+            var pane = SelectPositions("B3", "B6");
+            pane.Find<Button>("btnCreateBreaker2").PerformClick();
             Assert.Equal(new object[] { "P1/1/2", "P1/1/2", "P1/3/4", "P1/3/4" }, Cells("PDU Breaker", "G", 3, 6));
             Assert.Equal(new object[] { "L1", "L2", "L1", "L2" }, Cells("PDU Breaker", "H", 3, 6));
             Assert.Equal(new object[] { 1d, 1d, 3d, 3d }, Cells("PDU Breaker", "M", 3, 6));
             Assert.Equal(new object[] { false, false, false, false }, Cells("PDU Breaker", "N", 3, 6));
+
+            // Positions picked one by one (a selection of two areas) make a group as well.
+            _host.Sheet("PDU Breaker").get_Range("B7,B8").Select();
+            pane.Find<Button>("btnCreateBreaker2").PerformClick();
+            Assert.Equal(new object[] { "P1/5/6", "P1/5/6" }, Cells("PDU Breaker", "G", 7, 8));
         }
 
         [Fact]

@@ -217,7 +217,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
         private void btnCreateBreaker1_Click(object sender, EventArgs e)
         {
             // make sure all selected positions are empty
-            foreach (Excel.Range selectedRow in _selectedSheetTarget.Rows)
+            foreach (Excel.Range selectedArea in _selectedSheetTarget.Areas)
+            foreach (Excel.Range selectedRow in selectedArea.Rows)
             {
                 int r = selectedRow.Row;
                 DataRow _row = sti.Source.Tables[0].Rows[r - _headerOffset];
@@ -234,7 +235,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
 
             List<int> duplicates = new List<int>();
 
-            foreach (Excel.Range selectedRow in _selectedSheetTarget.Rows)
+            foreach (Excel.Range selectedArea in _selectedSheetTarget.Areas)
+            foreach (Excel.Range selectedRow in selectedArea.Rows)
             {
                 if (!duplicates.Contains(selectedRow.Cells.Row))
                 {
@@ -284,7 +286,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
             int secondBreakerNumber = 0;
 
             // see if all rows are on same Panel and PDU and that they are all empty
-            foreach (Excel.Range selectedRow in _selectedSheetTarget.Rows)
+            foreach (Excel.Range selectedArea in _selectedSheetTarget.Areas)
+            foreach (Excel.Range selectedRow in selectedArea.Rows)
             {
                 int r = selectedRow.Row;
                 var sheetTable = sti.Source.Tables[0];
@@ -334,7 +337,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
             List<int> uniqueRows = new List<int>();
             countRows = 0;
             groupCount = 0;
-            foreach (Excel.Range selectedRow in _selectedSheetTarget.Rows)
+            foreach (Excel.Range selectedArea in _selectedSheetTarget.Areas)
+            foreach (Excel.Range selectedRow in selectedArea.Rows)
             {
                 if (!uniqueRows.Contains(selectedRow.Cells.Row))
                 {
@@ -426,7 +430,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
             int thirdBreakerNumber = 0;
 
             // see if all rows are on same Panel and PDU and that they are all empty
-            foreach (Excel.Range selectedRow in _selectedSheetTarget.Rows)
+            foreach (Excel.Range selectedArea in _selectedSheetTarget.Areas)
+            foreach (Excel.Range selectedRow in selectedArea.Rows)
             {
                 int r = selectedRow.Row;
                 var sheetTable = sti.Source.Tables[0];
@@ -481,7 +486,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
             List<int> uniqueRows = new List<int>();
             countRows = 0;
             groupCount = 0;
-            foreach (Excel.Range selectedRow in _selectedSheetTarget.Rows)
+            foreach (Excel.Range selectedArea in _selectedSheetTarget.Areas)
+            foreach (Excel.Range selectedRow in selectedArea.Rows)
             {
                 if (!uniqueRows.Contains(selectedRow.Cells.Row))
                 {
@@ -595,7 +601,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Power.UserControls
 
             List<int> uniqueRows = new List<int>();
 
-            foreach (Excel.Range selectedRow in _selectedSheetTarget.Rows)
+            foreach (Excel.Range selectedArea in _selectedSheetTarget.Areas)
+            foreach (Excel.Range selectedRow in selectedArea.Rows)
             {
                 if (!uniqueRows.Contains(selectedRow.Cells.Row))
                 {
