@@ -305,6 +305,8 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared
             HttpContentType? contentType = null, HttpAccept? accept = null)
         {
             var request = (HttpWebRequest)WebRequest.Create(endpoint);
+            if (UserSettings.SuppressCertificateErrors)
+                request.ServerCertificateValidationCallback = VelrilixIntegrationService.Service.AcceptAllCertificates;
 
             request.ContentType = contentType == null
                 ? HttpContentType.Json.Value()

@@ -64,6 +64,24 @@ namespace Velrilix.Caltalia.Integration.Excel.Tests.Shared
         }
 
         [Fact]
+        public void SuppressingCertificateErrorsTrustsTheServicesOwnRequestsNotTheWholeProcess()
+        {
+            _service.Use();
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(UserSettings).Assembly
+                .GetType("Velrilix.Caltalia.Integration.Excel.Shared.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["SuppressCertificateErrors"] = true;
+            try
+            {
+                Assert.NotNull(Helper.ReturnDsFromString(Helper.GetWebService(new Credentials(), ApplicationId.Power).GetVersionInfo()));
+                Assert.Null(ServicePointManager.ServerCertificateValidationCallback);
+            }
+            finally
+            {
+                settings["SuppressCertificateErrors"] = false;
+            }
+        }
+
+        [Fact]
         public void BasicSignInAsksForCredentialsAndRetriesTheCall()
         {
             _service.Use("--auth", "basic");

@@ -197,7 +197,7 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.VelrilixIntegrationService 
         
         private System.Threading.SendOrPostCallback PopulateAssetsOperationCompleted;
 
-        private static readonly System.Net.Security.RemoteCertificateValidationCallback AcceptAllCertificates =
+        internal static readonly System.Net.Security.RemoteCertificateValidationCallback AcceptAllCertificates =
             (sender, certificate, chain, sslPolicyErrors) => true;
 
         private readonly string _applicationId;
@@ -207,12 +207,6 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.VelrilixIntegrationService 
             : this()
         {
             _applicationId = Enum.GetName(typeof(global::Velrilix.Caltalia.Integration.Excel.Shared.ApplicationId), applicationId);
-
-            if (UserSettings.SuppressCertificateErrors)
-            {
-                System.Net.ServicePointManager.ServerCertificateValidationCallback -= AcceptAllCertificates;
-                System.Net.ServicePointManager.ServerCertificateValidationCallback += AcceptAllCertificates;
-            }
         }
 
 
@@ -223,6 +217,11 @@ namespace Velrilix.Caltalia.Integration.Excel.Shared.VelrilixIntegrationService 
             if (UserSettings.Credentials != null)
             {
                 webRequest.CookieContainer = UserSettings.Credentials.CookieContainer;
+            }
+
+            if (UserSettings.SuppressCertificateErrors)
+            {
+                webRequest.ServerCertificateValidationCallback = AcceptAllCertificates;
             }
 
             webRequest.KeepAlive = false;
