@@ -1,6 +1,7 @@
 // Stand-in for Excel's COM object model (Microsoft.Office.Interop.Excel): a workbook of worksheets whose cells
-// hold values, comments and formatting state; ranges (of one or more areas); tables (ListObjects); the active sheet and cell; the events
-// the workbooks subscribe. Only what the workbooks call, plus what stubs/ExcelHost needs to show and edit a sheet.
+// hold values, comments and formatting state; ranges (of one or more areas); tables (ListObjects); the active
+// sheet and cell; the events the workbooks subscribe. Only what the workbooks call, plus what stubs/ExcelHost
+// needs to show and edit a sheet.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -334,8 +335,8 @@ namespace Microsoft.Office.Interop.Excel
         internal readonly Worksheet Sheet;
         internal readonly int Row1, Column1, Row2, Column2;
         internal readonly RangeKind Kind;
-        // All areas of a multi-area range ("B3,B5"), this one first; null for one area. The rest of the members
-        // (Rows, Value2, Select...) work on the first area, as Excel's Rows does.
+        // All areas of a multi-area range ("B3,B5"), this one first; null for one area. Rows, Value2 and the other
+        // members work on the first area, as Excel's Rows does; Select hands all areas on.
         internal Range[] AreaList;
 
         internal Range(Worksheet sheet, int row1, int column1, int row2, int column2, RangeKind kind = RangeKind.Cells)
@@ -559,7 +560,7 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    // The selection is always one rectangle here, so a range has one area.
+    // One area, unless the range came from a list of references ("B3,B5"); the host's grid selects one rectangle.
     public class Areas : IEnumerable
     {
         private readonly Range[] _areas;
